@@ -10,9 +10,9 @@ namespace CaldaRa.Win32
     /// <summary>
     /// Field order and sizes must match the native layout; four Unicode subset words.
     /// </summary>
-    [MarshalAs(UnmanagedType.LPArray, SizeConst = 4)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
     private int[] fsUsb;
-    [MarshalAs(UnmanagedType.LPArray, SizeConst = 2)]
+    [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
     private int[] fsCsb;
   }
 }
