@@ -86,6 +86,15 @@ namespace CaldaRa
 			}
 
 		/// <summary>
+		/// 丸め方を指定して単位を変更する（桁数はそのまま）
+		/// </summary>
+		public void ConvertUnit(SizeUnit unit, RoundMode mode)
+			{
+			this._round = (int)mode;
+			this.ConvertUnit(unit, -1);
+			}
+
+		/// <summary>
 		/// 単位をセットされた単位に変更する
 		/// </summary>
 		/// <param name="unit">単位セットへの変更指定</param>

@@ -10,7 +10,6 @@ using Word = Microsoft.Office.Interop.Word;
 using CaldaRa.Configuration;
 using CaldaRa.Setting;
 using CaldaRa.Setting.Option;
-using CaldaRa.Word.Tag;
 using CaldaRa.Word.Data;
 using CaldaRa.B2.Data;
 using TaldaFen;
@@ -173,6 +172,9 @@ namespace CaldaRa.B2
 						cellPadding.Left = padSize;
 					}
 				}
+
+				// A table without a style attribute also spans the whole text area.
+				if (listStyle.Width == null) listStyle.Width = _psSize;
 
 				XmlAttribute styleNameAttr = (tableNode.Attributes.GetNamedItem("stylename") as XmlAttribute);
 				if (styleNameAttr != null && !String.IsNullOrEmpty(styleNameAttr.Value))
@@ -737,8 +739,7 @@ namespace CaldaRa.B2
 				if (attr != null && attr.Value == "0") continue; // widthの値が０ならばスルー
 
 				XmlAttribute style = tdNode.Attributes.GetNamedItem("style") as XmlAttribute;
-				// Every cell is expected to carry a style attribute.
-				Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style.Value);
+				Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style != null ? style.Value : "");
 				if (styleStore.ContainsKey("mso-cell-special") && styleStore["mso-cell-special"] != null &&
 					(string)styleStore["mso-cell-special"] == "placeholder")
 				{
@@ -1098,9 +1099,7 @@ namespace CaldaRa.B2
 			if (valign != null) colInfo.Valign = valign.Value;
 
 			XmlAttribute style = tdNode.Attributes.GetNamedItem("style") as XmlAttribute;
-			// A cell with no style returns null, and the caller then dereferences the result.
-			if (style == null) return null;
-			Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style.Value);
+			Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style != null ? style.Value : "");
 
 			if (styleStore.ContainsKey("layout-flow") && styleStore["layout-flow"] != null &&
 				(string)styleStore["layout-flow"] == "vertical-ideographic")
@@ -1241,7 +1240,7 @@ namespace CaldaRa.B2
 			}
 			if (tblStyleDic.ContainsKey("mso-border-color-alt") && tblStyleDic["mso-border-color-alt"] != null)
 			{
-				border.Msoborder_style = (string)tblStyleDic["mso-border-color-alt"];
+				border.Msoborder_color = (string)tblStyleDic["mso-border-color-alt"];
 			}
 			if (tblStyleDic.ContainsKey("mso-border-width-alt") && tblStyleDic["mso-border-width-alt"] != null)
 			{

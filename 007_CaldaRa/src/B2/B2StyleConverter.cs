@@ -1327,7 +1327,7 @@ namespace CaldaRa.B2
 
             // B2Word mode prefers the separate list document's print width when that option is on.
             // Without any document it falls back to 425.25pt.
-            if (_setting.ConvertMode == ConvertMode.B2Word)
+            if (_setting.ConvertMode == (int)ConvertMode.B2Doc)
             {
                 if (_setting.OptionSetting.ListSetting.ImpListAnother && _listB2Doc != null)
                 {
@@ -2121,7 +2121,7 @@ namespace CaldaRa.B2
             if (_colorConverter != null && _setting.OptionSetting.FunctionSetting.FontColor)//FunctionSetting
             {
                 string color = GetStyleValue(styleNode, "./color");
-                if (_setting.ConvertMode == ConvertMode.B2Word)
+                if (_setting.ConvertMode == (int)ConvertMode.B2Doc)
                 {
                     // A color the converter cannot map is ignored, so that one bad value does not
                     // stop the style.
