@@ -27,7 +27,8 @@ namespace CaldaRa
         RegularItalic = 3,
 
         Bold = 4,
-        BoldItalic = 5
+        BoldItalic = 5,
+        BoldRoman = Bold
     }
 
     /// <summary>

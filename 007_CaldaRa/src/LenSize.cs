@@ -103,11 +103,9 @@ namespace CaldaRa
 			if(_star != 0)
 				{
 				//Starサイズで指定された内容を文字列化し、分割処理で設定しなおす
-				string tmpString = "";
 				// The star value is formatted in the new unit and then parsed back again, so Size,
 				// Unit and Star all come out consistent.
-				B2NumericExchange.STARToStr(ref tmpString, ref _star, (int)this._unit, _decimalNum);
-				this.SetSizeValue(tmpString);
+				this.SetSizeValue(_star, unit);
 				}
 			}
 
@@ -120,9 +118,10 @@ namespace CaldaRa
 			{
 			string tmpString = "";
 
-			if( (unit == SizeUnit.None) || (unit == SizeUnit.pt) || (unit == SizeUnit.inch) || (unit == SizeUnit.mm) )
+			if( (unit == SizeUnit.None) || (unit == SizeUnit.Q) || (unit == SizeUnit.pt) || (unit == SizeUnit.inch) || (unit == SizeUnit.mm) )
 				{
-				B2NumericExchange.STARToStr(ref tmpString, ref starValue, (int)unit, _decimalNum);
+				// None is written in the default unit.
+				B2NumericExchange.STARToStr(ref tmpString, ref starValue, (int)(unit == SizeUnit.None ? _defaultUnit : unit), _decimalNum);
 				}
 			else if(unit == SizeUnit.moji)
 				{
@@ -208,7 +207,7 @@ namespace CaldaRa
 				}
 
 			long starValue = 0;
-			if( (this._unit == SizeUnit.mm) || (this._unit == SizeUnit.pt) || (this._unit == SizeUnit.None) || (this._unit == SizeUnit.inch) )
+			if( (this._unit == SizeUnit.mm) || (this._unit == SizeUnit.pt) || (this._unit == SizeUnit.None) || (this._unit == SizeUnit.inch) || (this._unit == SizeUnit.Q) )
 				{
 				// The lower-cased text is given to GetTextSTAR as it stands, so that function
 				// reads the unit from it directly.

@@ -7,6 +7,6 @@ namespace QuareNex.Enum
     /// </summary>
     public enum OutCommentMode
     {
-        Comment, CDATA, Delete
+        Comment, CDATA, Delete, TOLI
     }
 }

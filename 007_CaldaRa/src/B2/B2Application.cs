@@ -461,7 +461,7 @@ namespace CaldaRa.B2 {
 				//投入予定の新規色情報を事前登録しておく
 				if (colorConv != null && colorConv.NewColorList.Count > 0) {
 					// New colors are registered only when the converter has any to add.
-					colorConv.RegisterB2Doc(ref MCB2Doc);
+					colorConv.RegisterB2Doc(ref MCB2Doc, false, false);
 				}
 
 				// スタイルのインポート

@@ -4,7 +4,6 @@ using System.Xml;
 using System.Text.RegularExpressions;
 
 using CaldaRa.Configuration;
-using CaldaRa.Utility;
 using CaldaRa.Setting.Option;
 using CaldaRa.Font;
 using CaldaRa.B2.Data;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using CaldaRa.Setting.Option;
 using CaldaRa.Setting.Option.Comment;
-using CaldaRa.Util;
 
 namespace B2WordInApp.Forms.Controls
 {

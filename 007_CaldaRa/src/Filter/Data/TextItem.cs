@@ -1,6 +1,5 @@
 using System;
 
-using ItemType = CaldaRa.Configuration.ItemType;
  
 namespace CaldaRa.Filter.Data {
 	/// <summary>
