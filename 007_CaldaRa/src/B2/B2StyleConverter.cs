@@ -2461,11 +2461,12 @@ namespace CaldaRa.B2
 
             //カンマ、ダブルコーテーションが含まれる場合はその前までの文字列を取る
             int pos;
-            // Cuts a quoted font list at the first '",'. The leading quote is kept.
+            // Cuts a quoted font list at the first '",', then drops the quotes.
             if ((pos = resVal.IndexOf("\",")) != -1)
             {
                 resVal = resVal.Substring(0, pos).Trim();
             }
+            resVal = resVal.Trim('"');
 
             //フォント名がSJISに無い場合はフォント名を削除する
             if (resVal.Length > 0 && _fontInfo.NotSjisFontList.Contains(resVal))
