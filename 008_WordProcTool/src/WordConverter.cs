@@ -5,6 +5,7 @@ using WordProcTool.Word.Data;
 using WordProcTool.Events;
 using System.Windows.Forms;
 using WordProcTool.Setting;
+using CaldaRa.Word;
 
 namespace WordProcTool
 {

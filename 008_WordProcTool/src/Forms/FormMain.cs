@@ -7,6 +7,7 @@ using WordProcTool.Forms.Controls;
 using WordProcTool.Setting;
 using WordProcTool.Win32;
 using WordProcTool.Properties;
+using CaldaRa.Word;
 using System.IO;
 using System.Threading;
 
