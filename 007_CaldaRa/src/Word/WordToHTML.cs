@@ -141,7 +141,7 @@ namespace CaldaRa.Word
 			{
 				if(words != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
+					if(System.Runtime.InteropServices.Marshal.IsComObject(words)) System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
 					words = null;
 				}
 			}
@@ -222,7 +222,7 @@ namespace CaldaRa.Word
 			{
 				if(words != null)
 				{
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
+					if(System.Runtime.InteropServices.Marshal.IsComObject(words)) System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
 					words = null;
 				}
 			}
@@ -513,7 +513,7 @@ namespace CaldaRa.Word
 					// The document is closed without saving and released, and MathType is
 					// disconnected, whether the conversion succeeded or threw.
 					doc.Close(ref No, ref No, ref No);
-					System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
+					if(System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
 					doc = null;
 				}
 
@@ -521,6 +521,49 @@ namespace CaldaRa.Word
 				{
 					this._mathTypeCls.MTAPIDisconnect();
 				}
+			}
+		}
+
+		/// <summary>
+		/// Word文書のスマートタグをすべて削除します。（テキストは残ります）
+		/// </summary>
+		/// <param name="doc">Word文書</param>
+		private void DeleteSmartTag(Word._Document doc)
+		{
+			List<Word.SmartTag> smartTags = new List<Word.SmartTag>();
+			foreach(Word.SmartTag smartTag in doc.SmartTags)
+			{
+				smartTags.Add(smartTag);
+			}
+			foreach(Word.SmartTag smartTag in smartTags)
+			{
+				smartTag.Delete();
+			}
+		}
+
+		/// <summary>
+		/// テキストボックスのテキストを、アンカーの段落の前に通常の段落として移動し、テキストボックスを削除します。
+		/// </summary>
+		/// <param name="doc">Word文書</param>
+		private void ConvertTextBoxToParagraph(Word._Document doc)
+		{
+			List<Word.Shape> textBoxes = new List<Word.Shape>();
+			foreach(Word.Shape shape in doc.Shapes)
+			{
+				if(shape.Type == Office.MsoShapeType.msoTextBox)
+				{
+					textBoxes.Add(shape);
+				}
+			}
+			// 同じ段落にアンカーがあるテキストボックスの順序を保つため、後ろから処理する
+			for(int i = textBoxes.Count - 1; 0 <= i; i--)
+			{
+				Word.Shape textBox = textBoxes[i];
+				if(textBox.TextFrame.HasText != 0)
+				{
+					textBox.Anchor.InsertBefore(this.GetModifiedTextBoxText(textBox.TextFrame.TextRange.Text));
+				}
+				textBox.Delete();
 			}
 		}
 
@@ -618,7 +661,7 @@ namespace CaldaRa.Word
 
 			// Called once when done with the object; the Word instance is released even if Quit
 			// threw a COM error.
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(this._wordApp);
+			if(System.Runtime.InteropServices.Marshal.IsComObject(this._wordApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(this._wordApp);
 			
 			if(this._mathTypeCls != null)
 			{

@@ -269,12 +269,12 @@ namespace WordProcTool.Word
 				if (doc != null)
 				{
 					doc.Close(ref missing, ref missing, ref missing);
-					Marshal.ReleaseComObject(doc);
+					if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 					doc = null;
 				}
 				if (documents != null)
 				{
-					Marshal.ReleaseComObject(documents);
+					if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
 					documents = null;
 				}
 			}
@@ -456,7 +456,7 @@ namespace WordProcTool.Word
 			catch (COMException e)
 			{
 			}
-			Marshal.ReleaseComObject(this._wordApp);
+			if (Marshal.IsComObject(this._wordApp)) Marshal.ReleaseComObject(this._wordApp);
 		}
 		#endregion
 
