@@ -1058,6 +1058,7 @@ namespace Microsoft.Office.Interop.Word
             int height = Px(_doc.DefaultFontSize * 1.6);
             sb.Append("<![if !msEquation]><img width=" + Px(System.Math.Max(1, text.Length) * _doc.DefaultFontSize) + " height=" + height
                       + " src=\"" + Escape(_filesRel + "/" + ImageFile(e)) + "\"><![endif]>");
+            _prevSpace = false;
         }
 
         // ---------------------------------------------------------------- text

@@ -144,15 +144,21 @@ namespace Microsoft.Office.Interop.Word
             Story.Doc.Application.Selection.Set(this, null);
         }
 
-        /// <summary>Replaces the range with what Selection.Copy put on Word's clipboard.</summary>
+        /// <summary>
+        /// Replaces the range with what Selection.Copy put on Word's clipboard; a paragraph mark that ends the
+        /// range stays. Floating shapes replace nothing: they are anchored at the range's start.
+        /// </summary>
         public void Paste()
         {
             List<OpenXmlElement> clip = Story.Doc.Application.Clipboard;
             if (clip == null) return;
-            Story.Delete(Start, End);
+            bool floating = clip.All(e => e.ChildElements.Any(ShapeElement.IsShape) && e.ChildElements.Where(ShapeElement.IsShape).All(ShapeElement.IsFloating));
+            int end = End;
+            if (end > Start && Story.Atoms[end - 1].Node is W.Paragraph) end--;
+            if (!floating) Story.Delete(Start, end);
             int before = Story.Atoms.Count;
             Story.InsertElements(Start, clip.Select(e => e.CloneNode(true)));
-            End = Start + Story.Atoms.Count - before;
+            End = floating ? End + Story.Atoms.Count - before : Start + Story.Atoms.Count - before;
         }
 
         public void InsertBefore(string Text)

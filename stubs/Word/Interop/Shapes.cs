@@ -103,6 +103,19 @@ namespace Microsoft.Office.Interop.Word
         {
             get { return new TextFrame(this); }
         }
+
+        /// <summary>Makes the shape inline where it is anchored.</summary>
+        public InlineShape ConvertToInlineShape()
+        {
+            Element = Doc.ToInline(Element);
+            return new InlineShape(Doc, Element);
+        }
+
+        /// <summary>Takes a group apart into the shapes it held.</summary>
+        public ShapeRange Ungroup()
+        {
+            return new ShapeRange(Doc.Ungroup(Element).Select(e => new Shape(Doc, e, null)));
+        }
     }
 
     public class TextFrame
