@@ -52,6 +52,7 @@ namespace Microsoft.Office.Interop.Word
         private List<string> _used = new List<string>();
         private List<W.Footnote> _footnotes = new List<W.Footnote>();
         private List<W.Endnote> _endnotes = new List<W.Endnote>();
+        private List<W.Comment> _comments = new List<W.Comment>();
         private Dictionary<string, string> _images = new Dictionary<string, string>();
         private int _imageCount;
         private int _shapeCount;
@@ -172,7 +173,8 @@ namespace Microsoft.Office.Interop.Word
                 string cls;
                 if (IsBuiltIn(s))
                 {
-                    cls = "Mso" + string.Concat(name.Split(' ').Where(p => p.Length > 0).Select(p => char.ToUpperInvariant(p[0]) + p.Substring(1)));
+                    cls = "Mso" + new string(string.Concat(name.Split(' ').Where(p => p.Length > 0).Select(p => char.ToUpperInvariant(p[0]) + p.Substring(1)))
+                                                  .Where(c => c < 128 && char.IsLetterOrDigit(c)).ToArray()).Replace("Annotation", "Comment");
                 }
                 else
                 {
@@ -581,6 +583,12 @@ namespace Microsoft.Office.Interop.Word
                     _prevSpace = false;
                 }
                 else if (ShapeElement.IsShape(c)) text.Append(Shape(c));
+                else if (c is W.CommentReference || c is W.AnnotationReferenceMark)
+                {
+                    Flush(r, text, sb);
+                    sb.Append(CommentAnchor(c));
+                    _prevSpace = false;
+                }
             }
             Flush(r, text, sb);
         }
@@ -696,6 +704,40 @@ namespace Microsoft.Office.Interop.Word
         {
             NoteList(sb, "ftn", "footnote", _footnotes.Cast<OpenXmlElement>().ToList());
             NoteList(sb, "edn", "endnote", _endnotes.Cast<OpenXmlElement>().ToList());
+            CommentList(sb);
+        }
+
+        /// <summary>A comment mark: in the text it links to the comment, in the comment back to the text.</summary>
+        private string CommentAnchor(OpenXmlElement c)
+        {
+            W.Comment comment = c is W.CommentReference
+                ? _main.WordprocessingCommentsPart?.Comments?.Elements<W.Comment>().FirstOrDefault(x => x.Id.Value == ((W.CommentReference)c).Id.Value)
+                : c.Ancestors<W.Comment>().FirstOrDefault();
+            if (comment == null) return "";
+            if (!_comments.Contains(comment)) _comments.Add(comment);
+            int n = _comments.IndexOf(comment) + 1;
+            string label = "[" + Escape(comment.Initials?.Value ?? "") + n + "]";
+            string cls = Use(Style(_doc.StyleIdByName("annotation reference")));
+            string link = c is W.CommentReference
+                ? "<a class=msocomanchor id=\"_anchor_" + n + "\" href=\"#_msocom_" + n + "\" name=\"_msoanchor_" + n + "\">" + label + "</a>"
+                : "<a href=\"#_msoanchor_" + n + "\" class=msocomanchor id=\"_msocom_" + n + "\" name=\"_msocom_" + n + "\">" + label + "</a>";
+            return "<span" + (cls != null ? " class=" + cls : "") + "><span style='mso-special-character:comment'>&nbsp;<![if !supportAnnotations]>" + link + "<![endif]></span></span>";
+        }
+
+        /// <summary>The comments, as Word lists them after the text.</summary>
+        private void CommentList(StringBuilder sb)
+        {
+            if (_comments.Count == 0) return;
+            sb.Append("<div style='mso-element:comment-list'><![if !supportAnnotations]>\r\n\r\n<hr class=msocomoff align=left size=1 width=\"33%\">\r\n\r\n<![endif]>\r\n\r\n");
+            for (int i = 0; i < _comments.Count; i++)
+            {
+                W.Comment comment = _comments[i];
+                sb.Append("<div style='mso-element:comment'><![if !supportAnnotations]>\r\n\r\n<div id=\"_com_" + (i + 1) + "\" class=msocomtxt><![endif]><span style='mso-comment-author:\""
+                          + Escape(comment.Author?.Value ?? "") + "\"'><![if !supportAnnotations]><a name=\"_msocom_" + (i + 1) + "\"></a><![endif]></span>\r\n\r\n");
+                Block(comment.ChildElements, sb);
+                sb.Append("<![if !supportAnnotations]></div>\r\n\r\n<![endif]></div>\r\n\r\n");
+            }
+            sb.Append("</div>\r\n\r\n");
         }
 
         private void NoteList(StringBuilder sb, string kind, string element, List<OpenXmlElement> notes)
