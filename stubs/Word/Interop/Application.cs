@@ -59,11 +59,6 @@ namespace Microsoft.Office.Interop.Word
             _app = app;
         }
 
-        public int Count
-        {
-            get { return Open_.Count; }
-        }
-
         /// <summary>Opens a .docx (or an .htm as it is); only FileName is read of the arguments.</summary>
         public Document Open(ref object FileName, ref object ConfirmConversions, ref object ReadOnly, ref object AddToRecentFiles,
             ref object PasswordDocument, ref object PasswordTemplate, ref object Revert, ref object WritePasswordDocument,

@@ -88,14 +88,9 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Set on the section that holds the range (w:footnotePr/w:pos).</summary>
         public WdFootnoteLocation Location
         {
-            get
-            {
-                W.FootnotePosition pos = _doc.FootnotePr(_range, false)?.GetFirstChild<W.FootnotePosition>();
-                return pos != null && pos.Val.Value == W.FootnotePositionValues.BeneathText ? WdFootnoteLocation.wdBeneathText : WdFootnoteLocation.wdBottomOfPage;
-            }
             set
             {
-                W.FootnoteProperties pr = _doc.FootnotePr(_range, true);
+                W.FootnoteProperties pr = _doc.FootnotePr(_range);
                 W.FootnotePosition pos = pr.GetFirstChild<W.FootnotePosition>();
                 if (pos == null) pos = pr.PrependChild(new W.FootnotePosition());
                 pos.Val = value == WdFootnoteLocation.wdBeneathText ? W.FootnotePositionValues.BeneathText : W.FootnotePositionValues.PageBottom;
@@ -106,14 +101,9 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Set on the section that holds the range (w:footnotePr/w:numFmt).</summary>
         public WdNoteNumberStyle NumberStyle
         {
-            get
-            {
-                W.NumberingFormat fmt = _doc.FootnotePr(_range, false)?.GetFirstChild<W.NumberingFormat>();
-                return fmt == null ? WdNoteNumberStyle.wdNoteNumberStyleArabic : _Document.NoteStyleOf(fmt.Val.Value);
-            }
             set
             {
-                W.FootnoteProperties pr = _doc.FootnotePr(_range, true);
+                W.FootnoteProperties pr = _doc.FootnotePr(_range);
                 W.NumberingFormat fmt = pr.GetFirstChild<W.NumberingFormat>();
                 if (fmt == null)
                 {
@@ -313,11 +303,6 @@ namespace Microsoft.Office.Interop.Word
     public class InlineShapes : ItemList<InlineShape>
     {
         internal InlineShapes(IEnumerable<InlineShape> items) : base(items) { }
-
-        public InlineShape this[int Index]
-        {
-            get { return Items[Index - 1]; }
-        }
     }
 
     public class InlineShape
@@ -348,7 +333,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string AlternativeText
         {
-            get { return ShapeElement.GetAlternativeText(Element); }
             set
             {
                 ShapeElement.SetAlternativeText(Element, value);

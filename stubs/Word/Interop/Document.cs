@@ -329,8 +329,8 @@ namespace Microsoft.Office.Interop.Word
             return s?.StyleId?.Value;
         }
 
-        /// <summary>The footnote properties of the section holding the range (made when asked to).</summary>
-        internal W.FootnoteProperties FootnotePr(Range range, bool create)
+        /// <summary>The footnote properties of the section holding the range (made when it has none).</summary>
+        internal W.FootnoteProperties FootnotePr(Range range)
         {
             W.SectionProperties sect = null;
             if (range != null && range.Story == Main && range.Start < Main.Atoms.Count)
@@ -344,13 +344,9 @@ namespace Microsoft.Office.Interop.Word
                 }
             }
             if (sect == null) sect = Body.Elements<W.SectionProperties>().LastOrDefault();
-            if (sect == null)
-            {
-                if (!create) return null;
-                sect = Body.AppendChild(new W.SectionProperties());
-            }
+            if (sect == null) sect = Body.AppendChild(new W.SectionProperties());
             W.FootnoteProperties pr = sect.GetFirstChild<W.FootnoteProperties>();
-            if (pr == null && create)
+            if (pr == null)
             {
                 pr = new W.FootnoteProperties();
                 OpenXmlElement last = sect.ChildElements.LastOrDefault(c => c is W.HeaderReference || c is W.FooterReference);
@@ -370,15 +366,6 @@ namespace Microsoft.Office.Interop.Word
                 case WdNoteNumberStyle.wdNoteNumberStyleUppercaseLetter: return W.NumberFormatValues.UpperLetter;
             }
             return W.NumberFormatValues.Decimal;
-        }
-
-        internal static WdNoteNumberStyle NoteStyleOf(W.NumberFormatValues fmt)
-        {
-            if (fmt == W.NumberFormatValues.LowerRoman) return WdNoteNumberStyle.wdNoteNumberStyleLowercaseRoman;
-            if (fmt == W.NumberFormatValues.UpperRoman) return WdNoteNumberStyle.wdNoteNumberStyleUppercaseRoman;
-            if (fmt == W.NumberFormatValues.LowerLetter) return WdNoteNumberStyle.wdNoteNumberStyleLowercaseLetter;
-            if (fmt == W.NumberFormatValues.UpperLetter) return WdNoteNumberStyle.wdNoteNumberStyleUppercaseLetter;
-            return WdNoteNumberStyle.wdNoteNumberStyleArabic;
         }
 
         // ---------------------------------------------------------------- clipboard

@@ -51,7 +51,6 @@ namespace Microsoft.Office.Interop.Word
 
         public string AlternativeText
         {
-            get { return ShapeElement.GetAlternativeText(Element); }
             set
             {
                 ShapeElement.SetAlternativeText(Element, value);
