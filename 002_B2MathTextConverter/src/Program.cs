@@ -26,8 +26,8 @@ namespace B2MathTextConverter
                 if (ShowPrevProcess(args))
                     return;
 
-                //パラメータがWordファイルでない場合はエラー
-                if (args.Length > 0  && (!(args[0].ToLower().EndsWith(".doc") || args[0].ToLower().EndsWith(".docx"))))
+                //パラメータがテキストファイルでない場合はエラー
+                if (args.Length > 0  && !args[0].ToLower().EndsWith(".txt"))
                 {
                     MessageBox.Show("パラメータが不正のため起動できません。", "起動エラー"
                         , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
