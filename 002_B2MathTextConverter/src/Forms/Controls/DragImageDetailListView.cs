@@ -27,10 +27,7 @@ namespace B2MathTextConverter.Forms.Controls
 		public DragImageDetailListView()
 		{
 			_line = new Control();
-			_line.Visible = false;
-			_line.Height = 2;
 			_line.BackColor = _lineColor;
-			this.Controls.Add(_line);
 		}
 
 		#region プロパティ
@@ -146,7 +143,7 @@ namespace B2MathTextConverter.Forms.Controls
 			_targetIndex = index;
 			if (index < 0)
 			{
-				_line.Visible = false;
+				this.Controls.Remove(_line);
 				return;
 			}
 
@@ -163,8 +160,12 @@ namespace B2MathTextConverter.Forms.Controls
 			{
 				y = this.Items[this.Items.Count - 1].Bounds.Bottom - 1;
 			}
+			// The line is added on top of the list's own child windows while a drag is over it.
 			_line.SetBounds(0, Math.Max(0, y), this.ClientSize.Width, 2);
-			_line.Visible = true;
+			if (_line.Parent != this)
+			{
+				this.Controls.Add(_line);
+			}
 			_line.BringToFront();
 		}
 
