@@ -1327,7 +1327,7 @@ namespace CaldaRa.B2
 
             // B2Word mode prefers the separate list document's print width when that option is on.
             // Without any document it falls back to 425.25pt.
-            if (_setting.ConvertMode == ConvertMode.B2Word)
+            if (_setting.ConvertMode == (int)ConvertMode.B2Doc)
             {
                 if (_setting.OptionSetting.ListSetting.ImpListAnother && _listB2Doc != null)
                 {
@@ -2121,7 +2121,7 @@ namespace CaldaRa.B2
             if (_colorConverter != null && _setting.OptionSetting.FunctionSetting.FontColor)//FunctionSetting
             {
                 string color = GetStyleValue(styleNode, "./color");
-                if (_setting.ConvertMode == ConvertMode.B2Word)
+                if (_setting.ConvertMode == (int)ConvertMode.B2Doc)
                 {
                     // A color the converter cannot map is ignored, so that one bad value does not
                     // stop the style.
@@ -2461,11 +2461,12 @@ namespace CaldaRa.B2
 
             //カンマ、ダブルコーテーションが含まれる場合はその前までの文字列を取る
             int pos;
-            // Cuts a quoted font list at the first '",'. The leading quote is kept.
+            // Cuts a quoted font list at the first '",', then drops the quotes.
             if ((pos = resVal.IndexOf("\",")) != -1)
             {
                 resVal = resVal.Substring(0, pos).Trim();
             }
+            resVal = resVal.Trim('"');
 
             //フォント名がSJISに無い場合はフォント名を削除する
             if (resVal.Length > 0 && _fontInfo.NotSjisFontList.Contains(resVal))
