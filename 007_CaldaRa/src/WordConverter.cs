@@ -9,7 +9,6 @@ using System.Xml.Xsl;
 using QuareNex;
 using QuareNex.Enum;
 using TaldaFen;
-using TaldaFen.Enum;
 using CaldaRa.Configuration;
 using CaldaRa.Events;
 using CaldaRa.Filter;
@@ -28,7 +27,6 @@ using CaldaRa.Xml;
 using CaldaRa.Setting;
 using CaldaRa.B2;
 using CaldaRa.Utils;
-using CaldaRa.Filter.Enum;
 
 
 namespace CaldaRa
@@ -340,7 +338,7 @@ namespace CaldaRa
 
 					// Text replacement runs only when the replacer is installed and at version 5.1
 					// or later. In every other case it is only logged and skipped.
-					if (wrExecutor.Installed && wrExecutor.Version >= 5.1)
+					if (wrExecutor.Installed && wrExecutor.Version >= 5.1f)
 					{
 						// Taken from the first document here, but reset to each document's own
 						// work directory before that document is processed.
@@ -361,7 +359,7 @@ namespace CaldaRa
 					// wrExecutor is null when WordRep is off. _generalSetting.WordRep must stay
 					// first in this condition so that the short-circuit keeps the null from being
 					// dereferenced.
-					if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1)
+					if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1f)
 					{
 						// The config file is overwritten and run again for each output file, and
 						// the input is replaced in place.
@@ -377,7 +375,7 @@ namespace CaldaRa
 						{
 							this.SaveB2Text(wordDocument, wordDocument.FootNoteXmlDoc, wordDocument.FileNameManager.WorkB2FootNoteTextFileName);
 
-							if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1)
+							if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1f)
 							{
 								wrExecutor.CreateConfigFile(wordDocument.FileNameManager.WorkB2FootNoteTextFileName, wordDocument.FileNameManager.WorkB2FootNoteTextFileName);
 								wrExecutor.Execute();
@@ -392,7 +390,7 @@ namespace CaldaRa
 						{
 							this.SaveB2Text(wordDocument, wordDocument.ListXmlDoc, wordDocument.FileNameManager.WorkB2ListTextFileName);
 							
-							if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1)
+							if (_generalSetting.WordRep && wrExecutor.Installed && wrExecutor.Version >= 5.1f)
 							{
 								wrExecutor.CreateConfigFile(wordDocument.FileNameManager.WorkB2ListTextFileName, wordDocument.FileNameManager.WorkB2ListTextFileName);
 								wrExecutor.Execute();
@@ -712,10 +710,10 @@ namespace CaldaRa
 			// Italic character conversion runs only when one of the K, P, X or Y letterforms, or
 			// the integral type, differs from its default. Bold italic is always converted after
 			// the light or regular pass.
-			if ((this._mathTextProcessor.LetterformK != LetterformType.None)
-				|| (this._mathTextProcessor.LetterformP != LetterformType.None)
-				|| (this._mathTextProcessor.LetterformX != LetterformType.None)
-				|| (this._mathTextProcessor.LetterformY != LetterformType.None)
+			if ((this._mathTextProcessor.LetterformK != B2MathAlphabetType.Latin)
+				|| (this._mathTextProcessor.LetterformP != B2MathAlphabetType.Latin)
+				|| (this._mathTextProcessor.LetterformX != B2MathAlphabetType.Latin)
+				|| (this._mathTextProcessor.LetterformY != B2MathAlphabetType.Latin)
 				|| (this._mathTextProcessor.LetterformIntegral != B2MathIntegralType.Bold))
 			{
 				if (this._setting.OptionSetting.FunctionSetting.MathKind == B2MathKind.OpenTypeLight)
@@ -731,7 +729,7 @@ namespace CaldaRa
 			}
 			// Sigma conversion is separate and adds a roman pass only for the OpenType Light and
 			// Regular kinds.
-			if (this._mathTextProcessor.LetterformSigma != LetterformType.None)
+			if (this._mathTextProcessor.LetterformSigma != B2MathSigmaType.Normal)
 			{
 				if (this._setting.OptionSetting.FunctionSetting.MathKind == B2MathKind.OpenTypeLight)
 				{
@@ -2024,7 +2022,12 @@ namespace CaldaRa
 				xslt.Load(xsltXr);
 				MemoryStream ms = new MemoryStream();
 				StreamWriter sw = new StreamWriter(ms, Encoding.Unicode);
-				xslt.Transform(xr, null, sw);
+				// 段落の区切りは CRLF に固定する（既定の改行は環境の改行コードに置き換えられる）
+				XmlWriterSettings writerSettings = xslt.OutputSettings.Clone();
+				writerSettings.NewLineChars = "\r\n";
+				XmlWriter xw = XmlWriter.Create(sw, writerSettings);
+				xslt.Transform(xr, xw);
+				xw.Flush();
 				xr.Close();
 
 				// 変換したファイルの取出し

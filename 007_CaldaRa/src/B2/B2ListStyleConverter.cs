@@ -1168,8 +1168,8 @@ namespace CaldaRa.B2
 				}
 			}
 
-			if (cellPadding.Top != null) colInfo.ForwardEmpty = new LenSize(cellPadding.Top);
-			if (cellPadding.Bottom != null) colInfo.RearEmpty = new LenSize(cellPadding.Bottom);
+			if (!string.IsNullOrEmpty(cellPadding.Top)) colInfo.ForwardEmpty = new LenSize(cellPadding.Top);
+			if (!string.IsNullOrEmpty(cellPadding.Bottom)) colInfo.RearEmpty = new LenSize(cellPadding.Bottom);
 
 			nowPos = GetNextStartPosition(columnList, curLineIdx, nowPos);
 

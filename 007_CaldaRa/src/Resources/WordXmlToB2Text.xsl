@@ -23,10 +23,11 @@
       数式           <MATH>B2数式</MATH> (数式文字は \_mri 等 + 4桁の16進コード)、グループ囲み <G>…</G>
       図版           <FIG f="文書名_図表\画像ファイル名">
   - エスケープ: 本文の文字「\」「<」「>」は前に「\」を付ける (\\ \< \>)。コマンドは XML の CDATA として
-    置かれ、そのまま出力される (WordXmlProcessor.EscapeAllNodeText はテキストだけを対象にする)。
+    置かれ (WordXmlProcessor が入れるものは要素 b2cmd の中)、そのまま出力される
+    (WordXmlProcessor.EscapeAllNodeText はテキストだけを対象にする)。
 -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
-  <xsl:output method="text" encoding="utf-16"/>
+  <xsl:output method="text"/>
 
   <xsl:template match="/">
     <xsl:apply-templates select="//body" mode="block"/>
@@ -40,6 +41,7 @@
   <xsl:template match="text()|head|style|script|xml" mode="block"/>
 
   <xsl:template match="p" mode="block">
+    <xsl:call-template name="line-break"/>
     <xsl:call-template name="style-tag">
       <xsl:with-param name="name">
         <xsl:choose>
@@ -54,23 +56,29 @@
     </xsl:call-template>
     <xsl:value-of select="@b2_style"/>
     <xsl:apply-templates/>
-    <xsl:text>&#13;&#10;</xsl:text>
   </xsl:template>
 
   <xsl:template match="table[@tb_class]" mode="block">
+    <xsl:call-template name="line-break"/>
     <xsl:call-template name="style-tag">
       <xsl:with-param name="name" select="@tb_class"/>
     </xsl:call-template>
-    <xsl:text>&#13;&#10;</xsl:text>
     <xsl:for-each select=".//tr[generate-id(ancestor::table[1]) = generate-id(current())]">
       <xsl:if test="@tr_class">
+        <xsl:text>&#13;&#10;</xsl:text>
         <xsl:call-template name="style-tag">
           <xsl:with-param name="name" select="@tr_class"/>
         </xsl:call-template>
-        <xsl:text>&#13;&#10;</xsl:text>
       </xsl:if>
       <xsl:apply-templates select="td|th" mode="block"/>
     </xsl:for-each>
+  </xsl:template>
+
+  <!-- 行の区切り: 2 行目以降の行の前に CRLF (最後の行の CRLF は WordConverter.GetFinalB2Text が付ける) -->
+  <xsl:template name="line-break">
+    <xsl:if test="preceding::p or ancestor::p or ancestor::table[@tb_class]">
+      <xsl:text>&#13;&#10;</xsl:text>
+    </xsl:if>
   </xsl:template>
 
   <xsl:template name="style-tag">

@@ -150,11 +150,8 @@ namespace CaldaRa.Xml
 		/// <param name="doc">処理対象のXMLドキュメント</param>
 		public void EscapeAllNodeText(XmlDocument doc)
 		{
-			foreach (XmlNode node in doc.SelectNodes("//body//text()"))
-			{
-				if (node.NodeType == XmlNodeType.Text)
-					node.Value = Regex.Replace(node.Value, @"[\\<>]", @"\$0");
-			}
+			foreach (XmlNode node in TextNodes(doc))
+				node.Value = Regex.Replace(node.Value, @"[\\<>]", @"\$0");
 		}
 
 		/// <summary>
@@ -268,9 +265,9 @@ namespace CaldaRa.Xml
 			Regex mathChar = new Regex("(?:" + manager.RegExMathCharStr + ")+");
 			string prefix = (_setting.OptionSetting.FunctionSetting.MathKind == B2MathKind.OpenTypeLight) ? "\\_mls" : "\\_mrs";
 
-			foreach (XmlNode text in Nodes(doc, "//body//text()[not(ancestor::span[@conv_math])]"))
+			foreach (XmlNode text in TextNodes(doc))
 			{
-				if (text.NodeType != XmlNodeType.Text || !mathChar.IsMatch(text.Value))
+				if (!mathChar.IsMatch(text.Value))
 					continue;
 
 				int pos = 0;
@@ -319,7 +316,7 @@ namespace CaldaRa.Xml
 					XmlNode img = comment.SelectSingleNode("following::img[1]");
 					if (img != null && img.SelectSingleNode("preceding::comment()[1]") == comment)
 						img.ParentNode.RemoveChild(img);
-					comment.ParentNode.ReplaceChild(doc.CreateCDataSection(GetMathCommand(_oMathList[index++])), comment);
+					comment.ParentNode.ReplaceChild(CreateCommand(doc, GetMathCommand(_oMathList[index++])), comment);
 				}
 			}
 
@@ -333,7 +330,7 @@ namespace CaldaRa.Xml
 					int index;
 					if (int.TryParse(alt.Substring(MathMLAltPrefix.Length), out index) && index >= 0 && index < _mathMLList.Count)
 					{
-						img.ParentNode.ReplaceChild(doc.CreateCDataSection(GetMathCommand(ConvertMathML(_mathMLList[index].MathML))), img);
+						img.ParentNode.ReplaceChild(CreateCommand(doc, GetMathCommand(ConvertMathML(_mathMLList[index].MathML))), img);
 						continue;
 					}
 				}
@@ -353,7 +350,7 @@ namespace CaldaRa.Xml
 						File.Copy(srcPath, Path.Combine(figureDir, fileName), true);
 						if (fSetting.ExtMaterial)
 							File.Copy(srcPath, Path.Combine(materialDir, fileName), true);
-						newNode = doc.CreateCDataSection("<FIG f=\"" + Path.GetFileName(figureDir) + "\\" + fileName + "\">");
+						newNode = CreateCommand(doc, "<FIG f=\"" + Path.GetFileName(figureDir) + "\\" + fileName + "\">");
 					}
 				}
 
@@ -427,6 +424,35 @@ namespace CaldaRa.Xml
 		}
 
 		/// <summary>
+		/// 本文のテキストノード（CDATA は除く）を返します。XPath の text() は隣り合う CDATA とテキストを
+		/// 一つにまとめて先頭のノードしか返さないため、要素の子を直接調べます。
+		/// </summary>
+		private static List<XmlNode> TextNodes(XmlDocument doc)
+		{
+			List<XmlNode> list = new List<XmlNode>();
+			foreach (XmlNode elem in doc.SelectNodes("//body | //body//*"))
+			{
+				foreach (XmlNode child in elem.ChildNodes)
+				{
+					if (child.NodeType == XmlNodeType.Text)
+						list.Add(child);
+				}
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// コマンド文字列を CDATA にして要素 b2cmd に入れて返します。要素で区切ることで、
+		/// B2変換クラスが XPath の text() で選ぶテキストに CDATA が混ざらないようにします。
+		/// </summary>
+		private static XmlElement CreateCommand(XmlDocument doc, string command)
+		{
+			XmlElement elem = doc.CreateElement("b2cmd");
+			elem.AppendChild(doc.CreateCDataSection(command));
+			return elem;
+		}
+
+		/// <summary>
 		/// 指定要素の中身を、開始・終了の注釈タグ（CDATA）で囲みます。
 		/// 属性置換の指定があれば、開始タグの置換文字をstyle属性の値（無ければ既定値）に置き換えます。
 		/// </summary>
@@ -446,9 +472,9 @@ namespace CaldaRa.Xml
 						value = (styleKey == "color") ? "auto" : "single";
 					start = start.Replace(replaceKey, value);
 				}
-				elem.InsertBefore(doc.CreateCDataSection(start), elem.FirstChild);
+				elem.InsertBefore(CreateCommand(doc, start), elem.FirstChild);
 				if (!string.IsNullOrEmpty(endTag))
-					elem.AppendChild(doc.CreateCDataSection(endTag));
+					elem.AppendChild(CreateCommand(doc, endTag));
 			}
 		}
 
@@ -477,7 +503,7 @@ namespace CaldaRa.Xml
 				if (reference != null)
 				{
 					bool isFoot = note.GetAttribute("style") == "mso-element:footnote";
-					reference.ParentNode.InsertBefore(doc.CreateCDataSection(isFoot ? footStart : endStart), reference);
+					reference.ParentNode.InsertBefore(CreateCommand(doc, isFoot ? footStart : endStart), reference);
 					foreach (XmlNode para in note.SelectNodes(".//p"))
 					{
 						foreach (XmlNode child in para.ChildNodes)
@@ -489,7 +515,7 @@ namespace CaldaRa.Xml
 						}
 					}
 					if (!string.IsNullOrEmpty(isFoot ? footEnd : endEnd))
-						reference.ParentNode.InsertBefore(doc.CreateCDataSection(isFoot ? footEnd : endEnd), reference);
+						reference.ParentNode.InsertBefore(CreateCommand(doc, isFoot ? footEnd : endEnd), reference);
 					reference.ParentNode.RemoveChild(reference);
 				}
 				note.ParentNode.RemoveChild(note);
