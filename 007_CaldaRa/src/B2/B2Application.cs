@@ -533,7 +533,7 @@ namespace CaldaRa.B2 {
 		public void ExportStyle(object MCB2Doc, string outFileName) {
 			try {
  
-				OperateB2.ExportStyle(ref MCB2Doc, (short)2, outFileName);
+				OperateB2.ExportStyle(ref MCB2Doc, (short)1, outFileName);
 
 			} catch(Exception ex) {
 				throw new B2Exception(ex.Message);

@@ -4,17 +4,18 @@
   (WordConverter.TransformXml が適用し、GetFinalB2Text が BOM・改行なしスペース・テキストボックス合図を整える)
 
   MC-B2 テキストの書式
-  - ファイル: UTF-16 (LE、BOM なし)。1 段落を 1 行とし、行末は CRLF。
+  - ファイル: UTF-16 LE (BOM 付き)。1 段落を 1 行とし、行末は CRLF。
   - 段落: 行頭に段落スタイルタグ <"スタイル名">。スタイル名は p の pa_class、co_class (目次)、
     in_class (索引)、fi_class (図表目次)、ca_class (図表番号) のうち最初にある属性の値。
     omit-output="Yes" の段落と、スタイル属性の無い段落はタグを付けない。
-    タグの直後に行属性コマンド (b2_style 属性の値 = B2LineAttr.ToB2CmdString) を置き、本文が続く。
+    タグの直後に行属性コマンド <L 属性> (b2_style 属性の値 = B2LineAttr.ToB2CmdString。例 <L al=left>、
+    閉じタグなし) を置き、本文が続く。
   - 表組 (tb_class のある table): 表の開始行 <"表AA_開始">、行 (tr_class) ごとに行の行 <"表AA_行">、
     続けてセルの段落を 1 段落 1 行 (セルの先頭段落は <"表AA_こま01">、継続段落は <"表AA_こま01_k01">)。
     表の終わりは次の表以外の段落。tb_class の無い表は、中の段落を普通の段落として出力する。
   - 本文中のコマンド: <名前> または <名前 属性> で始め、</名前> で閉じる。
       文字スタイル   <C 名前>…<C /名前>   (ch_class。注釈タグ <C F_太字>…<C /F_太字> なども同じ形)
-      文字属性       <J 属性>…</J>       (B2CharAttr.ToB2CmdString。例 <J f="ＭＳ ゴシック">)
+      文字属性       <J 属性>…</J>       (B2CharAttr.ToB2CmdString。例 <J f="ＭＳ ゴシック"> <J b=bold>)
       欧文斜体       \_i…\/
       マクロ         <M 名前> / <M 名前 引数="値">  (見出しの <M 見出し_s>…<M 見出し_e>、
                      フィル <M フィル_クラス>、箇条書き <M 箇条書き1 行頭文字="・"> = macro_name)

@@ -316,7 +316,7 @@ namespace CaldaRa.Xml
 					XmlNode img = comment.SelectSingleNode("following::img[1]");
 					if (img != null && img.SelectSingleNode("preceding::comment()[1]") == comment)
 						img.ParentNode.RemoveChild(img);
-					comment.ParentNode.ReplaceChild(CreateCommand(doc, GetMathCommand(_oMathList[index++])), comment);
+					comment.ParentNode.ReplaceChild(CreateCommand(doc, _oMathList[index++] ?? ""), comment);
 				}
 			}
 
@@ -330,7 +330,7 @@ namespace CaldaRa.Xml
 					int index;
 					if (int.TryParse(alt.Substring(MathMLAltPrefix.Length), out index) && index >= 0 && index < _mathMLList.Count)
 					{
-						img.ParentNode.ReplaceChild(CreateCommand(doc, GetMathCommand(ConvertMathML(_mathMLList[index].MathML))), img);
+						img.ParentNode.ReplaceChild(CreateCommand(doc, ConvertMathML(_mathMLList[index].MathML) ?? ""), img);
 						continue;
 					}
 				}
@@ -555,7 +555,7 @@ namespace CaldaRa.Xml
 		}
 
 		/// <summary>
-		/// MathMLをB2数式文字列に変換し、字体の設定を反映して返します。
+		/// MathMLを数式コマンド &lt;MATH&gt;…&lt;/MATH&gt; のB2数式文字列に変換し、字体の設定を反映して返します。
 		/// </summary>
 		private string ConvertMathML(string mathML)
 		{
@@ -579,16 +579,6 @@ namespace CaldaRa.Xml
 			if (mathKind == B2MathKind.OpenTypeGRegular)
 				b2MathText = ConvertB2GMath(b2MathText);
 			return b2MathText;
-		}
-
-		/// <summary>
-		/// B2数式文字列を数式コマンド &lt;MATH&gt;…&lt;/MATH&gt; で囲んで返します（既に囲まれていればそのまま）。
-		/// </summary>
-		private string GetMathCommand(string b2MathText)
-		{
-			if (string.IsNullOrEmpty(b2MathText) || b2MathText.StartsWith("<MATH"))
-				return b2MathText ?? "";
-			return "<MATH>" + b2MathText + "</MATH>";
 		}
 		#endregion
 	}
