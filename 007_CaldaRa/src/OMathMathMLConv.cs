@@ -64,7 +64,8 @@ namespace CaldaRa
 		/// MathML を B2 の数式文字列に変換します。読めない MathML は例外になります。
 		/// </summary>
 		/// <param name="mathML">MathML（ルートは math 要素）</param>
-		/// <param name="prefix">MathML 要素の名前空間接頭辞。null の場合は OMML2MML.XSL の書く "mml"</param>
+		/// <param name="prefix">MathML 要素の名前空間接頭辞。null の場合はルートの math 要素の接頭辞
+		/// （OMML2MML.XSL の MathML は "mml"、MathType の MathML は無し）</param>
 		/// <param name="mathKind">1：OpenType レギュラー（\_mri 等）、それ以外：ライト（\_mli 等）</param>
 		/// <param name="textOnlyCharNum">文字だけの数式の場合その文字数、それ以外は 0</param>
 		/// <param name="b2MathStr">B2 数式文字列</param>
@@ -75,7 +76,7 @@ namespace CaldaRa
 			doc.XmlResolver = null;
 			doc.LoadXml(mathML);
 
-			OMathMathMLConv conv = new OMathMathMLConv(prefix ?? "mml", mathKind);
+			OMathMathMLConv conv = new OMathMathMLConv(prefix ?? doc.DocumentElement.Prefix, mathKind);
 			if (conv.GetName(doc.DocumentElement) != "math")
 				throw conv.CreateError(doc.DocumentElement);
 			conv.WriteChildren(doc.DocumentElement);
@@ -153,6 +154,7 @@ namespace CaldaRa
 				case "mrow":
 				case "mstyle":
 				case "mpadded":
+				case "merror":
 				case "mtd":
 					this.WriteChildren(elem);
 					break;
