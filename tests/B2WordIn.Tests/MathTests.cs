@@ -1,12 +1,61 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using System.Xml;
 using CaldaRa;
+using CaldaRa.Configuration;
+using CaldaRa.Setting;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace B2WordIn.Tests
 {
     public class MathTests
     {
+        // 本文の中の数式3つ：x²/2y、√(a+b)、v̇
+        const string Body =
+            "<w:document xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main' xmlns:m='http://schemas.openxmlformats.org/officeDocument/2006/math'><w:body><w:p>" +
+            "<w:r><w:t xml:space='preserve'>式 </w:t></w:r><m:oMath><m:f><m:num><m:sSup><m:e><m:r><m:t>x</m:t></m:r></m:e><m:sup><m:r><m:t>2</m:t></m:r></m:sup></m:sSup></m:num>" +
+            "<m:den><m:r><m:t>2y</m:t></m:r></m:den></m:f></m:oMath><w:r><w:t xml:space='preserve'> と </w:t></w:r>" +
+            "<m:oMath><m:rad><m:radPr><m:degHide m:val='1'/></m:radPr><m:deg/><m:e><m:r><m:t>a+b</m:t></m:r></m:e></m:rad></m:oMath><w:r><w:t xml:space='preserve'> と </w:t></w:r>" +
+            "<m:oMath><m:acc><m:accPr><m:chr m:val='\u0307'/></m:accPr><m:e><m:r><m:t>v</m:t></m:r></m:e></m:acc></m:oMath><w:r><w:t>。</w:t></w:r></w:p></w:body></w:document>";
+
+        static string ConvertWithMath(Action<ConvertSetting> option)
+        {
+            string dir = TestUtil.NewDir();
+            string docx = Path.Combine(dir, "math.docx");
+            using (WordprocessingDocument pkg = WordprocessingDocument.Create(docx, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+                pkg.AddMainDocumentPart().Document = new Document(Body);
+
+            var setting = new ConvertSetting();
+            setting.InitAll();
+            setting.ConvertMode = 1;
+            setting.OutDirectory = Path.Combine(dir, "out");
+            setting.OptionSetting.FunctionSetting.WordMath = true;
+            option(setting);
+            var converter = new WordConverter(new List<string> { docx });
+            converter.Setting = setting;
+            converter.Convert();
+            return File.ReadAllText(Path.Combine(setting.OutDirectory, "math.txt"), Encoding.Unicode);
+        }
+
+        [Fact]
+        public void WordEquationsBecomeB2MathInPlace()
+        {
+            string text = ConvertWithMath(s => s.OptionSetting.FunctionSetting.MathKind = B2MathKind.OpenTypeLight);
+            Assert.Contains(@"式 <MATH>\_fr{\_sp{\_mli0078}{\_mls0032}}{\_mls0032\_mli0079}</MATH> と <MATH>\_sq{\_mli0061\_mls002b\_mli0062}</MATH> と "
+                + @"<MATH>\_ac(0,0){\_mli0076}{\_mls0307}</MATH>。", text);
+
+            // 斜体 x を数学用の字形にすると、B2MathTextProcessor の表どおり e378 になる
+            text = ConvertWithMath(s =>
+            {
+                s.OptionSetting.FunctionSetting.MathKind = B2MathKind.OpenTypeLight;
+                s.OptionSetting.FunctionSetting.LetterformX = B2MathAlphabetType.Mathematical;
+            });
+            Assert.Contains(@"<MATH>\_fr{\_sp{\_mlie378}{\_mls0032}}{\_mls0032\_mli0079}</MATH>", text);
+        }
         static string B2Math(string body, int mathKind = 0)
         {
             int textOnly;
