@@ -56,6 +56,7 @@ namespace B2WordIn.Tests
             });
             Assert.Contains(@"<MATH>\_fr{\_sp{\_mlie378}{\_mls0032}}{\_mls0032\_mli0079}</MATH>", text);
         }
+
         static string B2Math(string body, int mathKind = 0)
         {
             int textOnly;
