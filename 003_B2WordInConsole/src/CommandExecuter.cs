@@ -463,7 +463,7 @@ namespace B2WordInConsole
                         // mismatch is remembered and reported after all options are read.
                         if (this._listStyleManager.IsConfirmStyleIDType(parameter) == true)
                         {
-                            if (this._listStyleManager.ListStyleIDType == ListStyleIDType.Num)
+                            if (this._listStyleManager.ListStyleIDType == ListStyleIDType.Number)
                             {
                                 int conv_originalId = 0;
                                 if (int.TryParse(parameter, out conv_originalId))
@@ -474,7 +474,7 @@ namespace B2WordInConsole
                                     this._listStyleManager.ListStartID = CaldaRa.Utils.StringUtil.ChangeDigitNum(conv_originalId, (int)this._listStyleManager.ListStyleIDDigitNum);
                                 }
                             }
-                            else if (this._listStyleManager.ListStyleIDType == ListStyleIDType.FullSizeNum)
+                            else if (this._listStyleManager.ListStyleIDType == ListStyleIDType.FullSizeNumber)
                             {
                                 int conv_originalId = 0;
                                 string halfSizeId = CaldaRa.Utils.StringUtil.ToNumberString(parameter);
