@@ -102,8 +102,7 @@ namespace CaldaRa
 		/// <returns>変更後のSize　単位変更前の数値は含まない</returns>
 		public void ConvertUnit(SizeUnit unit, int decimalNum)
 			{
-			// The unit is stored first because STARToStr reads _unit when it formats the star
-			// value.
+			// The unit is stored first; a zero size keeps only the new unit.
 			this._unit = unit;
 			if(decimalNum > -1)
 				_decimalNum = decimalNum;
