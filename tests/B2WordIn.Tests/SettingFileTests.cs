@@ -7,6 +7,7 @@ using Xunit;
 
 namespace B2WordIn.Tests
 {
+    [Collection("EnvironmentSetting")]
     public class SettingFileTests
     {
         [Fact]
