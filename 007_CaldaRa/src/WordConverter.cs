@@ -1053,6 +1053,13 @@ namespace CaldaRa
 					{
 						sw.Write(resultStyle);
 					}
+
+					// 出力リストに載せるファイル名を、まとめた出力先にそろえる
+					foreach (WordDocInfo wordDoc in this._wordDocs)
+					{
+						wordDoc.FileNameManager.OutB2TextFileName = outText;
+						wordDoc.FileNameManager.OutB2StyleFileName = outStily;
+					}
 				}
 			}
 			catch (Exception ex)

@@ -65,5 +65,42 @@ namespace B2WordIn.Tests
             Assert.Contains("XML 加工処理終了", messages);
             Assert.Contains("スタイル変換終了", messages);
         }
+
+        [Fact]
+        public void DocumentsCombineOrNotAndFollowTheMasterDocument()
+        {
+            string dir = TestUtil.NewDir(), outDir = Path.Combine(dir, "out");
+            Directory.CreateDirectory(outDir);
+            var files = new List<string> { MakeDocument(dir, "一"), MakeDocument(dir, "二") };
+            // A4 with 20mm margins in one column: 170mm, less the 2mm the converter keeps between columns
+            string master = Path.Combine(dir, "master.mcd");
+            new MCB2.Application().Documents.Add2("A4", 2100000, 2970000, false, false, true, false, "ＭＳ 明朝",
+                36897, 36897, true, 36897, 36897, 200000, 200000, 200000, 200000, 1, 0).SaveAs(master);
+
+            var converter = new WordConverter(files);
+            converter.Setting = TextSetting(outDir);
+            converter.Setting.RootB2Doc = master;
+            converter.OutListFilePath = Path.Combine(dir, "out.lst");
+            converter.Convert();
+
+            string text = Read(Path.Combine(outDir, "一.txt")), styles = Read(Path.Combine(outDir, "一.sty"));
+            Assert.True(text.IndexOf("<\"本文\">一の本文") < text.IndexOf("<\"本文\">二の本文"));
+            Assert.Contains("<\"表AB_開始\">", text);
+            Assert.False(File.Exists(Path.Combine(outDir, "二.txt")));
+            Assert.Equal(new[] { Path.Combine(outDir, "一.txt"), Path.Combine(outDir, "一.sty") },
+                File.ReadAllLines(Path.Combine(dir, "out.lst"), Encoding.Unicode));
+            // the master's own 標準 is kept; tables take the master's text width
+            Assert.DoesNotContain("P 標準 {", styles);
+            Assert.Contains("P 本文 {", styles);
+            Assert.Contains("TS 表AA_開始 {\r\nREF=標準\r\nNEXT=標準\r\nwid=478.1pt\r\n", styles);
+
+            converter = new WordConverter(files);
+            converter.Setting = TextSetting(outDir);
+            converter.IsCombineFiles = false;
+            converter.Convert();
+            Assert.Contains("<\"本文\">二の本文", Read(Path.Combine(outDir, "二.txt")));
+            Assert.DoesNotContain("二の本文", Read(Path.Combine(outDir, "一.txt")));
+            Assert.Contains("P 標準 {", Read(Path.Combine(outDir, "二.sty")));
+        }
     }
 }
