@@ -367,11 +367,21 @@ namespace CaldaRa.Xml
 					node.ParentNode.RemoveChild(node);
 			}
 
-			if (!gSetting.IsOutComment)
-				return;
-
 			// 変換しない書式を注釈タグで囲む
-			CommentSetting cSetting = gSetting.CommentSetting;
+			if (gSetting.IsOutComment)
+				WrapAllComments(doc, fSetting, gSetting.CommentSetting);
+
+			// 下線を変換しない場合は u を外し、テキストの出力で下線コマンドにしない
+			if (!fSetting.UnderLine)
+				Unwrap(doc, "//body//u");
+		}
+
+		/// <summary>
+		/// 機能設定で変換しない書式・参照を、コメント設定の注釈タグで囲みます。
+		/// 脚注は、脚注コマンドにも脚注マスター文書にもしない場合に参照位置へ移して囲みます。
+		/// </summary>
+		private void WrapAllComments(XmlDocument doc, FunctionSetting fSetting, CommentSetting cSetting)
+		{
 			Comment_Font font = cSetting.Comment_Font;
 			Comment_Line line = cSetting.Comment_Line;
 			Comment_CharDecoration deco = cSetting.Comment_CharDecoration;
@@ -389,11 +399,6 @@ namespace CaldaRa.Xml
 			WrapComment(doc, "//body//p[@class='MsoTableofFigures']", !fSetting.FigureContents && reference.FigureContents, reference.FigureContents_S, reference.FigureContents_E, null, null);
 			WrapComment(doc, "//body//p[@class='MsoCaption']", !fSetting.Caption && reference.Caption, reference.Caption_S, reference.Caption_E, null, null);
 
-			// 下線・取消線を変換しない場合は要素を外し、テキストの出力で下線コマンドにしない
-			if (!fSetting.UnderLine)
-				Unwrap(doc, "//body//u");
-
-			// 脚注を脚注コマンドにも脚注マスター文書にもしない場合は、参照位置に注釈タグで置く
 			if (!fSetting.FootNoteCommand && !(_setting.ConvertMode == 0 && fSetting.ImpFootNoteAnother) && reference.FootNote)
 				InlineNotes(doc, reference.FootNote_S, reference.FootNote_E, reference.FootNote_S, reference.FootNote_E);
 		}
