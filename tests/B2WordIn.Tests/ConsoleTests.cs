@@ -33,8 +33,9 @@ namespace B2WordIn.Tests
 
         string Docx(string name, string text)
         {
-            return TestUtil.MakeDocx(Path.Combine(_dir, name),
-                "<w:p><w:r><w:t>" + text + "</w:t></w:r></w:p><w:p><w:r><w:rPr><w:b/></w:rPr><w:t>太字</w:t></w:r></w:p>");
+            string path = Path.Combine(_dir, name);
+            new WordDocx().Para("Normal", WordDocx.Text(text)).Para("Normal", WordDocx.Text("太字", bold: true)).Save(path);
+            return path;
         }
 
         static void Run(params string[] args)
