@@ -28,22 +28,22 @@ namespace B2WordInApp.Forms {
         public FormEnvironment() {
             InitializeComponent();
             // Setting the index fires SelectedIndexChanged, which fills the ID preview and the
-            // enabled state. This must happen here because the constructor can return before
-            // ReStore runs.
+            // enabled state, also when the stored type is the same index.
             this.comboBox_ListIDChar.SelectedIndex = 0;
 
             // The helper reports the MC-B2 version through its exit code when run with "-V"; any
-            // exit code below 1 means no version could be read. In that case the constructor
-            // returns before ReStore, so every control keeps its designer value.
+            // exit code below 1 means no version could be read. The saved settings are shown
+            // either way, so that Store does not overwrite them with the designer values.
             Process proc = Process.Start(Path.Combine(AppUtil.GetAppPath(), "B2autoExecVersion.exe"), "-V");
             proc.WaitForExit();
             if (proc.ExitCode < 1) {
                 _B2Version = 0;
-                return;
             }
-            // This is the version in effect when the dialog opened. UndoB2Version passes it back
-            // to the helper, and 0 tells UndoB2Version there is nothing to restore.
-            _B2Version = proc.ExitCode;
+            else {
+                // This is the version in effect when the dialog opened. UndoB2Version passes it back
+                // to the helper, and 0 tells UndoB2Version there is nothing to restore.
+                _B2Version = proc.ExitCode;
+            }
             ReStore();
         }
 
@@ -57,23 +57,21 @@ namespace B2WordInApp.Forms {
             textBox_LogOutDir.Text = EnvironmentSetting.Instance.LogOutDir;
             checkBox_LogDelete.Checked = EnvironmentSetting.Instance.IsDeleteSucessLog;
             // The helper is queried only when no version is stored yet. Its result goes straight
-            // into the settings, before OK is pressed. An early return below skips the version
-            // text, the MathType folder and the ID settings.
+            // into the settings, before OK is pressed. If it fails, the version stays 0 and the
+            // other settings are still shown.
             if (EnvironmentSetting.Instance.B2Version == 0) {
                 try {
                     Process proc = Process.Start(Path.Combine(AppUtil.GetAppPath(), "B2autoExecVersion.exe"), "-V");
                     proc.WaitForExit();
-                    if(proc.ExitCode < 1) {
-                        return;
+                    if(proc.ExitCode >= 1) {
+                        EnvironmentSetting.Instance.B2Version = (short)proc.ExitCode;
                     }
-                    EnvironmentSetting.Instance.B2Version = (short)proc.ExitCode;
                 }
                 catch(Exception) {
                     MessageBox.Show(this, "MC-B2 バージョン設定に失敗しました。\r\n" +
                                     "MC-B2 が正しくインストールされているか確認してください。\r\n" +
                                     "現在のディレクトリ=[" + Directory.GetCurrentDirectory() + "]",
                                     "B2-WordIn", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    return;
                 }
             }
             textBox_B2Vesion.Text = GetVersionString(EnvironmentSetting.Instance.B2Version);
@@ -337,11 +335,11 @@ namespace B2WordInApp.Forms {
                     return;
                 }
 
-                MathType.MTAPI mTAPI;
+                CaldaRa.MathType.MTAPI mTAPI;
                 try {
                     // Any exception while opening the API, reading its version or cleaning up is
                     // reported as MathType not being installed correctly.
-                    mTAPI = new MathType.MTAPI(textBox_MathTypeDir.Text);
+                    mTAPI = new CaldaRa.MathType.MTAPI(textBox_MathTypeDir.Text);
                     EnvironmentSetting.Instance.MathTypeVersion = mTAPI.Version;
                     EnvironmentSetting.Instance.MathTypeMinor = mTAPI.Minor;
                     mTAPI.Clean();

@@ -79,9 +79,9 @@ namespace B2WordInApp.Forms {
 			// Anything other than the New option counts as EDIT. The designer checks New by
 			// default.
 			if( radioButton_NewB2Doc.Checked ) {
-				_mode	=	MCB2Mode.NEW;
+				_mode	=	MCB2Mode.New;
 			} else {
-				_mode	=	MCB2Mode.EDIT;
+				_mode	=	MCB2Mode.Open;
 			}
 
 			// Setting DialogResult alone ends a ShowDialog call. Close also covers the form when

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Windows.Forms;
 using B2WordInApp;
 using B2WordInApp.Forms.Controls;
@@ -201,6 +203,437 @@ namespace B2WordInApp.Forms
 		{
 			this.domainUpDownUnit_ReduceFigure.DomainUpDownUnit_Validating(sender, e);
 		}
+
+		private void domainUpDownUnit_SlantAngle_Validating(object sender, CancelEventArgs e)
+		{
+			this.domainUpDownUnit_SlantAngle.DomainUpDownUnit_Validating(sender, e);
+		}
+
+		private void domainUpDownUnit_ItalicAngle_Validating(object sender, CancelEventArgs e)
+		{
+			this.domainUpDownUnit_ItalicAngle.DomainUpDownUnit_Validating(sender, e);
+		}
+
+		private void domainUpDownUnit_BoldSlantAngle_Validating(object sender, CancelEventArgs e)
+		{
+			this.domainUpDownUnit_BoldSlantAngle.DomainUpDownUnit_Validating(sender, e);
+		}
+
+		private void domainUpDownUnit_BoldItalicAngle_Validating(object sender, CancelEventArgs e)
+		{
+			this.domainUpDownUnit_BoldItalicAngle.DomainUpDownUnit_Validating(sender, e);
+		}
+
+		private void checkBox_Bold_CheckedChanged(object sender, EventArgs e)
+		{
+			bool isChecked = this.checkBox_Bold.Checked;
+			this.label_BoldFont.Enabled = isChecked;
+			this.comboBox_BoldFont.Enabled = isChecked;
+		}
+
+		private void checkBox_Slant_CheckedChanged(object sender, EventArgs e)
+		{
+			bool isChecked = this.checkBox_Slant.Checked;
+			this.label_SlantFont.Enabled = isChecked;
+			this.comboBox_SlantFont.Enabled = isChecked;
+			this.label_SlantAngle.Enabled = isChecked;
+			this.domainUpDownUnit_SlantAngle.Enabled = isChecked;
+			this.label_ItalicFont.Enabled = isChecked;
+			this.comboBox_ItalicFont.Enabled = isChecked;
+			this.label_ItalicAngle.Enabled = isChecked;
+			this.domainUpDownUnit_ItalicAngle.Enabled = isChecked;
+		}
+
+		private void checkBox_BoldItalic_CheckedChanged(object sender, EventArgs e)
+		{
+			bool isChecked = this.checkBox_BoldItalic.Checked;
+			this.label_BoldSlantFont.Enabled = isChecked;
+			this.comboBox_BoldSlantFont.Enabled = isChecked;
+			this.label_BoldSlantAngle.Enabled = isChecked;
+			this.domainUpDownUnit_BoldSlantAngle.Enabled = isChecked;
+			this.label_BoldItalicFont.Enabled = isChecked;
+			this.comboBox_BoldItalicFont.Enabled = isChecked;
+			this.label_BoldItalicAngle.Enabled = isChecked;
+			this.domainUpDownUnit_BoldItalicAngle.Enabled = isChecked;
+		}
+
+		/// <summary>
+		/// Footnotes made into MC-B2 footnote commands are not imported into another document, so
+		/// the import row is off while this box is checked (and in text mode, see ConvertMode).
+		/// </summary>
+		private void checkBox_FootNoteCommand_CheckedChanged(object sender, EventArgs e)
+		{
+			this.checkBox_FootNote.Enabled = !this.checkBox_FootNoteCommand.Checked && (this._convertMode == 0);
+			this.checkBox_FootNote_CheckedChanged(sender, e);
+		}
+
+		private void checkBox_FootNote_CheckedChanged(object sender, EventArgs e)
+		{
+			bool isChecked = this.checkBox_FootNote.Checked && this.checkBox_FootNote.Enabled;
+			this.label_FootNoteB2Doc.Enabled = isChecked;
+			this.textBox_FootNoteB2Doc.Enabled = isChecked;
+			this.button_Ref_FootNoteB2Doc.Enabled = isChecked;
+		}
+
+		private void button_RefFootNote_Click(object sender, EventArgs e)
+		{
+			if (this.textBox_FootNoteB2Doc.Text.Length > 0 && System.IO.File.Exists(this.textBox_FootNoteB2Doc.Text))
+			{
+				this._ofd.InitialDirectory = System.IO.Path.GetDirectoryName(this.textBox_FootNoteB2Doc.Text);
+				this._ofd.FileName = System.IO.Path.GetFileName(this.textBox_FootNoteB2Doc.Text);
+			}
+			else
+			{
+				this._ofd.FileName = "";
+				if (!string.IsNullOrEmpty(this._footNoteB2InitialDirectory))
+				{
+					this._ofd.InitialDirectory = this._footNoteB2InitialDirectory;
+				}
+			}
+			this._ofd.Filter = "MC-B2 文書 (*.mcd)|*.mcd|MC-B2 テンプレート (*.mct)|*.mct|すべてのファイル (*.*)|*.*";
+			this._ofd.FilterIndex = 0;
+			this._ofd.Title = "脚注用のMC-B2文書を開く";
+			if (this._ofd.ShowDialog() != DialogResult.OK || this._ofd.FileName.Length == 0)
+			{
+				return;
+			}
+			this._footNoteB2InitialDirectory = System.IO.Path.GetDirectoryName(this._ofd.FileName);
+			this.textBox_FootNoteB2Doc.Text = this._ofd.FileName;
+		}
+
+		private void checkBox_OutComment_CheckedChanged(object sender, EventArgs e)
+		{
+			this.button_SettingComment.Enabled = this.checkBox_OutComment.Checked;
+		}
+
+		/// <summary>
+		/// The comment dialog edits a copy of the comment setting and sees the character and
+		/// function options as they stand on screen; its result is taken only on OK.
+		/// </summary>
+		private void button_SettingComment_Click(object sender, EventArgs e)
+		{
+			CharacterSetting characterSetting = new CharacterSetting();
+			characterSetting.Init();
+			this.StoreCharacterSetting(characterSetting);
+			FunctionSetting functionSetting = new FunctionSetting();
+			functionSetting.Init();
+			this.StoreFunctionSetting(functionSetting);
+			FormComment form = new FormComment(this._setting.GeneralSetting.CommentSetting.DeepCopy(), characterSetting, functionSetting);
+			if (form.ShowDialog(this) == DialogResult.OK)
+			{
+				this._setting.GeneralSetting.CommentSetting = form.Setting;
+				this.ControlValueChanged(sender, e);
+			}
+		}
+
+		/// <summary>
+		/// The controls follow the check box; when WordReplacer is missing, InstalledWordRep has
+		/// disabled the check box itself, so it cannot be turned on.
+		/// </summary>
+		private void checkBox_WordRep_CheckedChanged(object sender, EventArgs e)
+		{
+			bool isChecked = this.checkBox_WordRep.Checked;
+			this.checkBox_WordRepMulitLine.Enabled = isChecked;
+			this.label_WordRepTable.Enabled = isChecked;
+			this.listView_WordRepTable.Enabled = isChecked;
+			this.button_AddWordRepTable.Enabled = isChecked;
+			this.UpdateOperateListViewControl();
+		}
+
+		private void button_OK_Click(object sender, EventArgs e)
+		{
+			this.Store();
+			this.SaveProperty();
+			this.DialogResult = DialogResult.OK;
+		}
+
+		private void button_Cancel_Click(object sender, EventArgs e)
+		{
+			this.DialogResult = DialogResult.Cancel;
+		}
+
+		private void buttonApply_Click(object sender, EventArgs e)
+		{
+			this.Store();
+			this.buttonApply.Enabled = false;
+		}
+
+		/// <summary>
+		/// A unit box whose text failed validation keeps the form open on OK, but not on Cancel.
+		/// </summary>
+		private void FormOption_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			if (this.DialogResult != DialogResult.OK)
+			{
+				e.Cancel = false;
+			}
+		}
+
+		#region 変換テーブルリスト
+
+		// 変換テーブルの追加
+		private void AddWordRepTable()
+		{
+			this.ofd_WordRepTable.FileName = "";
+			if (this.ofd_WordRepTable.ShowDialog(this) != DialogResult.OK)
+				return;
+
+			var fileList = new List<string>(this.ofd_WordRepTable.FileNames);
+			fileList.Sort();
+			this.AddListItem(fileList, true);
+		}
+
+		// アイテムのリスト一括追加
+		private void AddListItem(List<string> filePaths, bool isSelect)
+		{
+			this.AddListItem(filePaths, isSelect, this.listView_WordRepTable.Items.Count);
+		}
+
+		// アイテムのリスト一括追加(startIndex の位置に挿入)
+		private void AddListItem(List<string> filePaths, bool isSelect, int startIndex)
+		{
+			// Only the first duplicate asks; Yes adds the whole batch, No adds nothing.
+			foreach (ListViewItem listCol in this.listView_WordRepTable.Items)
+			{
+				if (filePaths.Contains(listCol.SubItems[1].Text))
+				{
+					if (MessageBox.Show(this, "同一のファイルが既にリストに含まれています。\r\n追加してもよろしいですか？", "B2-WordIn",
+						MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+						return;
+					break;
+				}
+			}
+
+			this.listView_WordRepTable.BeginUpdate();
+			try
+			{
+				this.listView_WordRepTable.SelectedItems.Clear();
+				var index = startIndex;
+				foreach (var filePath in filePaths)
+				{
+					var listItem = new ListViewItem(new string[] { System.IO.Path.GetFileName(filePath), filePath });
+					listItem.ToolTipText = filePath;
+					this.listView_WordRepTable.Items.Insert(index++, listItem);
+					listItem.Selected = isSelect;
+				}
+				if (isSelect && filePaths.Count > 0)
+				{
+					this.listView_WordRepTable.Items[startIndex].Focused = true;
+					this.listView_WordRepTable.EnsureVisible(startIndex);
+				}
+			}
+			finally
+			{
+				this.listView_WordRepTable.EndUpdate();
+				this.UpdateOperateListViewControl();
+			}
+			this.ControlValueChanged(this, EventArgs.Empty);
+		}
+
+		// リスト削除
+		private void DeleteListColumn()
+		{
+			if (this.listView_WordRepTable.SelectedItems.Count == 0)
+				return;
+
+			var startIndex = this.listView_WordRepTable.SelectedItems[0].Index;
+			this.listView_WordRepTable.BeginUpdate();
+			try
+			{
+				for (int i = this.listView_WordRepTable.SelectedItems.Count - 1; i >= 0; i--)
+				{
+					this.listView_WordRepTable.Items.Remove(this.listView_WordRepTable.SelectedItems[i]);
+				}
+				// 削除位置の直前の項目を選択状態にする
+				if (this.listView_WordRepTable.Items.Count > 0)
+				{
+					var index = Math.Max(startIndex - 1, 0);
+					this.listView_WordRepTable.Items[index].Focused = true;
+					this.listView_WordRepTable.Items[index].Selected = true;
+					this.listView_WordRepTable.EnsureVisible(index);
+				}
+			}
+			finally
+			{
+				this.listView_WordRepTable.EndUpdate();
+				this.UpdateOperateListViewControl();
+			}
+			this.ControlValueChanged(this, EventArgs.Empty);
+		}
+
+		// リスト移動: 連続して選択された項目だけを一つ上(下)へ移す
+		private void MoveListColumn(bool isDown)
+		{
+			var items = this.listView_WordRepTable.Items;
+			var selected = this.listView_WordRepTable.SelectedItems;
+			this.listView_WordRepTable.Focus();
+			if (selected.Count == 0 || selected[selected.Count - 1].Index - selected[0].Index != selected.Count - 1)
+				return;
+
+			var first = selected[0].Index;
+			var last = selected[selected.Count - 1].Index;
+			if (isDown ? (last == items.Count - 1) : (first == 0))
+				return;
+
+			// 選択範囲の隣の項目を反対側へ移す
+			var neighbour = items[isDown ? last + 1 : first - 1];
+			items.Remove(neighbour);
+			items.Insert(isDown ? first : last, neighbour);
+			this.listView_WordRepTable.EnsureVisible(isDown ? last + 1 : first - 1);
+			this.UpdateOperateListViewControl();
+			this.ControlValueChanged(this, EventArgs.Empty);
+		}
+
+		// 選択したテーブルを関連付けられたプログラムで開く
+		private void OpenWordRepTable()
+		{
+			foreach (ListViewItem item in this.listView_WordRepTable.SelectedItems)
+			{
+				var file = item.SubItems[1].Text;
+				string exeFile = null;
+				if (!AppUtil.GetProgramName(file, ref exeFile) || string.IsNullOrEmpty(exeFile))
+				{
+					MessageBox.Show(this, "変換テーブルを開けませんでした。", "B2-WordIn", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return;
+				}
+				Process.Start(exeFile, "\"" + file + "\"");
+			}
+		}
+
+		// ボタン・メニューの有効状態の更新
+		private void UpdateOperateListViewControl()
+		{
+			var isSelected = this.listView_WordRepTable.Enabled && this.listView_WordRepTable.SelectedItems.Count > 0;
+			this.button_DelWordRepTable.Enabled = isSelected;
+			this.button_UpWordRepTable.Enabled = isSelected;
+			this.button_DownWordRepTable.Enabled = isSelected;
+			this.ToolStripMenuItem_Open.Enabled = isSelected;
+			this.ToolStripMenuItem_Del.Enabled = isSelected;
+			this.ToolStripMenuItem_Up.Enabled = isSelected;
+			this.ToolStripMenuItem_Down.Enabled = isSelected;
+			this.ToolStripMenuItem_DelAll.Enabled = this.listView_WordRepTable.Items.Count > 0;
+		}
+
+		private void button_AddWordRepTable_Click(object sender, EventArgs e)
+		{
+			this.AddWordRepTable();
+		}
+
+		private void button_DelWordRepTable_Click(object sender, EventArgs e)
+		{
+			this.DeleteListColumn();
+		}
+
+		private void button_UpWordRepTable_Click(object sender, EventArgs e)
+		{
+			this.MoveListColumn(false);
+		}
+
+		private void button_DownWordRepTable_Click(object sender, EventArgs e)
+		{
+			this.MoveListColumn(true);
+		}
+
+		private void ToolStripMenuItem_Open_Click(object sender, EventArgs e)
+		{
+			this.OpenWordRepTable();
+		}
+
+		private void ToolStripMenuItem_Add_Click(object sender, EventArgs e)
+		{
+			this.AddWordRepTable();
+		}
+
+		private void ToolStripMenuItem_Del_Click(object sender, EventArgs e)
+		{
+			this.DeleteListColumn();
+		}
+
+		private void ToolStripMenuItem_DelAll_Click(object sender, EventArgs e)
+		{
+			this.listView_WordRepTable.Items.Clear();
+			this.UpdateOperateListViewControl();
+			this.ControlValueChanged(sender, e);
+		}
+
+		private void ToolStripMenuItem_Up_Click(object sender, EventArgs e)
+		{
+			this.MoveListColumn(false);
+		}
+
+		private void ToolStripMenuItem_Down_Click(object sender, EventArgs e)
+		{
+			this.MoveListColumn(true);
+		}
+
+		private void listView_WordRepTable_MouseClick(object sender, MouseEventArgs e)
+		{
+			this.UpdateOperateListViewControl();
+		}
+
+		private void listView_WordRepTable_DoubleClick(object sender, EventArgs e)
+		{
+			this.OpenWordRepTable();
+		}
+
+		/// <summary>
+		/// The list view has already moved its own dragged rows; dropped files are added at the
+		/// insertion line, text files only.
+		/// </summary>
+		private void listView_WordRepTable_DragDrop(object sender, DragEventArgs e)
+		{
+			if (!e.Data.GetDataPresent(DataFormats.FileDrop))
+			{
+				this.UpdateOperateListViewControl();
+				this.ControlValueChanged(sender, e);
+				return;
+			}
+			if (this.listView_WordRepTable.TargetIndex < 0)
+				return;
+
+			var fileList = new List<string>();
+			foreach (var file in (string[])e.Data.GetData(DataFormats.FileDrop, false))
+			{
+				if (file.ToLower().EndsWith(".txt"))
+					fileList.Add(file);
+			}
+			if (fileList.Count == 0)
+				return;
+
+			fileList.Sort();
+			this.AddListItem(fileList, true, this.listView_WordRepTable.TargetIndex);
+		}
+
+		private void listView_WordRepTable_KeyDown(object sender, KeyEventArgs e)
+		{
+			// リスト削除(Deleteキー)
+			if (e.KeyCode == Keys.Delete)
+			{
+				this.DeleteListColumn();
+				return;
+			}
+			// 全選択(Ctrl+Aキー)
+			if (e.Control && e.KeyCode == Keys.A)
+			{
+				foreach (ListViewItem item in this.listView_WordRepTable.Items)
+				{
+					item.Selected = true;
+				}
+				this.UpdateOperateListViewControl();
+			}
+		}
+
+		private void listView_WordRepTable_KeyUp(object sender, KeyEventArgs e)
+		{
+			// 選択を動かすキーの後はボタンの状態を更新
+			if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || e.KeyCode == Keys.Home ||
+				e.KeyCode == Keys.End || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.PageDown)
+			{
+				this.UpdateOperateListViewControl();
+			}
+		}
+
+		#endregion
 
 		/// <summary>
 		/// This property is write-only. Any nonzero mode disables the footnote and list controls.

@@ -82,6 +82,74 @@ namespace B2WordInApp.Forms
         }
         #endregion
 
+        #region コントロールの初期設定
+        /// <summary>
+        /// フォントのコンボボックスの項目を設定
+        /// </summary>
+        private void SetFontComboColumns()
+        {
+            _fontInfo.CreateFontList();
+            //太字・和文フォント:MC-B2 文書中のフォント
+            foreach (ComboBox combo in new ComboBox[] { comboBox_BoldFont, comboBox_SlantFont, comboBox_BoldSlantFont })
+            {
+                combo.Items.Add("(指定なし)");
+                combo.Items.AddRange(_B2FontList.ToArray());
+                combo.SelectedIndex = 0;
+            }
+            //欧文フォント:SJIS に無いシステムのフォント
+            foreach (ComboBox combo in new ComboBox[] { comboBox_ItalicFont, comboBox_BoldItalicFont })
+            {
+                combo.Items.Add("(指定なし)");
+                combo.Items.AddRange(_fontInfo.NotSjisFontList.ToArray());
+                combo.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// 値変更イベントを子コントロールまで関連付ける
+        /// </summary>
+        /// <param name="controls">コントロールの一覧</param>
+        private void RelateValueChangeEvent(Control.ControlCollection controls)
+        {
+            foreach (Control control in controls)
+            {
+                if (control is CheckBox)
+                {
+                    ((CheckBox)control).CheckedChanged += ControlValueChanged;
+                }
+                else if (control is RadioButton)
+                {
+                    ((RadioButton)control).CheckedChanged += ControlValueChanged;
+                }
+                else if (control is NumericUpDown)
+                {
+                    ((NumericUpDown)control).ValueChanged += ControlValueChanged;
+                }
+                else if ((control is TextBox) || (control is ComboBox) || (control is DomainUpDown))
+                {
+                    control.TextChanged += ControlValueChanged;
+                }
+                RelateValueChangeEvent(control.Controls);
+            }
+        }
+
+        /// <summary>
+        /// 値が変更されたら変更マークを付けて適用ボタンを有効にする
+        /// </summary>
+        private void ControlValueChanged(object sender, EventArgs e)
+        {
+            if (_initDispFlag)
+            {
+                return;
+            }
+            if (!Text.EndsWith(" *"))
+            {
+                Text += " *";
+            }
+            buttonApply.Enabled = true;
+        }
+        #endregion
+
         #region プロパティ読み込み/保存処理
         /// <summary>
         /// プロパティ読み込み
@@ -165,15 +233,15 @@ namespace B2WordInApp.Forms
             #region 見出しスタイル
             if (radioButton_HStyleAll.Checked)
             {
-                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.ALL;
+                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.All;
             }
             else if (radioButton_HStyleName.Checked)
             {
-                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.NAME;
+                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.NameOnly;
             }
             else
             {
-                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.NONE;
+                setting.ImportHeadingStyleMode = CaldaRa.Configuration.ImportStyleMode.None;
             }
             if (checkBox_HStyleOverWrite.Checked)
             {
@@ -196,15 +264,15 @@ namespace B2WordInApp.Forms
             #region 本文スタイル
             if (radioButton_PStyleAll.Checked)
             {
-                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.ALL;
+                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.All;
             }
             else if (radioButton_PStyleName.Checked)
             {
-                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.NAME;
+                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.NameOnly;
             }
             else
             {
-                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.NONE;
+                setting.ImportParaStyleMode = CaldaRa.Configuration.ImportStyleMode.None;
             }
             if (checkBox_PStyleOverWrite.Checked)
             {
@@ -218,15 +286,15 @@ namespace B2WordInApp.Forms
             #region 文字スタイル
             if (radioButton_CStyleAll.Checked)
             {
-                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.ALL;
+                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.All;
             }
             else if (radioButton_CStyleName.Checked)
             {
-                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.NAME;
+                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.NameOnly;
             }
             else
             {
-                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.NONE;
+                setting.ImportCharStyleMode = CaldaRa.Configuration.ImportStyleMode.None;
             }
             if (checkBox_CStyleOverWrite.Checked)
             {
@@ -270,19 +338,19 @@ namespace B2WordInApp.Forms
             // same holds for the size mode below.
             if (radioButton_WordFont.Checked)
             {
-                setting.ImportFontMode = CaldaRa.Configuration.ImportCharMode.WORD;
+                setting.ImportFontMode = CaldaRa.Configuration.ImportCharMode.BaseOnWord;
             }
             else if (radioButton_B2Font.Checked)
             {
-                setting.ImportFontMode = CaldaRa.Configuration.ImportCharMode.B2;
+                setting.ImportFontMode = CaldaRa.Configuration.ImportCharMode.BaseOnB2Master;
             }
             if (radioButton_WordSize.Checked)
             {
-                setting.ImportCharSizeMode = CaldaRa.Configuration.ImportCharMode.WORD;
+                setting.ImportCharSizeMode = CaldaRa.Configuration.ImportCharMode.BaseOnWord;
             }
             else if (radioButton_B2Size.Checked)
             {
-                setting.ImportCharSizeMode = CaldaRa.Configuration.ImportCharMode.B2;
+                setting.ImportCharSizeMode = CaldaRa.Configuration.ImportCharMode.BaseOnB2Master;
             }
             #endregion
             #region 強調テキスト
@@ -508,84 +576,84 @@ namespace B2WordInApp.Forms
             //数式
             setting.Math = checkBox_Math.Checked;
             setting.WordMath = checkBox_WordMath.Checked;
-            // TYPE1 is the fallback when none of the first three buttons is checked.
+            // Type1 is the fallback when none of the first three buttons is checked.
             // ReStoreFunctionSetting checks radioButton_Type1Math for any value other than the
             // first three, so the round trip stays consistent.
             if (radioButton_MathLight.Checked)
             {
-                setting.MathKind = CaldaRa.Configuration.B2MathKind.LIGHT;
+                setting.MathKind = CaldaRa.Configuration.B2MathKind.OpenTypeLight;
             }
             else if (radioButton_MathRegular.Checked)
             {
-                setting.MathKind = CaldaRa.Configuration.B2MathKind.REGULAR;
+                setting.MathKind = CaldaRa.Configuration.B2MathKind.OpenTypeRegular;
             }
             else if (radioButton_MathGRegular.Checked)
             {
-                setting.MathKind = CaldaRa.Configuration.B2MathKind.GREGULAR;
+                setting.MathKind = CaldaRa.Configuration.B2MathKind.OpenTypeGRegular;
             }
             else
             {
-                setting.MathKind = CaldaRa.Configuration.B2MathKind.TYPE1;
+                setting.MathKind = CaldaRa.Configuration.B2MathKind.Type1;
             }
             setting.ConvertMathChar = checkBox_ConvertMathChar.Checked;
             // Each letterform pair is stored as a two-way choice. Any state other than the first
-            // button gives ROMAN or LARGE.
+            // button gives Mathematical or Large.
             if (radioButton_LetterformK1.Checked)
             {
-                setting.LetterformK = CaldaRa.B2MathAlphabetType.ITALIC;
+                setting.LetterformK = CaldaRa.B2MathAlphabetType.Latin;
             }
             else
             {
-                setting.LetterformK = CaldaRa.B2MathAlphabetType.ROMAN;
+                setting.LetterformK = CaldaRa.B2MathAlphabetType.Mathematical;
             }
             if (radioButton_LetterformP1.Checked)
             {
-                setting.LetterformP = CaldaRa.B2MathAlphabetType.ITALIC;
+                setting.LetterformP = CaldaRa.B2MathAlphabetType.Latin;
             }
             else
             {
-                setting.LetterformP = CaldaRa.B2MathAlphabetType.ROMAN;
+                setting.LetterformP = CaldaRa.B2MathAlphabetType.Mathematical;
             }
             if (radioButton_LetterformX1.Checked)
             {
-                setting.LetterformX = CaldaRa.B2MathAlphabetType.ITALIC;
+                setting.LetterformX = CaldaRa.B2MathAlphabetType.Latin;
             }
             else
             {
-                setting.LetterformX = CaldaRa.B2MathAlphabetType.ROMAN;
+                setting.LetterformX = CaldaRa.B2MathAlphabetType.Mathematical;
             }
             if (radioButton_LetterformY1.Checked)
             {
-                setting.LetterformY = CaldaRa.B2MathAlphabetType.ITALIC;
+                setting.LetterformY = CaldaRa.B2MathAlphabetType.Latin;
             }
             else
             {
-                setting.LetterformY = CaldaRa.B2MathAlphabetType.ROMAN;
+                setting.LetterformY = CaldaRa.B2MathAlphabetType.Mathematical;
             }
             if (radioButton_LetterformSigma1.Checked)
             {
-                setting.LetterformSigma = CaldaRa.B2MathSigmaType.NORMAL;
+                setting.LetterformSigma = CaldaRa.B2MathSigmaType.Normal;
             }
             else
             {
-                setting.LetterformSigma = CaldaRa.B2MathSigmaType.LARGE;
+                setting.LetterformSigma = CaldaRa.B2MathSigmaType.Large;
             }
             // The fourth option is the fallback when none of the first three buttons is checked.
             if (radioButton_LetterformIntegral1.Checked)
             {
-                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.SLANT_NORMAL;
+                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.Normal;
             }
             else if (radioButton_LetterformIntegral2.Checked)
             {
-                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.SLANT_LARGE;
+                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.Bold;
             }
             else if (radioButton_LetterformIntegral3.Checked)
             {
-                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.UPRIGHT_NORMAL;
+                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.NormalUpright;
             }
             else
             {
-                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.UPRIGHT_LARGE;
+                setting.LetterformIntegral = CaldaRa.B2MathIntegralType.BoldUpright;
             }
             setting.Comment = checkBox_Comment.Checked;
             #endregion
@@ -600,11 +668,11 @@ namespace B2WordInApp.Forms
             // If neither radio button is checked, StyleUnit keeps its previous value.
             if (radioButton_EachCell.Checked)
             {
-                setting.StyleUnit = CaldaRa.Configuration.ListCellStyleUnit.CELL;
+                setting.StyleUnit = CaldaRa.Configuration.ListCellStyleUnit.Cell;
             }
             else if (radioButton_EachRow.Checked)
             {
-                setting.StyleUnit = CaldaRa.Configuration.ListCellStyleUnit.ROW;
+                setting.StyleUnit = CaldaRa.Configuration.ListCellStyleUnit.Row;
             }
             setting.ImpListAnother = checkBox_List.Checked;
             setting.ListB2Doc = textBox_ListB2Doc.Text;
@@ -615,30 +683,30 @@ namespace B2WordInApp.Forms
             //行数の端数
             if (radioButton_NoEmpty.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.NONE;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.None;
             }
             else if (radioButton_HalfEmpty.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.HALF;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.Half;
             }
             else if (radioButton_QuarterEmpty.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.QUARTER;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.Quarter;
             }
             else if (radioButton_OneEmpty.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.ONE;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.One;
             }
             else if (radioButton_WordEmpty.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.WORD;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.BaseOnWord;
             }
             else if (radioButton_EmptySize.Checked)
             {
-                setting.Empty = CaldaRa.Configuration.ListEmpty.SIZE;
+                setting.Empty = CaldaRa.Configuration.ListEmpty.Size;
             }
             // The size text is saved whatever remainder mode is chosen, so it survives switching
-            // away from SIZE and back.
+            // away from Size and back.
             setting.EmptySize = domainUpDownUnit_EmptySize.Text;
             setting.ReduceList = checkBox_ReduceList.Checked;
             setting.SpecifyListStyleName = checkBox_SpecifyListStyleName.Checked;
@@ -654,6 +722,53 @@ namespace B2WordInApp.Forms
             ReStoreCharacterSetting(_setting.CharacterSetting);
             ReStoreFunctionSetting(_setting.FunctionSetting);
             ReStoreListSetting(_setting.ListSetting);
+        }
+
+        /// <summary>
+        /// リスト設定を基にコントロールを設定
+        /// </summary>
+        /// <param name="setting">リスト設定</param>
+        private void ReStoreListSetting(CaldaRa.Setting.Option.ListSetting setting)
+        {
+            switch (setting.StyleUnit)
+            {
+                case CaldaRa.Configuration.ListCellStyleUnit.Cell:
+                    radioButton_EachCell.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListCellStyleUnit.Row:
+                    radioButton_EachRow.Checked = true;
+                    break;
+            }
+            checkBox_List.Checked = setting.ImpListAnother;
+            textBox_ListB2Doc.Text = setting.ListB2Doc;
+            //セルサイズを行数に換算する
+            checkBox_ToCharNum.Checked = setting.CellSizeToNum;
+            domainUpDownUnit_RefCharSize.Text = setting.RefCharSize;
+            //行数の端数
+            switch (setting.Empty)
+            {
+                case CaldaRa.Configuration.ListEmpty.None:
+                    radioButton_NoEmpty.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListEmpty.Half:
+                    radioButton_HalfEmpty.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListEmpty.Quarter:
+                    radioButton_QuarterEmpty.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListEmpty.One:
+                    radioButton_OneEmpty.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListEmpty.BaseOnWord:
+                    radioButton_WordEmpty.Checked = true;
+                    break;
+                case CaldaRa.Configuration.ListEmpty.Size:
+                    radioButton_EmptySize.Checked = true;
+                    break;
+            }
+            domainUpDownUnit_EmptySize.Text = setting.EmptySize;
+            checkBox_ReduceList.Checked = setting.ReduceList;
+            checkBox_SpecifyListStyleName.Checked = setting.SpecifyListStyleName;
         }
 
         /// <summary>
@@ -693,13 +808,13 @@ namespace B2WordInApp.Forms
             // A mode outside the three cases leaves the radio buttons as they were.
             switch (setting.ImportHeadingStyleMode)
             {
-                case CaldaRa.Configuration.ImportStyleMode.ALL:
+                case CaldaRa.Configuration.ImportStyleMode.All:
                     radioButton_HStyleAll.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NAME:
+                case CaldaRa.Configuration.ImportStyleMode.NameOnly:
                     radioButton_HStyleName.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NONE:
+                case CaldaRa.Configuration.ImportStyleMode.None:
                     radioButton_HStyleNo.Checked = true;
                     break;
             }
@@ -724,13 +839,13 @@ namespace B2WordInApp.Forms
             #region 本文スタイル
             switch (setting.ImportParaStyleMode)
             {
-                case CaldaRa.Configuration.ImportStyleMode.ALL:
+                case CaldaRa.Configuration.ImportStyleMode.All:
                     radioButton_PStyleAll.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NAME:
+                case CaldaRa.Configuration.ImportStyleMode.NameOnly:
                     radioButton_PStyleName.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NONE:
+                case CaldaRa.Configuration.ImportStyleMode.None:
                     radioButton_PStyleNo.Checked = true;
                     break;
             }
@@ -746,13 +861,13 @@ namespace B2WordInApp.Forms
             #region 文字スタイル
             switch (setting.ImportCharStyleMode)
             {
-                case CaldaRa.Configuration.ImportStyleMode.ALL:
+                case CaldaRa.Configuration.ImportStyleMode.All:
                     radioButton_CStyleAll.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NAME:
+                case CaldaRa.Configuration.ImportStyleMode.NameOnly:
                     radioButton_CStyleName.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportStyleMode.NONE:
+                case CaldaRa.Configuration.ImportStyleMode.None:
                     radioButton_CStyleNo.Checked = true;
                     break;
             }
@@ -794,22 +909,22 @@ namespace B2WordInApp.Forms
         private void ReStoreCharacterSetting(CaldaRa.Setting.Option.CharacterSetting setting)
         {
             #region フォント/サイズ設定
-            // A mode other than WORD or B2 leaves both font radio buttons as they were.
+            // A mode other than BaseOnWord or BaseOnB2Master leaves both font radio buttons as they were.
             switch (setting.ImportFontMode)
             {
-                case CaldaRa.Configuration.ImportCharMode.WORD:
+                case CaldaRa.Configuration.ImportCharMode.BaseOnWord:
                     radioButton_WordFont.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportCharMode.B2:
+                case CaldaRa.Configuration.ImportCharMode.BaseOnB2Master:
                     radioButton_B2Font.Checked = true;
                     break;
             }
             switch (setting.ImportCharSizeMode)
             {
-                case CaldaRa.Configuration.ImportCharMode.WORD:
+                case CaldaRa.Configuration.ImportCharMode.BaseOnWord:
                     radioButton_WordSize.Checked = true;
                     break;
-                case CaldaRa.Configuration.ImportCharMode.B2:
+                case CaldaRa.Configuration.ImportCharMode.BaseOnB2Master:
                     radioButton_B2Size.Checked = true;
                     break;
             }
@@ -973,15 +1088,15 @@ namespace B2WordInApp.Forms
             //数式
             checkBox_Math.Checked = setting.Math;
             checkBox_WordMath.Checked = setting.WordMath;
-            if (setting.MathKind == CaldaRa.Configuration.B2MathKind.LIGHT)
+            if (setting.MathKind == CaldaRa.Configuration.B2MathKind.OpenTypeLight)
             {
                 radioButton_MathLight.Checked = true;
             }
-            else if (setting.MathKind == CaldaRa.Configuration.B2MathKind.REGULAR)
+            else if (setting.MathKind == CaldaRa.Configuration.B2MathKind.OpenTypeRegular)
             {
                 radioButton_MathRegular.Checked = true;
             }
-            else if (setting.MathKind == CaldaRa.Configuration.B2MathKind.GREGULAR)
+            else if (setting.MathKind == CaldaRa.Configuration.B2MathKind.OpenTypeGRegular)
             {
                 radioButton_MathGRegular.Checked = true;
             }
@@ -991,7 +1106,7 @@ namespace B2WordInApp.Forms
                 radioButton_Type1Math.Checked = true;
             }
             checkBox_ConvertMathChar.Checked = setting.ConvertMathChar;
-            if (setting.LetterformK == CaldaRa.B2MathAlphabetType.ITALIC)
+            if (setting.LetterformK == CaldaRa.B2MathAlphabetType.Latin)
             {
                 radioButton_LetterformK1.Checked = true;
             }
@@ -999,7 +1114,7 @@ namespace B2WordInApp.Forms
             {
                 radioButton_LetterformK2.Checked = true;
             }
-            if (setting.LetterformP == CaldaRa.B2MathAlphabetType.ITALIC)
+            if (setting.LetterformP == CaldaRa.B2MathAlphabetType.Latin)
             {
                 radioButton_LetterformP1.Checked = true;
             }
@@ -1007,7 +1122,7 @@ namespace B2WordInApp.Forms
             {
                 radioButton_LetterformP2.Checked = true;
             }
-            if (setting.LetterformX == CaldaRa.B2MathAlphabetType.ITALIC)
+            if (setting.LetterformX == CaldaRa.B2MathAlphabetType.Latin)
             {
                 radioButton_LetterformX1.Checked = true;
             }
@@ -1015,7 +1130,7 @@ namespace B2WordInApp.Forms
             {
                 radioButton_LetterformX2.Checked = true;
             }
-            if (setting.LetterformY == CaldaRa.B2MathAlphabetType.ITALIC)
+            if (setting.LetterformY == CaldaRa.B2MathAlphabetType.Latin)
             {
                 radioButton_LetterformY1.Checked = true;
             }
@@ -1023,7 +1138,7 @@ namespace B2WordInApp.Forms
             {
                 radioButton_LetterformY2.Checked = true;
             }
-            if (setting.LetterformSigma == CaldaRa.B2MathSigmaType.NORMAL)
+            if (setting.LetterformSigma == CaldaRa.B2MathSigmaType.Normal)
             {
                 radioButton_LetterformSigma1.Checked = true;
             }
@@ -1033,16 +1148,16 @@ namespace B2WordInApp.Forms
             }
             switch (setting.LetterformIntegral)
             {
-                case CaldaRa.B2MathIntegralType.SLANT_NORMAL:
+                case CaldaRa.B2MathIntegralType.Normal:
                     radioButton_LetterformIntegral1.Checked = true;
                     break;
-                case CaldaRa.B2MathIntegralType.SLANT_LARGE:
+                case CaldaRa.B2MathIntegralType.Bold:
                     radioButton_LetterformIntegral2.Checked = true;
                     break;
-                case CaldaRa.B2MathIntegralType.UPRIGHT_NORMAL:
+                case CaldaRa.B2MathIntegralType.NormalUpright:
                     radioButton_LetterformIntegral3.Checked = true;
                     break;
-                case CaldaRa.B2MathIntegralType.UPRIGHT_LARGE:
+                case CaldaRa.B2MathIntegralType.BoldUpright:
                     radioButton_LetterformIntegral4.Checked = true;
                     break;
                 // An unknown integral type falls back to the second option, not the first.

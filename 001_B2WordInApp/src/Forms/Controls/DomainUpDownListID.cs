@@ -80,7 +80,7 @@ namespace B2WordInApp.Forms.Controls
 			// leaves the text as it is.
 			switch (this._listStyleManager.ListStyleIDType)
 			{
-				case ListStyleIDType.HalfAlphabet:      // 半角英字
+				case ListStyleIDType.Alphabet:          // 半角英字
 					tmpNumStr = StringUtil.ToHalfSizeAlphabetString(this.Text.ToUpper());
 					// A single letter is padded to two, so "B" becomes "BA", and longer input is
 					// cut to two letters.
@@ -113,7 +113,7 @@ namespace B2WordInApp.Forms.Controls
 						}
 					}
 					return;
-				case ListStyleIDType.FullAlphabet:      // 全角英字
+				case ListStyleIDType.FullSizeAlphabet:  // 全角英字
 					tmpNumStr = StringUtil.ToFullSizeAlphabetString(this.Text.ToUpper());
 					if (tmpNumStr.Length == 1)      // 1文字だった場合
 					{
@@ -140,8 +140,8 @@ namespace B2WordInApp.Forms.Controls
 						}
 					}
 					return;
-				case ListStyleIDType.Kanji:             // 漢数字
-				case ListStyleIDType.HalfNumber:        // 英語数字
+				case ListStyleIDType.FullSizeNumber:    // 全角数字
+				case ListStyleIDType.Number:            // 英語数字
 					tmpNumStr = StringUtil.ToLowerNumberString(this.Text);
 					// Input is cut to four characters, so "12345" is read as 1234.
 					if (tmpNumStr.Length > 4)   // 数字が文字数超オーバーテキストの代わりにされないように
