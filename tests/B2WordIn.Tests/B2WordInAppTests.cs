@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using B2WordInApp;
+using B2WordInApp.Forms;
+using CaldaRa;
+using CaldaRa.B2;
+using CaldaRa.B2.Data;
+using CaldaRa.Setting;
+using CaldaRa.Word.Data;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+
+namespace B2WordIn.Tests
+{
+    // 001 B2WordInApp behind its licence check: the conversion as FormMain.Execute runs it
+    // (Word → HTML on the UI thread, then WordConvThread reporting to a FormProgress) and the
+    // .b2w settings file as FormMain writes and reads it.
+    public class B2WordInAppTests
+    {
+        [Fact]
+        public void TwoWordFilesBecomeB2TextAndStyle()
+        {
+            string dir = TestUtil.NewDir();
+            ConvertSetting setting = NewSetting(1, dir);
+            Run run = Convert(setting, WordFiles(dir));
+
+            Assert.Null(run.Error);
+            Assert.Equal("処理終了", run.Message);
+            Assert.Equal(run.Maximum, run.Value);
+            string text = File.ReadAllText(Path.Combine(dir, "first.txt"), Encoding.Unicode);
+            Assert.Contains("<\"見出し 1\">", text);
+            Assert.Contains("一つ目の本文", text);
+            Assert.Contains("二つ目の本文", text);
+            Assert.Contains("P 見出し 1 {", File.ReadAllText(Path.Combine(dir, "first.sty"), Encoding.Unicode));
+        }
+
+        [Fact]
+        public void TwoWordFilesGoIntoACopyOfTheMasterDocument()
+        {
+            string dir = TestUtil.NewDir();
+            string master = Path.Combine(dir, "master.mcd");
+            // as FormMain's MC-B2 button makes a new master document
+            B2Application b2 = new B2Application();
+            b2.StartB2(false, false);
+            b2.CreateDocument(master, "A4", 210, 297, false, false, true, true, 20, 20, 20, 20, 1, 0);
+
+            ConvertSetting setting = NewSetting(0, dir);
+            setting.RootB2Doc = master;
+            Run run = Convert(setting, WordFiles(dir));
+
+            Assert.Null(run.Error);
+            Assert.Equal(run.Maximum, run.Value);
+            string doc = File.ReadAllText(Path.Combine(dir, "first.mcd"));
+            Assert.Contains("一つ目の本文", doc);
+            Assert.Contains("二つ目の本文", doc);
+        }
+
+        [Fact]
+        public void NoWordDocumentIsReportedAsAnError()
+        {
+            ConvertSetting setting = NewSetting(1, TestUtil.NewDir());
+            Run run = OnUiThread(() => Watch(new List<WordDocInfo>(), null, setting));
+            Assert.Equal("処理するWord文書が存在しません。", run.Error);
+        }
+
+        [Fact]
+        public void SettingsFileKeepsTheSettings()
+        {
+            string dir = TestUtil.NewDir();
+            ConvertSetting setting = NewSetting(0, dir);
+            setting.RootB2Doc = Path.Combine(dir, "master.mcd");
+            setting.SpecifySection = true;
+            setting.SectionName = "第2章";
+            setting.SaveIdenticalWord = true;
+            setting.OpenB2After = false;
+            setting.OptionSetting.FunctionSetting.Math = false;
+            setting.OptionSetting.FunctionSetting.WordMath = true;
+
+            string file = Path.Combine(dir, "setting.b2w");
+            FormMain.SaveSettingFile(setting, file);
+            ConvertSetting loaded = FormMain.LoadSettingFile(file);
+
+            Assert.True(loaded == setting);
+            Assert.Equal(file, loaded.SettingFileName);
+            // not kept in the file: the window sets it from the environment before every run
+            Assert.Null(loaded.OptionSetting.ListSetting.ListStartID);
+            Assert.False(NewSetting(1, dir) == loaded);
+        }
+
+        class Run
+        {
+            public string Error;
+            public string Message;
+            public int Value;
+            public int Maximum;
+        }
+
+        static ConvertSetting NewSetting(int mode, string outDir)
+        {
+            ConvertSetting setting = new ConvertSetting();
+            setting.InitAll();
+            setting.ConvertMode = mode;
+            setting.OutDirectory = outDir;
+            setting.OpenB2After = false;
+            ListStyleIDManager ids = new ListStyleIDManager();
+            ids.ListStyleIDType = EnvironmentSetting.Instance.ListStyleIDType;
+            ids.ListStyleIDDigitNum = EnvironmentSetting.Instance.ListStyleIDDigitNum;
+            setting.OptionSetting.ListSetting.ListStartID = ids.ListID;
+            return setting;
+        }
+
+        static List<string> WordFiles(string dir)
+        {
+            string words = Path.Combine(dir, "word");
+            Directory.CreateDirectory(words);
+            return new List<string> {
+                Docx(Path.Combine(words, "first.docx"), "一つ目の本文"),
+                Docx(Path.Combine(words, "second.docx"), "二つ目の本文")
+            };
+        }
+
+        static string Docx(string path, string body)
+        {
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
+            {
+                StyleDefinitionsPart styles = doc.AddMainDocumentPart().AddNewPart<StyleDefinitionsPart>();
+                styles.Styles = new Styles(
+                    new Style(new StyleName { Val = "Normal" }) { Type = StyleValues.Paragraph, StyleId = "a", Default = true },
+                    new Style(new StyleName { Val = "heading 1" }, new BasedOn { Val = "a" },
+                        new StyleRunProperties(new Bold(), new FontSize { Val = "32" })) { Type = StyleValues.Paragraph, StyleId = "1" });
+                doc.MainDocumentPart.Document = new Document(new Body(
+                    new Paragraph(new ParagraphProperties(new ParagraphStyleId { Val = "1" }), new Run(new Text("見出し"))),
+                    new Paragraph(new Run(new Text(body)))));
+            }
+            return path;
+        }
+
+        // FormMain.Execute: Word → HTML on the UI thread, then the worker with a progress form
+        static Run Convert(ConvertSetting setting, List<string> files)
+        {
+            return OnUiThread(() => {
+                WordConverter html = new WordConverter(files);
+                html.Setting = setting;
+                List<WordDocInfo> docs = html.ConvertWordToHtml();
+                return Watch(docs, html.MathMLList, setting);
+            });
+        }
+
+        static Run Watch(List<WordDocInfo> docs, List<MathMLInfo> mathML, ConvertSetting setting)
+        {
+            Run run = new Run();
+            bool ended = false;
+            FormProgress prog = new FormProgress();
+            ProgressBar bar = (ProgressBar)prog.Controls["progressBar_Process"];
+            prog.ProcessingEnd += (s, e) => {
+                run.Value = bar.Value;
+                run.Maximum = bar.Maximum;
+                run.Message = prog.Controls["label_CurProcess"].Text;
+                ended = true;
+            };
+            prog.ReportingError += (s, e) => { run.Error = e.Message; ended = true; };
+            prog.Interrupting += (s, e) => ended = true;
+            prog.Show();
+
+            WordConvThread conv = new WordConvThread(prog);
+            conv.WordDocs = docs;
+            conv.MathMLList = mathML;
+            conv.Setting = setting;
+            Thread th = new Thread(conv.Execute);
+            th.IsBackground = true;
+            th.Start();
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!ended && sw.Elapsed < TimeSpan.FromMinutes(3))
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            prog.BeFinished = true;
+            prog.Close();
+            Assert.True(ended, "the conversion did not end");
+            return run;
+        }
+
+        static T OnUiThread<T>(Func<T> work)
+        {
+            T result = default(T);
+            Exception error = null;
+            Thread th = new Thread(() => {
+                try { result = work(); }
+                catch (Exception e) { error = e; }
+            });
+            th.SetApartmentState(ApartmentState.STA);
+            th.Start();
+            th.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+            return result;
+        }
+    }
+}
