@@ -162,7 +162,7 @@ namespace B2WordInApp {
             // ShiftJIS.
             Encoding encoding = Encoding.Default;
             switch (ekind) {
-                case CaldaRa.Configuration.EncodingKind.Unicode:
+                case CaldaRa.Configuration.EncodingKind.UTF16:
                     encoding = Encoding.Unicode;
                     break;
                 case CaldaRa.Configuration.EncodingKind.ShiftJIS:
@@ -177,8 +177,7 @@ namespace B2WordInApp {
                 case CaldaRa.Configuration.EncodingKind.UTF32:
                     encoding = Encoding.UTF32;
                     break;
-                case CaldaRa.Configuration.EncodingKind.UTF16:
-                    // UTF16 maps to big-endian, while Unicode maps to little-endian.
+                case CaldaRa.Configuration.EncodingKind.BigEndianUnicode:
                     encoding = Encoding.BigEndianUnicode;
                     break;
                 case CaldaRa.Configuration.EncodingKind.ASCII:
