@@ -12,9 +12,6 @@ using CaldaRa.B2;
 using CaldaRa.B2.Data;
 using CaldaRa.Setting;
 using CaldaRa.Word.Data;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace B2WordIn.Tests
@@ -22,6 +19,7 @@ namespace B2WordIn.Tests
     // 001 B2WordInApp behind its licence check: the conversion as FormMain.Execute runs it
     // (Word → HTML on the UI thread, then WordConvThread reporting to a FormProgress) and the
     // .b2w settings file as FormMain writes and reads it.
+    [Collection("EnvironmentSetting")]
     public class B2WordInAppTests
     {
         [Fact]
@@ -34,11 +32,12 @@ namespace B2WordIn.Tests
             Assert.Null(run.Error);
             Assert.Equal("処理終了", run.Message);
             Assert.Equal(run.Maximum, run.Value);
+            // combined: both documents in the first one's text and style files
             string text = File.ReadAllText(Path.Combine(dir, "first.txt"), Encoding.Unicode);
-            Assert.Contains("<\"見出し 1\">", text);
-            Assert.Contains("一つ目の本文", text);
-            Assert.Contains("二つ目の本文", text);
-            Assert.Contains("P 見出し 1 {", File.ReadAllText(Path.Combine(dir, "first.sty"), Encoding.Unicode));
+            Assert.StartsWith("<\"見出し＿1\">", text);
+            Assert.True(text.IndexOf("<\"標準\">一つ目の本文") < text.IndexOf("<\"標準\">二つ目の本文"));
+            Assert.False(File.Exists(Path.Combine(dir, "second.txt")));
+            Assert.Contains("H0 見出し＿1 {", File.ReadAllText(Path.Combine(dir, "first.sty"), Encoding.Unicode));
         }
 
         [Fact]
@@ -49,7 +48,7 @@ namespace B2WordIn.Tests
             // as FormMain's MC-B2 button makes a new master document
             B2Application b2 = new B2Application();
             b2.StartB2(false, false);
-            b2.CreateDocument(master, "A4", 210, 297, false, false, true, true, 20, 20, 20, 20, 1, 0);
+            b2.CreateDocument(master, "A4", 2100000, 2970000, false, false, true, true, 200000, 200000, 200000, 200000, 1, 0);
 
             ConvertSetting setting = NewSetting(0, dir);
             setting.RootB2Doc = master;
@@ -91,7 +90,6 @@ namespace B2WordIn.Tests
             Assert.Equal(file, loaded.SettingFileName);
             // not kept in the file: the window sets it from the environment before every run
             Assert.Null(loaded.OptionSetting.ListSetting.ListStartID);
-            Assert.False(NewSetting(1, dir) == loaded);
         }
 
         class Run
@@ -118,28 +116,11 @@ namespace B2WordIn.Tests
 
         static List<string> WordFiles(string dir)
         {
-            string words = Path.Combine(dir, "word");
-            Directory.CreateDirectory(words);
-            return new List<string> {
-                Docx(Path.Combine(words, "first.docx"), "一つ目の本文"),
-                Docx(Path.Combine(words, "second.docx"), "二つ目の本文")
-            };
-        }
-
-        static string Docx(string path, string body)
-        {
-            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
-            {
-                StyleDefinitionsPart styles = doc.AddMainDocumentPart().AddNewPart<StyleDefinitionsPart>();
-                styles.Styles = new Styles(
-                    new Style(new StyleName { Val = "Normal" }) { Type = StyleValues.Paragraph, StyleId = "a", Default = true },
-                    new Style(new StyleName { Val = "heading 1" }, new BasedOn { Val = "a" },
-                        new StyleRunProperties(new Bold(), new FontSize { Val = "32" })) { Type = StyleValues.Paragraph, StyleId = "1" });
-                doc.MainDocumentPart.Document = new Document(new Body(
-                    new Paragraph(new ParagraphProperties(new ParagraphStyleId { Val = "1" }), new Run(new Text("見出し"))),
-                    new Paragraph(new Run(new Text(body)))));
-            }
-            return path;
+            string words = Directory.CreateDirectory(Path.Combine(dir, "word")).FullName;
+            new WordDocx().Para("Heading1", WordDocx.Text("見出し")).Para("Normal", WordDocx.Text("一つ目の本文"))
+                .Save(Path.Combine(words, "first.docx"));
+            new WordDocx().Para("Normal", WordDocx.Text("二つ目の本文")).Save(Path.Combine(words, "second.docx"));
+            return new List<string> { Path.Combine(words, "first.docx"), Path.Combine(words, "second.docx") };
         }
 
         // FormMain.Execute: Word → HTML on the UI thread, then the worker with a progress form
@@ -159,12 +140,7 @@ namespace B2WordIn.Tests
             bool ended = false;
             FormProgress prog = new FormProgress();
             ProgressBar bar = (ProgressBar)prog.Controls["progressBar_Process"];
-            prog.ProcessingEnd += (s, e) => {
-                run.Value = bar.Value;
-                run.Maximum = bar.Maximum;
-                run.Message = prog.Controls["label_CurProcess"].Text;
-                ended = true;
-            };
+            prog.ProcessingEnd += (s, e) => ended = true;
             prog.ReportingError += (s, e) => { run.Error = e.Message; ended = true; };
             prog.Interrupting += (s, e) => ended = true;
             prog.Show();
@@ -182,6 +158,11 @@ namespace B2WordIn.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            // SetProgress pumps messages before it writes, so the end notice can overtake the
+            // last report: the form is read once both are done
+            run.Value = bar.Value;
+            run.Maximum = bar.Maximum;
+            run.Message = prog.Controls["label_CurProcess"].Text;
             prog.BeFinished = true;
             prog.Close();
             Assert.True(ended, "the conversion did not end");

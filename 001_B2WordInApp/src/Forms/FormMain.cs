@@ -556,10 +556,11 @@ namespace B2WordInApp.Forms {
                     if (sfd_B2.ShowDialog(this) != DialogResult.OK) {
                         return;
                     }
-                    // The form gives no margins or columns: 20 mm each side, one column.
+                    // MC-B2 takes lengths in Star (1mm = 10000); the form gives the paper in mm
+                    // and no margins or columns: 20 mm each side, one column.
                     _B2App.StartB2(true, false);
-                    _B2App.CreateDocument(sfd_B2.FileName, fd.PageType, fd.SizeW, fd.SizeH, fd.PaperDir,
-                        fd.Mihiraki, fd.CompDir, fd.Toji, 20, 20, 20, 20, 1, 0);
+                    _B2App.CreateDocument(sfd_B2.FileName, fd.PageType, fd.SizeW * 10000, fd.SizeH * 10000, fd.PaperDir,
+                        fd.Mihiraki, fd.CompDir, fd.Toji, 200000, 200000, 200000, 200000, 1, 0);
                     textBox_RootB2Doc.Text = sfd_B2.FileName;
                 } else {
                     if (!File.Exists(textBox_RootB2Doc.Text)) {
