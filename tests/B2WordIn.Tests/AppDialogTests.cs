@@ -15,6 +15,7 @@ using Xunit;
 namespace B2WordIn.Tests
 {
     // 001's dialogs, made as FormMain makes them; these tests need a display (xvfb-run).
+    [Collection("EnvironmentSetting")]
     public class AppDialogTests
     {
         static T Find<T>(Control root, string name) where T : Control
@@ -235,36 +236,28 @@ namespace B2WordIn.Tests
         [Fact]
         public void EnvironmentDialogKeepsItsSettingsThroughSaveAndLoad()
         {
-            string old = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            // 環境設定ファイルと MC-B2 のバージョンはテストのフォルダに置く
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestUtil.NewDir());
-            try
-            {
-                EnvironmentSetting.LoadFromXmlFile();
-                var form = new FormEnvironment();
-                Find<CheckBox>(form, "checkBox_LogOut").Checked = true;
-                Find<TextBox>(form, "textBox_LogOutDir").Text = "/logs";
-                Find<ComboBox>(form, "comboBox_ListIDChar").SelectedIndex = 3;
-                Find<NumericUpDown>(form, "numericUpDown_ListIDNum").Value = 3;
-                Assert.Equal("００１, ００２, ００３, ００４, ", Find<TextBox>(form, "textBox_ListIDImage").Text);
-                form.Store();
-                EnvironmentSetting.SaveToXmlFile();
-                form.Dispose();
+            EnvironmentSetting.LoadFromXmlFile();
+            var form = new FormEnvironment();
+            Find<CheckBox>(form, "checkBox_LogOut").Checked = true;
+            Find<TextBox>(form, "textBox_LogOutDir").Text = "/logs";
+            Find<ComboBox>(form, "comboBox_ListIDChar").SelectedIndex = 3;
+            Find<NumericUpDown>(form, "numericUpDown_ListIDNum").Value = 3;
+            Assert.Equal("００１, ００２, ００３, ００４, ", Find<TextBox>(form, "textBox_ListIDImage").Text);
+            form.Store();
+            EnvironmentSetting.SaveToXmlFile();
+            form.Dispose();
 
-                EnvironmentSetting.LoadFromXmlFile();
-                form = new FormEnvironment();
-                form.Store();
-                form.Dispose();
-                var env = EnvironmentSetting.Instance;
-                Assert.True(env.IsOutputLog);
-                Assert.Equal("/logs", env.LogOutDir);
-                Assert.Equal(ListStyleIDType.FullSizeNumber, env.ListStyleIDType);
-                Assert.Equal(3, env.ListStyleIDDigitNum);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", old);
-                EnvironmentSetting.LoadFromXmlFile();
-            }
+            EnvironmentSetting.LoadFromXmlFile();
+            form = new FormEnvironment();
+            form.Store();
+            form.Dispose();
+            var env = EnvironmentSetting.Instance;
+            Assert.True(env.IsOutputLog);
+            Assert.Equal("/logs", env.LogOutDir);
+            Assert.Equal(ListStyleIDType.FullSizeNumber, env.ListStyleIDType);
+            Assert.Equal(3, env.ListStyleIDDigitNum);
         }
 
         // The MC-B2 dialogs: the mode, and the page values CreateDocument takes.
