@@ -152,12 +152,7 @@ namespace B2WordIn.Tests
             Thread th = new Thread(conv.Execute);
             th.IsBackground = true;
             th.Start();
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!ended && sw.Elapsed < TimeSpan.FromMinutes(3))
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            TestUtil.PumpUntil(() => ended, 180);
             // SetProgress pumps messages before it writes, so the end notice can overtake the
             // last report: the form is read once both are done
             run.Value = bar.Value;

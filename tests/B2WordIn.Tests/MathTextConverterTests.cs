@@ -25,12 +25,7 @@ namespace B2WordIn.Tests
                 form.ReportingError += (s, e) => error = e.Message;
                 var thread = new Thread(new MathConvThread(form, files, setting).Execute) { IsBackground = true };
                 thread.Start();
-                DateTime limit = DateTime.Now.AddSeconds(30);
-                while (!ended && error == null && DateTime.Now < limit)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                TestUtil.PumpUntil(() => ended || error != null, 30);
                 Assert.True(ended || error != null, "the thread did not report");
                 return error;
             }

@@ -30,12 +30,7 @@ namespace B2WordIn.Tests
                 form.ReportingError += (s, e) => error = e.Message;
                 var thread = new Thread(new WordConvThread(form, files, setting).Execute) { IsBackground = true };
                 thread.Start();
-                DateTime limit = DateTime.Now.AddSeconds(60);
-                while (!ended && error == null && DateTime.Now < limit)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                TestUtil.PumpUntil(() => ended || error != null, 60);
                 Assert.True(ended || error != null, "the thread did not report");
                 return error;
             }
