@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using CaldaRa;
 using CaldaRa.Setting;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 using R = B2WordIn.Tests.WordDocx;
 
@@ -35,6 +36,48 @@ namespace B2WordIn.Tests
         static string Read(string path)
         {
             return File.ReadAllText(path, Encoding.Unicode);
+        }
+
+        /// <summary>Converts one paragraph carrying Word's run formats, breaks and an index entry; returns its line.</summary>
+        static string ConvertFormats(Action<ConvertSetting> change)
+        {
+            string dir = TestUtil.NewDir(), path = Path.Combine(dir, "書式.docx");
+            new WordDocx().Para("Normal", R.Text("上付き"), R.Styled("2", new VerticalTextAlignment { Val = VerticalPositionValues.Superscript }),
+                    R.Text("下付き"), R.Styled("i", new VerticalTextAlignment { Val = VerticalPositionValues.Subscript }),
+                    R.Styled("取消", new Strike()), R.Text("ルビ："),
+                    new Run(new Ruby(new RubyProperties(), new RubyContent(R.Text("かんじ")), new RubyBase(R.Text("漢字")))),
+                    R.Text("割注："), R.Styled("上の行下の行", new EastAsianLayout { Id = 1, Combine = true }),
+                    R.Text("一行目"), new Run(new Break()), R.Text("二行目"), new Run(new Break { Type = BreakValues.Page }), R.Text("改ページ後"),
+                    new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" XE \"索引語\" ")),
+                    new Run(new FieldChar { FieldCharType = FieldCharValues.End }), R.Text("おわり"))
+                .Save(path);
+            var converter = new WordConverter(new List<string> { path });
+            converter.Setting = TextSetting(dir);
+            change(converter.Setting);
+            converter.Convert();
+            return Read(Path.Combine(dir, "書式.txt"));
+        }
+
+        [Fact]
+        public void DefaultsKeepEveryFormat()
+        {
+            Assert.Equal("<\"標準\">上付き<SUP>2</SUP>下付き<SUB>i</SUB><DL>取消</DL>ルビ：<RUB r=\"かんじ\">漢字</RUB>"
+                + "割注：<WARI>上の行下の行</WARI>一行目<BR>二行目<PB>改ページ後おわり\r\n", ConvertFormats(s => { }));
+        }
+
+        [Fact]
+        public void CommentTagsWrapFormatsNotConverted()
+        {
+            string text = ConvertFormats(s =>
+            {
+                var f = s.OptionSetting.FunctionSetting;
+                f.Sup = f.Sub = f.DenialLine = f.Ruby = f.CrackNote = false;
+                f.IndexField = true;
+                s.OptionSetting.GeneralSetting.IsOutComment = true;
+            });
+            Assert.Equal("<\"標準\">上付き<C F_上付き>2<C /F_上付き>下付き<C F_下付き>i<C /F_下付き><C F_取り消し線 線種=single>取消<C /F_取り消し線>"
+                + "ルビ：<C F_ルビ ルビ文字=かんじ>漢字<C /F_ルビ>割注：<C F_割注>上の行下の行<C /F_割注>一行目<BR>二行目<PB>改ページ後"
+                + "<C N_索引>索引語<C /N_索引>おわり\r\n", text);
         }
 
         [Fact]

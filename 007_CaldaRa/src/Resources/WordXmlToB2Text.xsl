@@ -21,6 +21,11 @@
                      フィル <M フィル_クラス>、箇条書き <M 箇条書き1 行頭文字="・"> = macro_name)
       脚注           <SFX1>脚注の本文</SFX1>、文末脚注 <SFX2>…</SFX2>  (参照位置に置く)
       下線           <UL>…</UL>、縦組みのマスター文書では <UL dir="tb">…</UL>
+      取り消し線     <DL>…</DL>
+      上付き・下付き <SUP>…</SUP>、<SUB>…</SUB>
+      ルビ           <RUB r="ルビ文字">親文字</RUB>
+      割注           <WARI>割注の文字</WARI>  (Word の「2 行で 1 行」)
+      段落内の改行   <BR>、改ページ <PB>  (閉じタグなし)
       数式           <MATH>B2数式</MATH> (数式文字は \_mri 等 + 4桁の16進コード)、グループ囲み <G>…</G>
       図版           <FIG f="文書名_図表\画像ファイル名">
   - エスケープ: 本文の文字「\」「<」「>」は前に「\」を付ける (\\ \< \>)。コマンドは XML の CDATA として
@@ -112,6 +117,31 @@
     <xsl:text>&gt;</xsl:text>
     <xsl:apply-templates/>
     <xsl:text>&lt;/UL&gt;</xsl:text>
+  </xsl:template>
+
+  <xsl:template match="s|strike">
+    <xsl:text>&lt;DL&gt;</xsl:text>
+    <xsl:apply-templates/>
+    <xsl:text>&lt;/DL&gt;</xsl:text>
+  </xsl:template>
+
+  <xsl:template match="sup|sub">
+    <xsl:value-of select="concat('&lt;', translate(local-name(), 'supb', 'SUPB'), '&gt;')"/>
+    <xsl:apply-templates/>
+    <xsl:value-of select="concat('&lt;/', translate(local-name(), 'supb', 'SUPB'), '&gt;')"/>
+  </xsl:template>
+
+  <xsl:template match="ruby">
+    <xsl:value-of select="concat('&lt;RUB r=&quot;', rt, '&quot;&gt;')"/>
+    <xsl:apply-templates select="node()[not(self::rt)]"/>
+    <xsl:text>&lt;/RUB&gt;</xsl:text>
+  </xsl:template>
+
+  <xsl:template match="br">
+    <xsl:choose>
+      <xsl:when test="contains(@style, 'page-break-before:always')">&lt;PB&gt;</xsl:when>
+      <xsl:otherwise>&lt;BR&gt;</xsl:otherwise>
+    </xsl:choose>
   </xsl:template>
 
   <xsl:template match="head|style|script|xml"/>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml;
 using CaldaRa.B2;
@@ -20,6 +21,9 @@ namespace CaldaRa.Xml
 	{
 		/// <summary>MathType数式の代替テキストの接頭辞（WordToHTMLが付ける）</summary>
 		private const string MathMLAltPrefix = "B2-WordIn MathML:";
+
+		/// <summary>割注（Wordの「2行で1行」）の文字を囲む要素のXPath</summary>
+		private const string CrackNoteXPath = "//body//span[contains(@style,'mso-text-combine-id')]";
 
 		/// <summary>段落スタイルの種類ごとのクラス属性名（styleIDの接頭辞→属性名）</summary>
 		private static readonly string[,] _paraKindAttrs = {
@@ -294,6 +298,7 @@ namespace CaldaRa.Xml
 		/// <summary>
 		/// 設定に従ってXMLを加工します。数式（MathType・数式ビルダ）をB2数式に、図版を図版コマンドにし、
 		/// 図版ファイルを図表フォルダ（拡張図表素材の設定では素材フォルダにも）へコピーし、
+		/// 割注を割注コマンドに、索引フィールドの索引語を索引の注釈タグにし（設定時）、
 		/// コメント出力の設定では変換しない書式を注釈タグで囲みます。
 		/// </summary>
 		/// <param name="doc">処理対象のXMLドキュメント</param>
@@ -367,13 +372,44 @@ namespace CaldaRa.Xml
 					node.ParentNode.RemoveChild(node);
 			}
 
+			// 索引フィールド（XE）の索引語を、索引の注釈タグで囲んで出力する
+			if (fSetting.IndexField)
+			{
+				Comment_Reference reference = gSetting.CommentSetting.Comment_Reference;
+				foreach (XmlNode comment in Nodes(doc, "//body//comment()[starts-with(., '[if supportFields]')]"))
+				{
+					Match m = Regex.Match(WebUtility.HtmlDecode(comment.Value), @"\bXE\s+""([^""]*)""");
+					if (!m.Success)
+						continue;
+					XmlNode next = comment.NextSibling;
+					comment.ParentNode.InsertBefore(CreateCommand(doc, reference.Index_S ?? ""), next);
+					comment.ParentNode.InsertBefore(doc.CreateTextNode(m.Groups[1].Value), next);
+					comment.ParentNode.InsertBefore(CreateCommand(doc, reference.Index_E ?? ""), next);
+				}
+			}
+
+			// 割注（Wordの「2行で1行」）を割注コマンドにする
+			WrapComment(doc, CrackNoteXPath, fSetting.CrackNote, "<WARI>", "</WARI>", null, null);
+
 			// 変換しない書式を注釈タグで囲む
 			if (gSetting.IsOutComment)
 				WrapAllComments(doc, fSetting, gSetting.CommentSetting);
 
-			// 下線を変換しない場合は u を外し、テキストの出力で下線コマンドにしない
+			// 変換しない書式は要素を外し、テキストの出力でコマンドにしない（ルビはルビ文字を除く）
 			if (!fSetting.UnderLine)
 				Unwrap(doc, "//body//u");
+			if (!fSetting.DenialLine)
+				Unwrap(doc, "//body//*[self::s or self::strike]");
+			if (!fSetting.Sup)
+				Unwrap(doc, "//body//sup");
+			if (!fSetting.Sub)
+				Unwrap(doc, "//body//sub");
+			if (!fSetting.Ruby)
+			{
+				foreach (XmlNode rt in Nodes(doc, "//body//ruby/rt"))
+					rt.ParentNode.RemoveChild(rt);
+				Unwrap(doc, "//body//ruby");
+			}
 		}
 
 		/// <summary>
@@ -394,6 +430,18 @@ namespace CaldaRa.Xml
 			WrapComment(doc, "//body//*[self::s or self::strike]", !fSetting.DenialLine && line.DenialLine, line.DenialLine_S, line.DenialLine_E, "@線種", "text-line-through");
 			WrapComment(doc, "//body//sup", !fSetting.Sup && deco.Sup, deco.Sup_S, deco.Sup_E, null, null);
 			WrapComment(doc, "//body//sub", !fSetting.Sub && deco.Sub, deco.Sub_S, deco.Sub_E, null, null);
+			WrapComment(doc, CrackNoteXPath, !fSetting.CrackNote && reference.CrackNote, reference.CrackNote_S, reference.CrackNote_E, null, null);
+			Comment_ExpFormat exp = cSetting.Comment_ExpFormat;
+			if (!fSetting.Ruby && exp.Ruby && !string.IsNullOrEmpty(exp.Ruby_S))
+			{
+				foreach (XmlElement ruby in Nodes(doc, "//body//ruby"))
+				{
+					XmlNode rt = ruby.SelectSingleNode("rt");
+					ruby.InsertBefore(CreateCommand(doc, exp.Ruby_S.Replace("@ルビ文字", rt != null ? rt.InnerText : "")), ruby.FirstChild);
+					if (!string.IsNullOrEmpty(exp.Ruby_E))
+						ruby.AppendChild(CreateCommand(doc, exp.Ruby_E));
+				}
+			}
 			WrapComment(doc, "//body//p[starts-with(@class,'MsoToc')]", !fSetting.Contents && reference.Contents, reference.Contents_S, reference.Contents_E, null, null);
 			WrapComment(doc, "//body//p[starts-with(@class,'MsoIndex')]", !fSetting.Index && reference.Index, reference.Index_S, reference.Index_E, null, null);
 			WrapComment(doc, "//body//p[@class='MsoTableofFigures']", !fSetting.FigureContents && reference.FigureContents, reference.FigureContents_S, reference.FigureContents_E, null, null);

@@ -7,7 +7,8 @@
 //   <!--[if gte mso 10]><style> … </style><![endif]--> comment under <head>; mso-style-name and
 //   mso-style-parent are written unquoted, built-in styles under Word's Japanese names;
 // - one line per paragraph: <p class=…> (<h1>…<h6> for headings) with its direct formatting in style=…,
-//   <b> <i> <u> <s> <sup> <sub> and <span class=… style=…> for runs, mso-tab-count spans for tabs;
+//   <b> <i> <u> <s> <sup> <sub> and <span class=… style=…> for runs, mso-tab-count spans for tabs,
+//   <ruby>…<rt>…</rt></ruby> for ruby, mso-text-combine-id for two lines in one;
 // - <table> with cell widths, borders and padding; footnote and endnote anchors and the note lists
 //   (<a href="#_ftn1" name="_ftnref1">, <div style='mso-element:footnote' id=ftn1>); pictures as
 //   <img alt=…> files in "<name>.files"; equations as Word's msEquation comment with a blank picture.
@@ -400,6 +401,13 @@ namespace Microsoft.Office.Interop.Word
             if (spacing?.Val != null) css.Set("letter-spacing", Pt(spacing.Val.Value / 20.0));
             W.CharacterScale scale = rPr.GetFirstChild<W.CharacterScale>();
             if (scale?.Val != null) css.Set("mso-font-width", scale.Val.Value + "%");
+            W.EastAsianLayout layout = rPr.GetFirstChild<W.EastAsianLayout>();
+            if (layout?.Combine != null && layout.Combine.Value)
+            {
+                // two lines in one
+                css.Set("mso-text-combine-id", (layout.Id?.Value ?? 1).ToString());
+                css.Set("mso-text-combine-brackets", layout.CombineBrackets?.InnerText ?? "none");
+            }
             W.Highlight hl = rPr.GetFirstChild<W.Highlight>();
             if (hl?.Val != null && hl.Val.InnerText != "none") css.Set("background", hl.Val.InnerText.ToLowerInvariant());
             W.Shading shd = rPr.GetFirstChild<W.Shading>();
@@ -583,6 +591,17 @@ namespace Microsoft.Office.Interop.Word
                     _prevSpace = false;
                 }
                 else if (ShapeElement.IsShape(c)) text.Append(Shape(c));
+                else if (c is W.Ruby)
+                {
+                    // Word's form: the base text, then the ruby text in <rt>.
+                    Flush(r, text, sb);
+                    W.Ruby ruby = (W.Ruby)c;
+                    sb.Append("<ruby>");
+                    Inline(ruby.RubyBase?.ChildElements ?? Enumerable.Empty<OpenXmlElement>(), sb);
+                    sb.Append("<rt>");
+                    Inline(ruby.RubyContent?.ChildElements ?? Enumerable.Empty<OpenXmlElement>(), sb);
+                    sb.Append("</rt></ruby>");
+                }
                 else if (c is W.CommentReference || c is W.AnnotationReferenceMark)
                 {
                     Flush(r, text, sb);
