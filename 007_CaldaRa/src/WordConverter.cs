@@ -277,6 +277,10 @@ namespace CaldaRa
 					this._currentValue += 4;
 					this.OnProceeding(new ProceedingEventArgs(this._targetCount, this._currentValue, "XML 加工処理中..."));
 
+					// 画像フォルダ名の指定があれば、図版はそのフォルダ（相対パスは出力フォルダから）へ
+					if (this._setting.OptionSetting.FunctionSetting.FigureDir.Length > 0)
+						wordDocument.FileNameManager.OutFigureDirectory = Path.Combine(wordDocument.FileNameManager.OutDirectoryName,
+							this._setting.OptionSetting.FunctionSetting.FigureDir);
 					if (!Directory.Exists(wordDocument.FileNameManager.OutFigureDirectory))
 						Directory.CreateDirectory(wordDocument.FileNameManager.OutFigureDirectory);
 
@@ -1987,7 +1991,7 @@ namespace CaldaRa
 
 				this._wordXmlProcessor.ProcessXmlBySetting(wordDocInfo.ConvXmlDoc,
 					wordDocInfo.FileNameManager.WorkWordHtmlFileName, wordDocInfo.FileNameManager.OutFigureDirectory,
-					wordDocInfo.FileNameManager.OutMaterialDirectory);
+					wordDocInfo.FileNameManager.OutMaterialDirectory, wordDocInfo.FileNameManager.WordFileName);
 				this._currentValue += 2;
 				this.OnProceeding(new ProceedingEventArgs(this._targetCount, this._currentValue, "XML 加工処理中..."));
 

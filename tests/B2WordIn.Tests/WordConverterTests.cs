@@ -102,5 +102,38 @@ namespace B2WordIn.Tests
             Assert.DoesNotContain("二の本文", Read(Path.Combine(outDir, "一.txt")));
             Assert.Contains("P 標準 {", Read(Path.Combine(outDir, "二.sty")));
         }
+
+        [Fact]
+        public void FigureOptionsNameCopyAndSizeFigures()
+        {
+            string dir = TestUtil.NewDir(), outDir = Path.Combine(dir, "out");
+            Directory.CreateDirectory(outDir);
+            string picture = Path.Combine(dir, "図.png"), other = Path.Combine(dir, "差し替え.png");
+            using (var bitmap = new System.Drawing.Bitmap(200, 100)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            using (var bitmap = new System.Drawing.Bitmap(30, 20)) bitmap.Save(other, System.Drawing.Imaging.ImageFormat.Png);
+            var docx = new WordDocx();
+            docx.Para("Normal", R.Text("図"), docx.Picture(picture, "差し替え.png")).Save(Path.Combine(dir, "文書.docx"));
+
+            // the named folder takes the figure; a figure larger than the size gets it, in proportion
+            var converter = new WordConverter(new List<string> { Path.Combine(dir, "文書.docx") });
+            converter.Setting = TextSetting(outDir);
+            converter.Setting.OptionSetting.FunctionSetting.FigureDir = "画像";
+            converter.Setting.OptionSetting.FunctionSetting.ReduceFigure = true;
+            converter.Setting.OptionSetting.FunctionSetting.ReduceFigureSize = "75 pt";
+            converter.Convert();
+            Assert.Contains("図<FIG f=\"画像\\image001.png\" wid=75pt hei=37.5pt>", Read(Path.Combine(outDir, "文書.txt")));
+            Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(Path.Combine(outDir, "画像", "image001.png")));
+            Assert.False(Directory.Exists(Path.Combine(outDir, "文書_図表")));
+
+            // the file named in the alt text is the figure; smaller than the size, it keeps its own
+            converter = new WordConverter(new List<string> { Path.Combine(dir, "文書.docx") });
+            converter.Setting = TextSetting(outDir);
+            converter.Setting.OptionSetting.FunctionSetting.AltTextFigure = true;
+            converter.Setting.OptionSetting.FunctionSetting.ReduceFigure = true;
+            converter.Convert();
+            Assert.Contains("図<FIG f=\"文書_図表\\差し替え.png\">", Read(Path.Combine(outDir, "文書.txt")));
+            Assert.Equal(File.ReadAllBytes(other), File.ReadAllBytes(Path.Combine(outDir, "文書_図表", "差し替え.png")));
+            Assert.False(File.Exists(Path.Combine(outDir, "文書_図表", "image001.png")));
+        }
     }
 }

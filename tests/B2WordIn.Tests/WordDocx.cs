@@ -1,18 +1,23 @@
 using System.Collections.Generic;
+using System.IO;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
+using A = DocumentFormat.OpenXml.Drawing;
+using DW = DocumentFormat.OpenXml.Drawing.Wordprocessing;
+using PIC = DocumentFormat.OpenXml.Drawing.Pictures;
 
 namespace B2WordIn.Tests
 {
     /// <summary>
     /// Small .docx files for the conversion tests: paragraphs in the styles Normal, Heading1 and BodyText,
-    /// runs in bold or italic, a grid table and footnotes.
+    /// runs in bold or italic, a grid table, footnotes and inline pictures.
     /// </summary>
     class WordDocx
     {
         readonly Body _body = new Body();
         readonly List<Footnote> _notes = new List<Footnote>();
+        readonly List<string> _pictures = new List<string>();
 
         public WordDocx Para(string styleId, params Run[] runs)
         {
@@ -56,12 +61,37 @@ namespace B2WordIn.Tests
             return new Run(new RunProperties(new RunStyle { Val = "FootnoteReference" }), new FootnoteReference { Id = id });
         }
 
+        /// <summary>An inline picture of a PNG file, shown at its size in pixels at 96 dpi, with alt text.</summary>
+        public Run Picture(string png, string descr)
+        {
+            _pictures.Add(png);
+            uint id = (uint)_pictures.Count;
+            long cx, cy;
+            using (var image = System.Drawing.Image.FromFile(png))
+            {
+                cx = image.Width * 9525L;
+                cy = image.Height * 9525L;
+            }
+            return new Run(new Drawing(new DW.Inline(new DW.Extent { Cx = cx, Cy = cy },
+                new DW.DocProperties { Id = id, Name = "Picture " + id, Description = descr },
+                new A.Graphic(new A.GraphicData(new PIC.Picture(
+                    new PIC.NonVisualPictureProperties(new PIC.NonVisualDrawingProperties { Id = id, Name = Path.GetFileName(png) },
+                        new PIC.NonVisualPictureDrawingProperties()),
+                    new PIC.BlipFill(new A.Blip { Embed = "rIdPic" + id }, new A.Stretch(new A.FillRectangle())),
+                    new PIC.ShapeProperties(new A.Transform2D(new A.Offset { X = 0, Y = 0 }, new A.Extents { Cx = cx, Cy = cy }),
+                        new A.PresetGeometry { Preset = A.ShapeTypeValues.Rectangle })))
+                { Uri = "http://schemas.openxmlformats.org/drawingml/2006/picture" }))));
+        }
+
         public void Save(string path)
         {
             using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
             {
                 MainDocumentPart main = doc.AddMainDocumentPart();
                 main.Document = new Document(_body);
+                for (int i = 0; i < _pictures.Count; i++)
+                    using (FileStream png = File.OpenRead(_pictures[i]))
+                        main.AddImagePart(ImagePartType.Png, "rIdPic" + (i + 1)).FeedData(png);
                 main.AddNewPart<StyleDefinitionsPart>().Styles = new Styles(
                     ParaStyle("Normal", "Normal", null, new RunFonts { EastAsia = "ＭＳ 明朝" }, new FontSize { Val = "21" }),
                     ParaStyle("Heading1", "heading 1", "Normal", new RunFonts { EastAsia = "ＭＳ ゴシック" }, new FontSize { Val = "24" }),

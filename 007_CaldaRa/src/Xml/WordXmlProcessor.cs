@@ -300,7 +300,8 @@ namespace CaldaRa.Xml
 		/// <param name="htmlFileName">元のHTMLファイル名（図版の相対パスの基準）</param>
 		/// <param name="figureDir">出力先の図表フォルダ</param>
 		/// <param name="materialDir">出力先の素材フォルダ</param>
-		public void ProcessXmlBySetting(XmlDocument doc, string htmlFileName, string figureDir, string materialDir)
+		/// <param name="wordFileName">Word 文書のファイル名（代替テキストの相対パスの基準）</param>
+		public void ProcessXmlBySetting(XmlDocument doc, string htmlFileName, string figureDir, string materialDir, string wordFileName)
 		{
 			FunctionSetting fSetting = _setting.OptionSetting.FunctionSetting;
 			GeneralSetting gSetting = _setting.OptionSetting.GeneralSetting;
@@ -336,21 +337,33 @@ namespace CaldaRa.Xml
 				}
 
 				XmlNode newNode = null;
-				if (fSetting.AltTextFigure && alt.Length > 0)
-				{
-					newNode = doc.CreateTextNode(alt);
-				}
-				else if (fSetting.Figure)
+				if (fSetting.Figure)
 				{
 					string src = Uri.UnescapeDataString(img.GetAttribute("src")).Replace('/', Path.DirectorySeparatorChar);
 					string srcPath = Path.Combine(Path.GetDirectoryName(htmlFileName), src);
-					if (src.Length > 0 && File.Exists(srcPath))
+					// 代替テキストに入力されたファイル（相対パスは Word 文書のフォルダから）があれば、それを画像にする
+					string altPath = fSetting.AltTextFigure && alt.Length > 0 && alt.IndexOfAny(Path.GetInvalidPathChars()) < 0
+						? Path.Combine(Path.GetDirectoryName(wordFileName), alt) : "";
+					if (File.Exists(altPath))
+						srcPath = altPath;
+					if (File.Exists(srcPath))
 					{
 						string fileName = Path.GetFileName(srcPath);
 						File.Copy(srcPath, Path.Combine(figureDir, fileName), true);
 						if (fSetting.ExtMaterial)
 							File.Copy(srcPath, Path.Combine(materialDir, fileName), true);
-						newNode = CreateCommand(doc, "<FIG f=\"" + Path.GetFileName(figureDir) + "\\" + fileName + "\">");
+						// 縦横の長い方が縮小サイズを超える図版は、縦横比を保って縮小サイズに収める（img の幅・高さは 96 dpi の px）
+						string size = "";
+						int w, h;
+						if (fSetting.ReduceFigure && int.TryParse(img.GetAttribute("width"), out w) && int.TryParse(img.GetAttribute("height"), out h))
+						{
+							LenSize max = new LenSize(fSetting.ReduceFigureSize);
+							double scale = max.Star / (Math.Max(w, h) * 254000.0 / 96);
+							if (scale < 1)
+								size = " wid=" + new LenSize((long)(w * 254000.0 / 96 * scale), max.Unit) + " hei=" + new LenSize((long)(h * 254000.0 / 96 * scale), max.Unit);
+						}
+						newNode = CreateCommand(doc, "<FIG f=\"" + (fSetting.FigureDir.Length > 0 ? fSetting.FigureDir : Path.GetFileName(figureDir))
+							+ "\\" + fileName + "\"" + size + ">");
 					}
 				}
 
