@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,14 +45,8 @@ namespace B2WordIn.Tests
         public void TwoWordFilesGoIntoACopyOfTheMasterDocument()
         {
             string dir = TestUtil.NewDir();
-            string master = Path.Combine(dir, "master.mcd");
-            // as FormMain's MC-B2 button makes a new master document
-            B2Application b2 = new B2Application();
-            b2.StartB2(false, false);
-            b2.CreateDocument(master, "A4", 2100000, 2970000, false, false, true, true, 200000, 200000, 200000, 200000, 1, 0);
-
             ConvertSetting setting = NewSetting(0, dir);
-            setting.RootB2Doc = master;
+            setting.RootB2Doc = Master(dir);
             Run run = Convert(setting, WordFiles(dir));
 
             Assert.Null(run.Error);
@@ -91,6 +87,50 @@ namespace B2WordIn.Tests
             Assert.Null(loaded.OptionSetting.ListSetting.ListStartID);
         }
 
+        // A .b2w with a section name and セクション指定 off, loaded and stored by the window, converts
+        // into the master document.
+        [Fact]
+        public void SectionNameCountsOnlyWhenSpecified()
+        {
+            string dir = TestUtil.NewDir();
+            ConvertSetting setting = NewSetting(0, dir);
+            setting.RootB2Doc = Master(dir);
+            setting.SectionName = "第2章";
+            string file = Path.Combine(dir, "setting.b2w");
+            FormMain.SaveSettingFile(setting, file);
+
+            FormMain form = TestUtil.BehindLicenceCheck<FormMain>();
+            TestUtil.Call(form, "ReadParameter", (object)new[] { file });
+            TestUtil.Call(form, "StoreSetting");
+            ConvertSetting stored = (ConvertSetting)typeof(FormMain).GetField("_setting", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            form.Dispose();
+            stored.OptionSetting.ListSetting.ListStartID = setting.OptionSetting.ListSetting.ListStartID;
+            Run run = Convert(stored, WordFiles(dir));
+
+            Assert.Null(run.Error);
+            Assert.Contains("一つ目の本文", File.ReadAllText(Path.Combine(dir, "first.mcd")));
+        }
+
+        // 上へ移動 and 下へ移動 in the list's menu keep every file, in the new order.
+        [Fact]
+        public void ListMenuMovesTheSelectedRows()
+        {
+            FormMain form = TestUtil.BehindLicenceCheck<FormMain>();
+            form.Show();
+            TestUtil.Call(form, "ReadParameter", (object)new[] { "alpha.docx", "beta.docx", "gamma.docx" });
+            ListView list = (ListView)form.Controls.Find("listView_CnvWord", true)[0];
+            Func<string> names = () => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+            list.Items[1].Selected = true;
+            TestUtil.Call(form, "ToolStripMenuItem_Up_Click", form, EventArgs.Empty);
+            Assert.Equal("beta.docx alpha.docx gamma.docx", names());
+            list.Items[1].Selected = true;
+            TestUtil.Call(form, "ToolStripMenuItem_Down_Click", form, EventArgs.Empty);
+            Assert.Equal("gamma.docx beta.docx alpha.docx", names());
+            Assert.Equal(new[] { 1, 2 }, list.SelectedIndices.Cast<int>());
+            form.Dispose();
+        }
+
         class Run
         {
             public string Error;
@@ -111,6 +151,16 @@ namespace B2WordIn.Tests
             ids.ListStyleIDDigitNum = EnvironmentSetting.Instance.ListStyleIDDigitNum;
             setting.OptionSetting.ListSetting.ListStartID = ids.ListID;
             return setting;
+        }
+
+        // as FormMain's MC-B2 button makes a new master document
+        static string Master(string dir)
+        {
+            string master = Path.Combine(dir, "master.mcd");
+            B2Application b2 = new B2Application();
+            b2.StartB2(false, false);
+            b2.CreateDocument(master, "A4", 2100000, 2970000, false, false, true, true, 200000, 200000, 200000, 200000, 1, 0);
+            return master;
         }
 
         static List<string> WordFiles(string dir)

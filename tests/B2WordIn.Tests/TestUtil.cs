@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -12,6 +14,23 @@ namespace B2WordIn.Tests
             string dir = Path.Combine(Path.GetTempPath(), "b2wordin-test-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>A main window behind its licence check: the base form and the designer's controls, without the
+        /// window's own constructor (which holds the check) or its field initializers.</summary>
+        public static T BehindLicenceCheck<T>() where T : Form
+        {
+            var form = (T)FormatterServices.GetUninitializedObject(typeof(T));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+            Call(form, "InitializeComponent");
+            return form;
+        }
+
+        /// <summary>Calls a form's private method or event handler.</summary>
+        public static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null,
+                Array.ConvertAll(args, a => a.GetType()), null).Invoke(form, args);
         }
 
         /// <summary>Pumps window messages, as a program's UI thread does, until done() or the time runs out.</summary>

@@ -248,7 +248,7 @@ namespace B2WordInApp.Forms {
             _setting.ConvertMode = radioButton_ModeText.Checked ? 1 : 0;
             _setting.RootB2Doc = textBox_RootB2Doc.Text;
             _setting.SpecifySection = checkBox_SpecifySection.Checked;
-            _setting.SectionName = comboBox_SectionName.Text;
+            _setting.SectionName = checkBox_SpecifySection.Checked ? comboBox_SectionName.Text : "";
             _setting.OutDirectory = textBox_OutDir.Text;
             _setting.SaveIdenticalWord = radioButton_SameOutDir.Checked;
             _setting.OpenB2After = checkBox_OpenB2After.Checked;
@@ -327,6 +327,7 @@ namespace B2WordInApp.Forms {
                     string file = lvi.SubItems[1].Text;
                     string exeFile = null;
                     if (!File.Exists(file) || !AppUtil.GetProgramName(file, ref exeFile) || string.IsNullOrEmpty(exeFile)) {
+                        MessageBox.Show(this, "Word文書を開けませんでした。Microsoft Word が正しくインストールされているか確認してください。", "B2-WordIn", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     Process.Start(exeFile, "\"" + file + "\"");
@@ -483,12 +484,15 @@ namespace B2WordInApp.Forms {
                 int count = listView_CnvWord.SelectedItems.Count;
                 int startIndex = listView_CnvWord.SelectedItems[0].Index + (isDown ? 1 : -1);
                 int insertIndex = isDown ? startIndex + count : startIndex;
+                // Under Mono a clone keeps Selected, so the originals are taken before the clones go in.
+                ListViewItem[] selected = new ListViewItem[count];
+                listView_CnvWord.SelectedItems.CopyTo(selected, 0);
 
-                foreach (ListViewItem nLVI in listView_CnvWord.SelectedItems) {
+                foreach (ListViewItem nLVI in selected) {
                     listView_CnvWord.Items.Insert(insertIndex, nLVI.Clone() as ListViewItem);
                     insertIndex++;
                 }
-                foreach (ListViewItem nLVI in listView_CnvWord.SelectedItems) {
+                foreach (ListViewItem nLVI in selected) {
                     listView_CnvWord.Items.Remove(nLVI);
                 }
 
@@ -592,7 +596,10 @@ namespace B2WordInApp.Forms {
         }
 
         private void button_Option_Click(object sender, EventArgs e) {
-            FormOption f = new FormOption(_setting.OptionSetting.DeepCopy(), new List<string>());
+            // 和文の太字・斜体フォントの候補は、このマシンの SJIS フォント
+            CaldaRa.Font.FontInfoMan fontInfo = new CaldaRa.Font.FontInfoMan();
+            fontInfo.CreateFontList();
+            FormOption f = new FormOption(_setting.OptionSetting.DeepCopy(), fontInfo.SjisFontList);
             f.ConvertMode = radioButton_ModeText.Checked ? 1 : 0;
             f.InstalledWordRep = new CaldaRa.WordRep.WordRepExecutor().Installed;
             if (f.ShowDialog(this) == DialogResult.OK) {

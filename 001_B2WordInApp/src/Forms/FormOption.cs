@@ -19,7 +19,7 @@ namespace B2WordInApp.Forms
         /// コンストラクタ
         /// </summary>
         /// <param name="setting">設定情報</param>
-        /// <param name="B2FontList">一太郎文書中のフォント一覧</param>
+        /// <param name="B2FontList">和文（SJIS）フォントの一覧</param>
         public FormOption(CaldaRa.Setting.Option.OptionSetting setting,
             List<string> B2FontList)
         {
@@ -89,7 +89,7 @@ namespace B2WordInApp.Forms
         private void SetFontComboColumns()
         {
             _fontInfo.CreateFontList();
-            //太字・和文フォント:MC-B2 文書中のフォント
+            //太字・和文フォント:渡された和文（SJIS）フォント
             foreach (ComboBox combo in new ComboBox[] { comboBox_BoldFont, comboBox_SlantFont, comboBox_BoldSlantFont })
             {
                 combo.Items.Add("(指定なし)");

@@ -71,6 +71,17 @@ namespace CaldaRa.Font
 		}
 
 		/// <summary>
+		/// SJIS（SHIFTJIS_CHARSET）のフォント名の一覧
+		/// </summary>
+		public List<string> SjisFontList
+		{
+			get
+			{
+				return _sjisFontList;
+			}
+		}
+
+		/// <summary>
 		/// SJIS（SHIFTJIS_CHARSET）に無いフォント名の一覧
 		/// </summary>
 		public List<string> NotSjisFontList

@@ -540,7 +540,10 @@ namespace WordProcTool.Forms {
                     insertIndex = listView_CnvWord.SelectedItems[0].Index - 1;
                 }
 
-                foreach (ListViewItem nLVI in listView_CnvWord.SelectedItems) {
+                // Under Mono a clone keeps Selected, so the originals are taken before the clones go in.
+                ListViewItem[] selected = new ListViewItem[listView_CnvWord.SelectedItems.Count];
+                listView_CnvWord.SelectedItems.CopyTo(selected, 0);
+                foreach (ListViewItem nLVI in selected) {
                     var nCopyLVI = nLVI.Clone() as ListViewItem;
                     listView_CnvWord.Items.Insert(insertIndex, nCopyLVI);
                     insertIndex++;
@@ -548,7 +551,7 @@ namespace WordProcTool.Forms {
 
                 // Originals are removed only after every clone is inserted. Removing them first
                 // would shift the indices that insertIndex was computed from.
-                foreach (ListViewItem nLVI in listView_CnvWord.SelectedItems) {
+                foreach (ListViewItem nLVI in selected) {
                     listView_CnvWord.Items.Remove(nLVI);
                 }
 
