@@ -277,8 +277,8 @@ namespace CaldaRa
 					this._currentValue += 4;
 					this.OnProceeding(new ProceedingEventArgs(this._targetCount, this._currentValue, "XML 加工処理中..."));
 
-					// 画像フォルダ名の指定があれば、図版はそのフォルダ（相対パスは出力フォルダから）へ
-					if (this._setting.OptionSetting.FunctionSetting.FigureDir.Length > 0)
+					// 代替テキストの画像を使う設定で画像フォルダ名の指定があれば、図版はそのフォルダ（相対パスは出力フォルダから）へ
+					if (this._setting.OptionSetting.FunctionSetting.AltTextFigure && this._setting.OptionSetting.FunctionSetting.FigureDir.Length > 0)
 						wordDocument.FileNameManager.OutFigureDirectory = Path.Combine(wordDocument.FileNameManager.OutDirectoryName,
 							this._setting.OptionSetting.FunctionSetting.FigureDir);
 					if (!Directory.Exists(wordDocument.FileNameManager.OutFigureDirectory))
@@ -1310,7 +1310,7 @@ namespace CaldaRa
 				aB2Doc.Height = this._B2App.GetPageHeight(doc);
 				aB2Doc.Width = this._B2App.GetPageWidth(doc);
 
-				if (!String.IsNullOrEmpty(this._setting.SectionName))
+				if (this._setting.SpecifySection && !String.IsNullOrEmpty(this._setting.SectionName))
 				{
 					this._B2App.ActivateSection(doc, this._setting.SectionName);
 				}

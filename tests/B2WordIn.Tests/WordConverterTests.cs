@@ -157,26 +157,26 @@ namespace B2WordIn.Tests
             var docx = new WordDocx();
             docx.Para("Normal", R.Text("図"), docx.Picture(picture, "差し替え.png")).Save(Path.Combine(dir, "文書.docx"));
 
-            // the named folder takes the figure; a figure larger than the size gets it, in proportion
+            // a figure larger than the size gets it, in proportion; the folder name counts only with the alt-text option
             var converter = new WordConverter(new List<string> { Path.Combine(dir, "文書.docx") });
             converter.Setting = TextSetting(outDir);
             converter.Setting.OptionSetting.FunctionSetting.FigureDir = "画像";
             converter.Setting.OptionSetting.FunctionSetting.ReduceFigure = true;
             converter.Setting.OptionSetting.FunctionSetting.ReduceFigureSize = "75 pt";
             converter.Convert();
-            Assert.Contains("図<FIG f=\"画像\\image001.png\" wid=75pt hei=37.5pt>", Read(Path.Combine(outDir, "文書.txt")));
-            Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(Path.Combine(outDir, "画像", "image001.png")));
-            Assert.False(Directory.Exists(Path.Combine(outDir, "文書_図表")));
+            Assert.Contains("図<FIG f=\"文書_図表\\image001.png\" wid=75pt hei=37.5pt>", Read(Path.Combine(outDir, "文書.txt")));
+            Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(Path.Combine(outDir, "文書_図表", "image001.png")));
 
-            // the file named in the alt text is the figure; smaller than the size, it keeps its own
+            // the file named in the alt text is the figure, copied into the named folder; smaller than the size, it keeps its own
             converter = new WordConverter(new List<string> { Path.Combine(dir, "文書.docx") });
             converter.Setting = TextSetting(outDir);
             converter.Setting.OptionSetting.FunctionSetting.AltTextFigure = true;
+            converter.Setting.OptionSetting.FunctionSetting.FigureDir = "画像";
             converter.Setting.OptionSetting.FunctionSetting.ReduceFigure = true;
             converter.Convert();
-            Assert.Contains("図<FIG f=\"文書_図表\\差し替え.png\">", Read(Path.Combine(outDir, "文書.txt")));
-            Assert.Equal(File.ReadAllBytes(other), File.ReadAllBytes(Path.Combine(outDir, "文書_図表", "差し替え.png")));
-            Assert.False(File.Exists(Path.Combine(outDir, "文書_図表", "image001.png")));
+            Assert.Contains("図<FIG f=\"画像\\差し替え.png\">", Read(Path.Combine(outDir, "文書.txt")));
+            Assert.Equal(File.ReadAllBytes(other), File.ReadAllBytes(Path.Combine(outDir, "画像", "差し替え.png")));
+            Assert.False(File.Exists(Path.Combine(outDir, "画像", "image001.png")));
         }
     }
 }

@@ -367,7 +367,7 @@ namespace CaldaRa.Xml
 							if (scale < 1)
 								size = " wid=" + new LenSize((long)(w * 254000.0 / 96 * scale), max.Unit) + " hei=" + new LenSize((long)(h * 254000.0 / 96 * scale), max.Unit);
 						}
-						newNode = CreateCommand(doc, "<FIG f=\"" + (fSetting.FigureDir.Length > 0 ? fSetting.FigureDir : Path.GetFileName(figureDir))
+						newNode = CreateCommand(doc, "<FIG f=\"" + (fSetting.AltTextFigure && fSetting.FigureDir.Length > 0 ? fSetting.FigureDir : Path.GetFileName(figureDir))
 							+ "\\" + fileName + "\"" + size + ">");
 					}
 				}
