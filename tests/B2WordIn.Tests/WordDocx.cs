@@ -46,6 +46,12 @@ namespace B2WordIn.Tests
             return new Run(props, new Text(text) { Space = SpaceProcessingModeValues.Preserve });
         }
 
+        /// <summary>A run of text with the given run properties.</summary>
+        public static Run Styled(string text, params OpenXmlElement[] props)
+        {
+            return new Run(new RunProperties(props), new Text(text) { Space = SpaceProcessingModeValues.Preserve });
+        }
+
         /// <summary>A footnote reference; the note holds one paragraph of text.</summary>
         public Run Note(string text)
         {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Xml;
 using CaldaRa.B2;
@@ -294,7 +296,7 @@ namespace CaldaRa.Xml
 		/// <summary>
 		/// 設定に従ってXMLを加工します。数式（MathType・数式ビルダ）をB2数式に、図版を図版コマンドにし、
 		/// 図版ファイルを図表フォルダ（拡張図表素材の設定では素材フォルダにも）へコピーし、
-		/// コメント出力の設定では変換しない書式を注釈タグで囲みます。
+		/// コメント出力の設定では変換しない書式・図版・数式を注釈タグで囲みます。
 		/// </summary>
 		/// <param name="doc">処理対象のXMLドキュメント</param>
 		/// <param name="htmlFileName">元のHTMLファイル名（図版の相対パスの基準）</param>
@@ -304,20 +306,37 @@ namespace CaldaRa.Xml
 		{
 			FunctionSetting fSetting = _setting.OptionSetting.FunctionSetting;
 			GeneralSetting gSetting = _setting.OptionSetting.GeneralSetting;
+			Comment_Object obj = gSetting.CommentSetting.Comment_Object;
+			bool convertOMath = fSetting.WordMath && _oMathList != null;
 
-			// 数式ビルダの数式（<!--[if gte msEquation 12]>…-->、直後の代替画像は削除）
-			if (fSetting.WordMath && _oMathList != null)
+			// 数式ビルダの数式（<!--[if gte msEquation 12]>…-->、直後の代替画像は削除）。変換しない場合は数式のテキストを注釈タグで囲む
+			if (convertOMath || (gSetting.IsOutComment && obj.Math))
 			{
 				int index = 0;
 				foreach (XmlNode comment in Nodes(doc, "//body//comment()[starts-with(., '[if gte msEquation')]"))
 				{
-					if (index >= _oMathList.Count)
+					if (convertOMath && index >= _oMathList.Count)
 						break;
 					XmlNode img = comment.SelectSingleNode("following::img[1]");
 					if (img != null && img.SelectSingleNode("preceding::comment()[1]") == comment)
 						img.ParentNode.RemoveChild(img);
-					comment.ParentNode.ReplaceChild(CreateCommand(doc, _oMathList[index++] ?? ""), comment);
+					comment.ParentNode.ReplaceChild(convertOMath ? CreateCommand(doc, _oMathList[index++] ?? "")
+						: CreateTagged(doc, obj.Math_S, WebUtility.HtmlDecode(string.Concat(Regex.Matches(comment.Value, "<m:t[^>]*>([^<]*)</m:t>").Cast<Match>().Select(m => m.Groups[1].Value))), obj.Math_E), comment);
 				}
+			}
+
+			// 囲い文字（eq \o\ac(○,字)）・組み文字（eq \o(\s\up n(..),\s\do n(..))）のフィールドは文字を残し、種類を属性 eq に記す
+			foreach (XmlNode field in Nodes(doc, "//body//comment()[starts-with(., '[if supportFields]')]"))
+			{
+				string code = WebUtility.HtmlDecode(Regex.Replace(field.Value, "<[^>]*>", ""));
+				bool enclose = Regex.IsMatch(code, @"^\[if supportFields\]>\s*eq\s+\\o\\ac\(", RegexOptions.IgnoreCase);
+				if (!enclose && !Regex.IsMatch(code, @"^\[if supportFields\]>\s*eq\s+\\o\(\\s\\up", RegexOptions.IgnoreCase))
+					continue;
+				XmlElement span = doc.CreateElement("span");
+				span.SetAttribute("eq", enclose ? "enclose" : "union");
+				foreach (Match arg in Regex.Matches(code, @"\(([^()]*)\)"))
+					span.InnerText += arg.Groups[1].Value.Substring(arg.Groups[1].Value.LastIndexOf(',') + 1);
+				field.ParentNode.ReplaceChild(span, field);
 			}
 
 			foreach (XmlElement img in Nodes(doc, "//body//img"))
@@ -333,6 +352,11 @@ namespace CaldaRa.Xml
 						img.ParentNode.ReplaceChild(CreateCommand(doc, ConvertMathML(_mathMLList[index].MathML) ?? ""), img);
 						continue;
 					}
+				}
+				else if (!fSetting.Math && alt.StartsWith(MathMLAltPrefix) && gSetting.IsOutComment && obj.Math)
+				{
+					img.ParentNode.ReplaceChild(CreateTagged(doc, obj.Math_S, "", obj.Math_E), img);
+					continue;
 				}
 
 				XmlNode newNode = null;
@@ -354,6 +378,8 @@ namespace CaldaRa.Xml
 					}
 				}
 
+				if (newNode == null && !fSetting.Figure && gSetting.IsOutComment && obj.Figure)
+					newNode = CreateTagged(doc, obj.Figure_S, alt, obj.Figure_E);
 				if (newNode != null)
 					img.ParentNode.ReplaceChild(newNode, img);
 				else
@@ -386,6 +412,7 @@ namespace CaldaRa.Xml
 			Comment_Line line = cSetting.Comment_Line;
 			Comment_CharDecoration deco = cSetting.Comment_CharDecoration;
 			Comment_Reference reference = cSetting.Comment_Reference;
+			Comment_ExpFormat exp = cSetting.Comment_ExpFormat;
 
 			WrapComment(doc, "//body//b", font.Bold, font.Bold_S, font.Bold_E, null, null);
 			WrapComment(doc, "//body//i", font.Slant, font.Slant_S, font.Slant_E, null, null);
@@ -394,6 +421,19 @@ namespace CaldaRa.Xml
 			WrapComment(doc, "//body//*[self::s or self::strike]", !fSetting.DenialLine && line.DenialLine, line.DenialLine_S, line.DenialLine_E, "@線種", "text-line-through");
 			WrapComment(doc, "//body//sup", !fSetting.Sup && deco.Sup, deco.Sup_S, deco.Sup_E, null, null);
 			WrapComment(doc, "//body//sub", !fSetting.Sub && deco.Sub, deco.Sub_S, deco.Sub_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'text-emphasis:')]", deco.Catawaraten, deco.Catawaraten_S, deco.Catawaraten_E, "@点種", "text-emphasis");
+			WrapComment(doc, "//body//span[contains(@style,'text-shadow:')]", deco.Shadow, deco.Shadow_S, deco.Shadow_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'text-effect:outline')]", deco.Outline, deco.Outline_S, deco.Outline_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'text-effect:emboss')]", deco.Emboss, deco.Emboss_S, deco.Emboss_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'text-effect:engrave')]", deco.Engrave, deco.Engrave_S, deco.Engrave_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'font-variant:small-caps')]", deco.SmallCaps, deco.SmallCaps_S, deco.SmallCaps_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'text-transform:uppercase')]", deco.UpperCase, deco.UpperCase_S, deco.UpperCase_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'display:none')]", deco.Hide, deco.Hide_S, deco.Hide_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'mso-highlight:')]", deco.HighLight, deco.HighLight_S, deco.HighLight_E, "@色", "mso-highlight");
+			WrapComment(doc, "//body//span[contains(@style,'border:')]", deco.Border, deco.Border_S, deco.Border_E, null, null);
+			WrapComment(doc, "//body//span[contains(@style,'background:') and not(contains(@style,'mso-highlight:'))]", deco.Shading, deco.Shading_S, deco.Shading_E, "@色", "background");
+			WrapComment(doc, "//body//span[@eq='enclose']", exp.EncloseChar, exp.EncloseChar_S, exp.EncloseChar_E, null, null);
+			WrapComment(doc, "//body//span[@eq='union']", exp.UnionChar, exp.UnionChar_S, exp.UnionChar_E, null, null);
 			WrapComment(doc, "//body//p[starts-with(@class,'MsoToc')]", !fSetting.Contents && reference.Contents, reference.Contents_S, reference.Contents_E, null, null);
 			WrapComment(doc, "//body//p[starts-with(@class,'MsoIndex')]", !fSetting.Index && reference.Index, reference.Index_S, reference.Index_E, null, null);
 			WrapComment(doc, "//body//p[@class='MsoTableofFigures']", !fSetting.FigureContents && reference.FigureContents, reference.FigureContents_S, reference.FigureContents_E, null, null);
@@ -481,6 +521,19 @@ namespace CaldaRa.Xml
 				if (!string.IsNullOrEmpty(endTag))
 					elem.AppendChild(CreateCommand(doc, endTag));
 			}
+		}
+
+		/// <summary>
+		/// テキストを開始・終了の注釈タグ（CDATA）で囲んだ span を返します。
+		/// </summary>
+		private static XmlElement CreateTagged(XmlDocument doc, string startTag, string text, string endTag)
+		{
+			XmlElement span = doc.CreateElement("span");
+			span.AppendChild(CreateCommand(doc, startTag));
+			span.AppendChild(doc.CreateTextNode(text));
+			if (!string.IsNullOrEmpty(endTag))
+				span.AppendChild(CreateCommand(doc, endTag));
+			return span;
 		}
 
 		/// <summary>

@@ -8,6 +8,8 @@
 //   mso-style-parent are written unquoted, built-in styles under Word's Japanese names;
 // - one line per paragraph: <p class=…> (<h1>…<h6> for headings) with its direct formatting in style=…,
 //   <b> <i> <u> <s> <sup> <sub> and <span class=… style=…> for runs, mso-tab-count spans for tabs;
+//   run effects as Word's CSS: text-emphasis, text-shadow:auto, text-effect:outline|emboss|engrave, font-variant,
+//   text-transform, display:none, background with mso-highlight, border;
 // - <table> with cell widths, borders and padding; footnote and endnote anchors and the note lists
 //   (<a href="#_ftn1" name="_ftnref1">, <div style='mso-element:footnote' id=ftn1>); pictures as
 //   <img alt=…> files in "<name>.files"; equations as Word's msEquation comment with a blank picture.
@@ -401,10 +403,20 @@ namespace Microsoft.Office.Interop.Word
             W.CharacterScale scale = rPr.GetFirstChild<W.CharacterScale>();
             if (scale?.Val != null) css.Set("mso-font-width", scale.Val.Value + "%");
             W.Highlight hl = rPr.GetFirstChild<W.Highlight>();
-            if (hl?.Val != null && hl.Val.InnerText != "none") css.Set("background", hl.Val.InnerText.ToLowerInvariant());
+            if (hl?.Val != null && hl.Val.InnerText != "none") { css.Set("background", hl.Val.InnerText.ToLowerInvariant()); css.Set("mso-highlight", hl.Val.InnerText.ToLowerInvariant()); }
             W.Shading shd = rPr.GetFirstChild<W.Shading>();
             if (shd?.Fill != null && shd.Fill.Value != "auto") css.Set("background", "#" + shd.Fill.Value.ToUpperInvariant());
             if (rPr.GetFirstChild<W.Vanish>() != null && On(rPr.GetFirstChild<W.Vanish>())) css.Set("display", "none");
+            W.Emphasis em = rPr.GetFirstChild<W.Emphasis>();
+            if (em?.Val != null && em.Val.InnerText != "none") css.Set("text-emphasis", em.Val.InnerText);
+            if (rPr.GetFirstChild<W.Shadow>() != null && On(rPr.GetFirstChild<W.Shadow>())) css.Set("text-shadow", "auto");
+            foreach (W.OnOffType effect in rPr.ChildElements.Where(c => c is W.Outline || c is W.Emboss || c is W.Imprint).Cast<W.OnOffType>().Where(On))
+                css.Set("text-effect", effect is W.Imprint ? "engrave" : effect.LocalName);
+            if (rPr.GetFirstChild<W.SmallCaps>() != null && On(rPr.GetFirstChild<W.SmallCaps>())) css.Set("font-variant", "small-caps");
+            if (rPr.GetFirstChild<W.Caps>() != null && On(rPr.GetFirstChild<W.Caps>())) css.Set("text-transform", "uppercase");
+            W.Border bdr = rPr.GetFirstChild<W.Border>();
+            if (bdr?.Val != null && bdr.Val.InnerText != "none" && bdr.Val.InnerText != "nil")
+                css.Set("border", "solid " + (bdr.Color == null || bdr.Color.Value == "auto" ? "windowtext" : "#" + bdr.Color.Value.ToUpperInvariant()) + " " + Pt((bdr.Size?.Value ?? 4) / 8.0));
             if (!direct)
             {
                 W.Underline u = rPr.GetFirstChild<W.Underline>();
