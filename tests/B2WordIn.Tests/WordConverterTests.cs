@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using CaldaRa;
 using CaldaRa.Setting;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
+using M = DocumentFormat.OpenXml.Math;
 using R = B2WordIn.Tests.WordDocx;
 
 namespace B2WordIn.Tests
@@ -38,19 +42,40 @@ namespace B2WordIn.Tests
             return File.ReadAllText(path, Encoding.Unicode);
         }
 
-        /// <summary>Converts one paragraph carrying Word's run formats, breaks and an index entry; returns its line.</summary>
+        static Run[] Field(string code)
+        {
+            return new[] { new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }),
+                new Run(new FieldCode(code) { Space = SpaceProcessingModeValues.Preserve }),
+                new Run(new FieldChar { FieldCharType = FieldCharValues.End }) };
+        }
+
+        /// <summary>Converts two paragraphs carrying Word's run formats, breaks, fields, a picture and an equation.</summary>
         static string ConvertFormats(Action<ConvertSetting> change)
         {
-            string dir = TestUtil.NewDir(), path = Path.Combine(dir, "書式.docx");
-            new WordDocx().Para("Normal", R.Text("上付き"), R.Styled("2", new VerticalTextAlignment { Val = VerticalPositionValues.Superscript }),
-                    R.Text("下付き"), R.Styled("i", new VerticalTextAlignment { Val = VerticalPositionValues.Subscript }),
-                    R.Styled("取消", new Strike()), R.Text("ルビ："),
-                    new Run(new Ruby(new RubyProperties(), new RubyContent(R.Text("かんじ")), new RubyBase(R.Text("漢字")))),
-                    R.Text("割注："), R.Styled("上の行下の行", new EastAsianLayout { Id = 1, Combine = true }),
-                    R.Text("一行目"), new Run(new Break()), R.Text("二行目"), new Run(new Break { Type = BreakValues.Page }), R.Text("改ページ後"),
-                    new Run(new FieldChar { FieldCharType = FieldCharValues.Begin }), new Run(new FieldCode(" XE \"索引語\" ")),
-                    new Run(new FieldChar { FieldCharType = FieldCharValues.End }), R.Text("おわり"))
-                .Save(path);
+            string dir = TestUtil.NewDir(), path = Path.Combine(dir, "書式.docx"), png = Path.Combine(dir, "犬.png");
+            using (var bitmap = new System.Drawing.Bitmap(20, 10)) bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            var docx = new WordDocx();
+            var runs = new List<Run> { R.Text("上付き"), R.Styled("2", new VerticalTextAlignment { Val = VerticalPositionValues.Superscript }),
+                R.Text("下付き"), R.Styled("i", new VerticalTextAlignment { Val = VerticalPositionValues.Subscript }),
+                R.Styled("取消", new Strike()), R.Text("ルビ："),
+                new Run(new Ruby(new RubyProperties(), new RubyContent(R.Text("かんじ")), new RubyBase(R.Text("漢字")))),
+                R.Text("割注："), R.Styled("上の行下の行", new EastAsianLayout { Id = 1, Combine = true }),
+                R.Text("一行目"), new Run(new Break()), R.Text("二行目"), new Run(new Break { Type = BreakValues.Page }), R.Text("改ページ後") };
+            runs.AddRange(Field(" XE \"索引語\" "));
+            runs.Add(R.Text("おわり"));
+            docx.Para("Normal", runs.ToArray());
+            runs = new List<Run> { R.Styled("傍点", new Emphasis { Val = EmphasisMarkValues.Dot }), R.Styled("影", new Shadow()),
+                R.Styled("中抜き", new Outline()), R.Styled("浮き出し", new Emboss()), R.Styled("浮き彫り", new Imprint()),
+                R.Styled("Small", new SmallCaps()), R.Styled("caps", new Caps()), R.Styled("隠し", new Vanish()),
+                R.Styled("蛍光", new Highlight { Val = HighlightColorValues.Yellow }), R.Styled("囲み", new Border { Val = BorderValues.Single, Size = 4 }),
+                R.Styled("網", new Shading { Val = ShadingPatternValues.Clear, Fill = "FFC000" }) };
+            runs.AddRange(Field(@" eq \o\ac(○,秘) "));
+            runs.AddRange(Field(@" eq \o(\s\up 5(株式),\s\do 2(会社)) "));
+            runs.Add(docx.Picture(png, "犬"));
+            docx.Para("Normal", runs.ToArray()).Save(path);
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(path, true))
+                doc.MainDocumentPart.Document.Body.Elements<Paragraph>().Last().Append(new M.OfficeMath(new M.Run(new M.Text("x+1"))));
+
             var converter = new WordConverter(new List<string> { path });
             converter.Setting = TextSetting(dir);
             change(converter.Setting);
@@ -62,7 +87,13 @@ namespace B2WordIn.Tests
         public void DefaultsKeepEveryFormat()
         {
             Assert.Equal("<\"標準\">上付き<SUP>2</SUP>下付き<SUB>i</SUB><DL>取消</DL>ルビ：<RUB r=\"かんじ\">漢字</RUB>"
-                + "割注：<WARI>上の行下の行</WARI>一行目<BR>二行目<PB>改ページ後おわり\r\n", ConvertFormats(s => { }));
+                + "割注：<WARI>上の行下の行</WARI>一行目<BR>二行目<PB>改ページ後おわり\r\n"
+                // no B2 command for these decorations: their comment tags, on by default; the equation builder's math is off by default
+                + "<\"標準\"><C F_傍点 点種=dot>傍点<C /F_傍点><C N_影付き>影<C /N_影付き><C N_中抜き>中抜き<C /N_中抜き>"
+                + "<C N_浮き出し>浮き出し<C /N_浮き出し><C N_浮き彫り>浮き彫り<C /N_浮き彫り><C N_小型英大文字>Small<C /N_小型英大文字>"
+                + "<C N_すべて大文字>caps<C /N_すべて大文字><C N_隠し文字>隠し<C /N_隠し文字><C N_蛍光ペン 色=yellow>蛍光<C /N_蛍光ペン>"
+                + "<C N_囲み線>囲み<C /N_囲み線><C N_網掛け 色=#FFC000>網<C /N_網掛け><C N_囲い文字>秘<C /N_囲い文字>"
+                + "<C N_組み文字>株式会社<C /N_組み文字><FIG f=\"書式_図表\\image001.png\"><C N_数式>x+1<C /N_数式>\r\n", ConvertFormats(s => { }));
         }
 
         [Fact]
@@ -71,13 +102,18 @@ namespace B2WordIn.Tests
             string text = ConvertFormats(s =>
             {
                 var f = s.OptionSetting.FunctionSetting;
-                f.Sup = f.Sub = f.DenialLine = f.Ruby = f.CrackNote = false;
+                f.Sup = f.Sub = f.DenialLine = f.Ruby = f.CrackNote = f.Figure = f.Math = f.WordMath = false;
                 f.IndexField = true;
                 s.OptionSetting.GeneralSetting.IsOutComment = true;
             });
             Assert.Equal("<\"標準\">上付き<C F_上付き>2<C /F_上付き>下付き<C F_下付き>i<C /F_下付き><C F_取り消し線 線種=single>取消<C /F_取り消し線>"
                 + "ルビ：<C F_ルビ ルビ文字=かんじ>漢字<C /F_ルビ>割注：<C F_割注>上の行下の行<C /F_割注>一行目<BR>二行目<PB>改ページ後"
-                + "<C N_索引>索引語<C /N_索引>おわり\r\n", text);
+                + "<C N_索引>索引語<C /N_索引>おわり\r\n"
+                + "<\"標準\"><C F_傍点 点種=dot>傍点<C /F_傍点><C N_影付き>影<C /N_影付き><C N_中抜き>中抜き<C /N_中抜き>"
+                + "<C N_浮き出し>浮き出し<C /N_浮き出し><C N_浮き彫り>浮き彫り<C /N_浮き彫り><C N_小型英大文字>Small<C /N_小型英大文字>"
+                + "<C N_すべて大文字>caps<C /N_すべて大文字><C N_隠し文字>隠し<C /N_隠し文字><C N_蛍光ペン 色=yellow>蛍光<C /N_蛍光ペン>"
+                + "<C N_囲み線>囲み<C /N_囲み線><C N_網掛け 色=#FFC000>網<C /N_網掛け><C N_囲い文字>秘<C /N_囲い文字>"
+                + "<C N_組み文字>株式会社<C /N_組み文字><C N_図>犬<C /N_図><C N_数式>x+1<C /N_数式>\r\n", text);
         }
 
         [Fact]
