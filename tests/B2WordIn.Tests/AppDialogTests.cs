@@ -258,6 +258,10 @@ namespace B2WordIn.Tests
             Assert.Equal("/logs", env.LogOutDir);
             Assert.Equal(ListStyleIDType.FullSizeNumber, env.ListStyleIDType);
             Assert.Equal(3, env.ListStyleIDDigitNum);
+
+            // the tests after this one convert with the default settings
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestUtil.NewDir());
+            EnvironmentSetting.LoadFromXmlFile();
         }
 
         // The MC-B2 dialogs: the mode, and the page values CreateDocument takes.
