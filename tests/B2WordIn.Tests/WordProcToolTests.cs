@@ -72,21 +72,21 @@ namespace B2WordIn.Tests
                 + content + "</a:graphicData></a:graphic></wp:anchor></w:drawing></w:r>";
         }
 
-        static string Shape(int id, string text = null)
+        static string Shape(int id, string text = null, int x = 0)
         {
-            return "<wps:wsp><wps:cNvPr id='" + id + "' name='Shape" + id + "'/><wps:cNvSpPr/><wps:spPr>" + Xfrm("") + "<a:prstGeom prst='rect'><a:avLst/></a:prstGeom></wps:spPr>"
+            return "<wps:wsp><wps:cNvPr id='" + id + "' name='Shape" + id + "'/><wps:cNvSpPr/><wps:spPr>" + Xfrm("", x) + "<a:prstGeom prst='rect'><a:avLst/></a:prstGeom></wps:spPr>"
                 + (text == null ? "" : "<wps:txbx><w:txbxContent><w:p>" + Text(text) + "</w:p></w:txbxContent></wps:txbx>") + "<wps:bodyPr/></wps:wsp>";
         }
 
-        static string Xfrm(string child)
+        static string Xfrm(string child, int x)
         {
-            return "<a:xfrm><a:off x='0' y='0'/><a:ext cx='914400' cy='457200'/>" + child + "</a:xfrm>";
+            return "<a:xfrm><a:off x='" + x + "' y='0'/><a:ext cx='914400' cy='457200'/>" + child + "</a:xfrm>";
         }
 
         // A group (wpg:wgp) or a group inside it (wpg:grpSp).
-        static string Group(string tag, string members)
+        static string Group(string tag, string members, int x = 0)
         {
-            return "<wpg:" + tag + "><wpg:cNvGrpSpPr/><wpg:grpSpPr>" + Xfrm("<a:chOff x='0' y='0'/><a:chExt cx='914400' cy='457200'/>")
+            return "<wpg:" + tag + "><wpg:cNvGrpSpPr/><wpg:grpSpPr>" + Xfrm("<a:chOff x='0' y='0'/><a:chExt cx='914400' cy='457200'/>", x)
                 + "</wpg:grpSpPr>" + members + "</wpg:" + tag + ">";
         }
 
@@ -103,7 +103,7 @@ namespace B2WordIn.Tests
             return new List<string> {
                 Docx(dir, "a.docx", Text("ルビ") + Field(Ruby), "", "", "", Text("前"),
                     Floating(1, "Canvas", "<wpc:wpc><wpc:bg/><wpc:whole/>" + Shape(2) + "</wpc:wpc>"),
-                    Text("組") + Floating(3, "Group", Group("wgp", Shape(4) + Group("grpSp", Shape(5) + Shape(6)))), Text("終")),
+                    Text("組") + Floating(3, "Group", Group("wgp", Shape(4) + Group("grpSp", Shape(5, null, 500000) + Shape(6), 1000000))), Text("終")),
                 Docx(dir, "b.docx", Text("前"), Text("本") + Floating(7, "Shape", Shape(7, "箱の文")), Text("式") + Equation(), "", "", Text("終")),
             };
         }
@@ -139,6 +139,8 @@ namespace B2WordIn.Tests
                 Assert.Equal(0, Count(body, "wpc"));
                 Assert.Equal(0, Count(body, "wgp"));
                 Assert.Equal(4, Count(body, "wsp"));
+                // the inner group's members keep its offset
+                Assert.Equal(new[] { "0", "0", "1500000", "1000000" }, body.Descendants<DocumentFormat.OpenXml.Drawing.Wordprocessing.HorizontalPosition>().Select(h => h.InnerText));
                 Assert.Equal(1, Empty(body));
             }
             using (var doc = WordprocessingDocument.Open(Path.Combine(outDir, "b_k.docx"), false))

@@ -29,7 +29,8 @@ namespace Microsoft.Office.Interop.Word
         private W.Run MemberRun(OpenXmlElement container, OpenXmlElement member, long dx, long dy, double sx, double sy)
         {
             W.Drawing drawing = (W.Drawing)ShapeElement.Content(container).CloneNode(true);
-            A.Transform2D xfrm = member.Descendants<A.Transform2D>().FirstOrDefault();
+            // A group's own transform (grpSpPr/a:xfrm, before its members), not one of its members'.
+            A.Transform2D xfrm = member.LocalName == "grpSp" ? null : member.Descendants<A.Transform2D>().FirstOrDefault();
             A.TransformGroup gxfrm = xfrm == null ? member.Descendants<A.TransformGroup>().FirstOrDefault() : null;
             long x = xfrm?.Offset?.X ?? gxfrm?.Offset?.X ?? 0, y = xfrm?.Offset?.Y ?? gxfrm?.Offset?.Y ?? 0;
             long cx = xfrm?.Extents?.Cx ?? gxfrm?.Extents?.Cx ?? 0, cy = xfrm?.Extents?.Cy ?? gxfrm?.Extents?.Cy ?? 0;
@@ -71,7 +72,7 @@ namespace Microsoft.Office.Interop.Word
             data.Uri = copy.LocalName == "pic" ? "http://schemas.openxmlformats.org/drawingml/2006/picture"
                 : copy.LocalName == "wgp" ? "http://schemas.microsoft.com/office/word/2010/wordprocessingGroup"
                 : "http://schemas.microsoft.com/office/word/2010/wordprocessingShape";
-            A.Transform2D cxfrm = copy.Descendants<A.Transform2D>().FirstOrDefault();
+            A.Transform2D cxfrm = copy.LocalName == "wgp" ? null : copy.Descendants<A.Transform2D>().FirstOrDefault();
             if (cxfrm?.Offset != null) { cxfrm.Offset.X = 0; cxfrm.Offset.Y = 0; }
             if (cxfrm?.Extents != null) { cxfrm.Extents.Cx = cx; cxfrm.Extents.Cy = cy; }
             A.TransformGroup cg = cxfrm == null ? copy.Descendants<A.TransformGroup>().FirstOrDefault() : null;
