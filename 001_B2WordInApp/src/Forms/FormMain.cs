@@ -52,11 +52,6 @@ namespace B2WordInApp.Forms {
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public FormMain() : this(null) { }
-
-        /// <summary>
-        /// コンストラクタ
-        /// </summary>
         /// <param name="args"></param>
         public FormMain(string[] args) {
             InitializeComponent();

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
 
 
 using WordProcTool.Events;
@@ -46,7 +47,9 @@ namespace WordProcTool.Forms
 
 			// Visual styles are read once here, and SetStyleMarquee later chooses its bar style
 			// from this value.
-			_isVisualStyle = Application.RenderWithVisualStyles;
+			// The same check as the other programs' AppUtil.IsVisualStyle.
+			_isVisualStyle = VisualStyleInformation.IsSupportedByOS && VisualStyleInformation.IsEnabledByUser
+				&& (Application.VisualStyleState == VisualStyleState.ClientAndNonClientAreasEnabled || Application.VisualStyleState == VisualStyleState.ClientAreaEnabled);
 
 			// 閉じるボタンを消す
 			IntPtr hMenu = USER32.GetSystemMenu(this.Handle, 0);
@@ -135,21 +138,6 @@ namespace WordProcTool.Forms
 
 		}
 		#endregion
-
-		/// <summary>
-		/// 処理中メッセージを表示する
-		/// </summary>
-		/// <param name="msg"></param>
-		public void SetMessage(string msg)
-		{
-			if (msg != this.label_CurProcess.Text)
-			{
-				// DoEvents lets pending messages, including a Cancel click, run before the label
-				// changes. Handlers can therefore re-enter here.
-				Application.DoEvents();
-				this.label_CurProcess.Text = msg;
-			}
-		}
 
 		/// <summary>
 		/// A count of -1 switches the bar to marquee and returns an empty string. For example,

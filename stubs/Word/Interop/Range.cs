@@ -165,11 +165,6 @@ namespace Microsoft.Office.Interop.Word
         {
             End += Story.Insert(Start, Text);
         }
-
-        public void InsertParagraphBefore()
-        {
-            InsertBefore("\r");
-        }
     }
 
     public class Words
