@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
+using LOGFONT = CaldaRa.Win32.LOGFONT;
+using NEWTEXTMETRIC = CaldaRa.Win32.NEWTEXTMETRIC;
 
 namespace WordProcTool {
 	// Word の文書を上書き保存する時の結果

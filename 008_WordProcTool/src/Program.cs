@@ -6,6 +6,7 @@ using WordProcTool.Win32;
 using System.Runtime.InteropServices;
 using WordProcTool.Forms;
 using System.Management;
+using COPYDATASTRUCT = CaldaRa.Win32.COPYDATASTRUCT;
 
 namespace WordProcTool
 {

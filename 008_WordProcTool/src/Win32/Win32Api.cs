@@ -1,8 +1,3 @@
-// WordProcTool.Win32 の構造体は CaldaRa.Win32 のものを使う
-global using COPYDATASTRUCT = CaldaRa.Win32.COPYDATASTRUCT;
-global using LOGFONT = CaldaRa.Win32.LOGFONT;
-global using NEWTEXTMETRIC = CaldaRa.Win32.NEWTEXTMETRIC;
-
 namespace WordProcTool.Win32 {
 	/// <summary>
 	/// USER32 の宣言は CaldaRa.Win32.USER32 のものを使い、定数の列挙だけを持つ。
