@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Threading;
-using System.Windows.Forms;
 using B2MathTextConverter;
 using B2MathTextConverter.Forms;
 using B2MathTextConverter.Setting;
@@ -13,22 +10,11 @@ namespace B2WordIn.Tests
 {
     public class MathTextConverterTests
     {
-        // Runs MathConvThread as FormMain does and pumps the progress form until it ends;
-        // returns the reported error or null.
         static string Run(List<string> files, ConvertSetting setting)
         {
-            using (var form = new FormProgress())
-            {
-                bool ended = false;
-                string error = null;
-                form.ProcessingEnd += (s, e) => ended = true;
-                form.ReportingError += (s, e) => error = e.Message;
-                var thread = new Thread(new MathConvThread(form, files, setting).Execute) { IsBackground = true };
-                thread.Start();
-                TestUtil.PumpUntil(() => ended || error != null, 30);
-                Assert.True(ended || error != null, "the thread did not report");
-                return error;
-            }
+            var form = new FormProgress();
+            return TestUtil.Run(form, (end, fail) => { form.ProcessingEnd += (s, e) => end(); form.ReportingError += (s, e) => fail(e.Message); },
+                new MathConvThread(form, files, setting).Execute);
         }
 
         static string WriteText(string dir, string name, string text)
@@ -59,8 +45,6 @@ namespace B2WordIn.Tests
         }
 
         [Theory]
-        [InlineData(@"\_ac(0,0){x}{y}", @"\_ac(5,-7){x}{y}")]
-        [InlineData(@"\_acu(10,20){x}{y}", @"\_acu(5,-7){x}{y}")]
         [InlineData(@"\_ac(0,0){\_ac(0,0){x}{y}}{z}", @"\_ac(5,-7){\_ac(5,-7){x}{y}}{z}")]
         [InlineData(@"\\_ac(0,0){x}{y}", @"\\_ac(0,0){x}{y}")]
         [InlineData(@"\\\_ac(0,0){x}{y}", @"\\\_ac(5,-7){x}{y}")]

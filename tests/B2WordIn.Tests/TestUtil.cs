@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace B2WordIn.Tests
 {
@@ -22,6 +23,24 @@ namespace B2WordIn.Tests
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Runs a program's conversion thread as its FormMain does: wire hooks the progress form's end and error
+        /// events to the two callbacks, and the form is pumped until one of them comes. Returns the error or null.
+        /// </summary>
+        public static string Run(Form form, Action<Action, Action<string>> wire, ThreadStart execute)
+        {
+            using (form)
+            {
+                bool ended = false;
+                string error = null;
+                wire(() => ended = true, message => error = message);
+                new Thread(execute) { IsBackground = true }.Start();
+                PumpUntil(() => ended || error != null, 60);
+                Assert.True(ended || error != null, "the thread did not report");
+                return error;
             }
         }
     }

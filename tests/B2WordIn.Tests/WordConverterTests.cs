@@ -60,6 +60,8 @@ namespace B2WordIn.Tests
             string styles = Read(Path.Combine(outDir, "文書.sty"));
             foreach (string head in new[] { "H0 見出し＿1 {", "P 標準 {", "P 本文 {", "TS 表AA_開始 {", "TL 表AA_行 {", "TK 表AA_こま01 {" })
                 Assert.Contains("\r\n" + head + "\r\n", "\r\n" + styles);
+            // a cell style: the paragraph's font and size, the cell's width, vertical alignment and border
+            Assert.Contains("TK 表AA_こま01 {\r\nREF=標準\r\nNEXT=標準\r\nCHAR = {\r\nf=\"ＭＳ 明朝\"\r\ns=10.5pt\r\n}\r\ncspan=1\r\nrspan=1\r\nwid=100pt\r\nvalign=top\r\nline=\"実線\",0.5pt,\"ブラック\"\r\n", styles);
             Assert.Equal(new[] { Path.Combine(outDir, "文書.txt"), Path.Combine(outDir, "文書.sty") },
                 File.ReadAllLines(Path.Combine(dir, "out.lst"), Encoding.Unicode));
             Assert.Contains("XML 加工処理終了", messages);

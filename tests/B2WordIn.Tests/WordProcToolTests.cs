@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Forms;
 using DocumentFormat.OpenXml.Packaging;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using WordProcTool;
@@ -18,22 +15,11 @@ namespace B2WordIn.Tests
     {
         const string Ruby = @" EQ \o\ad(\s\up 9(かん),漢) ";
 
-        // Runs WordConvThread as FormMain does and pumps the progress form until it ends;
-        // returns the reported error or null.
         static string Run(List<string> files, ConvertSetting setting)
         {
-            using (var form = new FormProgress())
-            {
-                bool ended = false;
-                string error = null;
-                form.ProcessingEnd += (s, e) => ended = true;
-                form.ReportingError += (s, e) => error = e.Message;
-                var thread = new Thread(new WordConvThread(form, files, setting).Execute) { IsBackground = true };
-                thread.Start();
-                TestUtil.PumpUntil(() => ended || error != null, 60);
-                Assert.True(ended || error != null, "the thread did not report");
-                return error;
-            }
+            var form = new FormProgress();
+            return TestUtil.Run(form, (end, fail) => { form.ProcessingEnd += (s, e) => end(); form.ReportingError += (s, e) => fail(e.Message); },
+                new WordConvThread(form, files, setting).Execute);
         }
 
         static string Docx(string dir, string name, params string[] paragraphs)
