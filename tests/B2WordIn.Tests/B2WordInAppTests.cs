@@ -115,20 +115,7 @@ namespace B2WordIn.Tests
         [Fact]
         public void ListMenuMovesTheSelectedRows()
         {
-            FormMain form = TestUtil.BehindLicenceCheck<FormMain>();
-            form.Show();
-            TestUtil.Call(form, "ReadParameter", (object)new[] { "alpha.docx", "beta.docx", "gamma.docx" });
-            ListView list = (ListView)form.Controls.Find("listView_CnvWord", true)[0];
-            Func<string> names = () => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text));
-
-            list.Items[1].Selected = true;
-            TestUtil.Call(form, "ToolStripMenuItem_Up_Click", form, EventArgs.Empty);
-            Assert.Equal("beta.docx alpha.docx gamma.docx", names());
-            list.Items[1].Selected = true;
-            TestUtil.Call(form, "ToolStripMenuItem_Down_Click", form, EventArgs.Empty);
-            Assert.Equal("gamma.docx beta.docx alpha.docx", names());
-            Assert.Equal(new[] { 1, 2 }, list.SelectedIndices.Cast<int>());
-            form.Dispose();
+            TestUtil.MovesRows(TestUtil.BehindLicenceCheck<FormMain>(), "ToolStripMenuItem_Up_Click", "ToolStripMenuItem_Down_Click");
         }
 
         class Run

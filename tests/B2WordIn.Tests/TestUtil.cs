@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -32,6 +33,27 @@ namespace B2WordIn.Tests
         {
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null,
                 Array.ConvertAll(args, a => a.GetType()), null).Invoke(form, args);
+        }
+
+        /// <summary>A main window's move up and move down handlers on a list of three files: every file stays, in the
+        /// new order, and the moved rows stay selected.</summary>
+        public static void MovesRows(Form form, string up, string down)
+        {
+            using (form)
+            {
+                form.Show();
+                Call(form, "ReadParameter", (object)new[] { "alpha.docx", "beta.docx", "gamma.docx" });
+                ListView list = (ListView)form.Controls.Find("listView_CnvWord", true)[0];
+                Func<string> names = () => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                list.Items[1].Selected = true;
+                Call(form, up, form, EventArgs.Empty);
+                Assert.Equal("beta.docx alpha.docx gamma.docx", names());
+                list.Items[1].Selected = true;
+                Call(form, down, form, EventArgs.Empty);
+                Assert.Equal("gamma.docx beta.docx alpha.docx", names());
+                Assert.Equal(new[] { 1, 2 }, list.SelectedIndices.Cast<int>());
+            }
         }
 
         /// <summary>Pumps window messages, as a program's UI thread does, until done() or the time runs out.</summary>

@@ -193,20 +193,7 @@ namespace B2WordIn.Tests
         [Fact]
         public void ListMovesTheSelectedRows()
         {
-            FormMain form = TestUtil.BehindLicenceCheck<FormMain>();
-            form.Show();
-            TestUtil.Call(form, "ReadParameter", (object)new[] { "alpha.docx", "beta.docx", "gamma.docx" });
-            ListView list = (ListView)form.Controls.Find("listView_CnvWord", true)[0];
-            Func<string> names = () => string.Join(" ", list.Items.Cast<ListViewItem>().Select(i => i.Text));
-
-            list.Items[1].Selected = true;
-            TestUtil.Call(form, "button_UpCnvWord_Click", form, EventArgs.Empty);
-            Assert.Equal("beta.docx alpha.docx gamma.docx", names());
-            list.Items[1].Selected = true;
-            TestUtil.Call(form, "button_DownCnvWord_Click", form, EventArgs.Empty);
-            Assert.Equal("gamma.docx beta.docx alpha.docx", names());
-            Assert.Equal(new[] { 1, 2 }, list.SelectedIndices.Cast<int>());
-            form.Dispose();
+            TestUtil.MovesRows(TestUtil.BehindLicenceCheck<FormMain>(), "button_UpCnvWord_Click", "button_DownCnvWord_Click");
         }
 
         // Linux deletes a file that another program holds open, so the output is made immutable instead.
