@@ -58,7 +58,7 @@ namespace B2WordIn.Tests
             var runs = new List<Run> { R.Text("上付き"), R.Styled("2", new VerticalTextAlignment { Val = VerticalPositionValues.Superscript }),
                 R.Text("下付き"), R.Styled("i", new VerticalTextAlignment { Val = VerticalPositionValues.Subscript }),
                 R.Styled("取消", new Strike()), R.Text("ルビ："),
-                new Run(new Ruby(new RubyProperties(), new RubyContent(R.Text("かんじ")), new RubyBase(R.Text("漢字")))),
+                new Run(new Ruby(new RubyProperties(), new RubyContent(R.Styled("かんじ", new FontSize { Val = "10" })), new RubyBase(R.Text("漢字")))),
                 R.Text("割注："), R.Styled("上の行下の行", new EastAsianLayout { Id = 1, Combine = true }),
                 R.Text("一行目"), new Run(new Break()), R.Text("二行目"), new Run(new Break { Type = BreakValues.Page }), R.Text("改ページ後") };
             runs.AddRange(Field(" XE \"索引語\" "));

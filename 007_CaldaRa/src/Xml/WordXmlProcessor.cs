@@ -429,6 +429,10 @@ namespace CaldaRa.Xml
 			// 割注（Wordの「2行で1行」）を割注コマンドにする
 			WrapComment(doc, CrackNoteXPath, fSetting.CrackNote, "<WARI>", "</WARI>", null, null);
 
+			// ルビ文字は文字だけにする（RUB の r= と注釈タグの @ルビ文字 はコマンドを含まない）
+			foreach (XmlElement rt in Nodes(doc, "//body//ruby/rt"))
+				rt.InnerText = rt.InnerText;
+
 			// 変換しない書式を注釈タグで囲む
 			if (gSetting.IsOutComment)
 				WrapAllComments(doc, fSetting, gSetting.CommentSetting);
