@@ -230,7 +230,7 @@ namespace B2WordInApp.Forms
         public CommentSetting Setting
         {
             // Store writes into this object, so a caller reads it after OK or Apply. Setting it
-            // does not call ReStore, so the controls keep showing their current values.
+            // calls ReStore, so the controls show the assigned values.
             get
             {
                 return _commentSetting;
@@ -238,6 +238,10 @@ namespace B2WordInApp.Forms
             set
             {
                 _commentSetting = value;
+                if (_commentSetting != null)
+                {
+                    ReStore();
+                }
             }
         }
         #endregion
