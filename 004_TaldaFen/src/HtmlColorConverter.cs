@@ -256,6 +256,11 @@ namespace TaldaFen
                         throw (new Exception("HTMLの色名をカラーコードに変換できませんでした。"));
                     }
                 }
+                if (htmColorName == "なし")
+                {
+                    outputColorName = "なし";
+                    return outputColorName;
+                }
 
                 if (!CodeToRGB(htmColorName, out R, out G, out B))
                 {
@@ -405,9 +410,8 @@ namespace TaldaFen
             {
                 // Numbering starts at 1. Each pass over an existing color bumps the number once if
                 // that color holds the current candidate, then scans every new color for the
-                // updated candidate. The scan is single pass and depends on list order: with
-                // existing colors "Wordカラー 2" then "Wordカラー 1" and no new colors, the result is 2,
-                // which is already taken.
+                // updated candidate. Any bump restarts the scan, so the result is free in both
+                // lists regardless of their order.
                 var resultNumber = 1;
 
                 for (int i = 0; i <= ExistList.Count - 1; i++)
@@ -415,6 +419,7 @@ namespace TaldaFen
                         if (ExistList[i].ColorName == "Wordカラー " + Convert.ToString(resultNumber))
                         {
                             resultNumber += 1;
+                            i = -1;
                         }
 
                         for (int j = 0; j <= NewList.Count - 1; j++)
@@ -422,6 +427,7 @@ namespace TaldaFen
                             if (NewList[j].ColorName == "Wordカラー " + Convert.ToString(resultNumber))
                             {
                                 resultNumber += 1;
+                                i = -1;
                             }
                         }
                 }

@@ -40,6 +40,15 @@ namespace B2WordIn.Tests
         }
 
         [Fact]
+        public void NewColourNumberIsFreeWhateverTheListOrder()
+        {
+            var conv = NewConverter();
+            conv.ExistingColorList.Add(new B2Color { ColorName = "Wordカラー 2", ColorType = 1, RGB_r = 1 });
+            conv.ExistingColorList.Add(new B2Color { ColorName = "Wordカラー 1", ColorType = 1, RGB_r = 2 });
+            Assert.Equal("Wordカラー 3", conv.GetB2ColorName("#123456"));
+        }
+
+        [Fact]
         public void EmptyNameThrows()
         {
             Assert.Throws<ArgumentException>(() => NewConverter().GetB2ColorName(""));
