@@ -459,13 +459,14 @@ namespace OleAutoB2
                     masterPage.DanVal         ,
                     masterPage.Name
                     );
+                bOK = true;
             }
             catch (Exception ex)
             {
                 throw new Exception( "MC-B2 マスターページ情報の取得に失敗しました。" );
             }
-            // bOK is never set after its declaration, so this always returns false even when Add
-            // succeeded; success shows only as the absence of an exception.
+            // bOK is set to true once Add has returned without an exception; failures are
+            // reported by the exception.
             return( bOK );
         }
 
