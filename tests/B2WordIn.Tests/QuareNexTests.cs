@@ -12,7 +12,7 @@ namespace B2WordIn.Tests
             "<html xmlns:o=\"urn:schemas-microsoft-com:office:office\" xmlns=\"http://www.w3.org/TR/REC-html40\">\r\n" +
             "<head>\r\n<meta http-equiv=Content-Type content=\"text/html; charset=shift_jis\">\r\n" +
             "<style>\r\n<!--\r\n /* Style Definitions */\r\n p.MsoNormal\r\n\t{margin:0mm;\r\n\tfont-size:10.5pt;}\r\n-->\r\n</style>\r\n</head>\r\n" +
-            "<body lang=JA>\r\n<div class=WordSection1>\r\n<p class=MsoNormal>本文&amp;<b>太字</b></p>\r\n" +
+            "<body lang=JA>\r\n<div class=WordSection1>\r\n<p class=MsoNormal>本文&amp;<b>太字</b></p>\r\n<hr size=2 width=\"100%\" align=center>\r\n" +
             "<table class=MsoTableGrid border=1><tr><td width=100><p class=MsoNormal>セル</p></td></tr></table>\r\n" +
             "</div>\r\n</body>\r\n</html>\r\n";
 
@@ -33,6 +33,7 @@ namespace B2WordIn.Tests
             doc.Load(xml);
             Assert.Equal("本文&太字", doc.SelectSingleNode("//body//p").InnerText);
             Assert.Equal("セル", doc.SelectSingleNode("//table//td/p").InnerText);
+            Assert.Equal("div", doc.SelectSingleNode("//table").ParentNode.Name);
             Assert.Contains("Style Definitions", doc.SelectSingleNode("//style").InnerXml);
         }
 

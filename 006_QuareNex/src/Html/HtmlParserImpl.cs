@@ -110,7 +110,8 @@ namespace QuareNex.Html
                         else
                         {
                             //"]>"までをひとつのタグとして取得
-                            nextIndex = _htmlText.IndexOf("]>", idx) + 2;
+                            nextIndex = _htmlText.IndexOf("]>", idx);
+                            nextIndex = nextIndex < 0 ? _htmlText.IndexOf('>', idx) + 1 : nextIndex + 2;
                             s = _htmlText.Substring(idx, nextIndex - idx);
                             sTag = new Tag(s, "#office");
                             _tagCount++;
@@ -137,13 +138,16 @@ namespace QuareNex.Html
                         tag.AddChild(sTag);
                         idx = nextIndex + 1;
 
-                        // Self-closed tags and meta, link, br and img tags get no children; other
-                        // tags parse until a closing tag.
+                        // Self-closed tags and meta, link, br, img, hr and input tags (any case) get
+                        // no children; other tags parse until a closing tag.
+                        string ls = s.ToLowerInvariant();
                         if (!s.EndsWith("/>")
-                            && s.IndexOf("<meta") < 0
-                            && s.IndexOf("<link") < 0
-                            && s.IndexOf("<br") < 0
-                            && s.IndexOf("<img") < 0)
+                            && ls.IndexOf("<meta") < 0
+                            && ls.IndexOf("<link") < 0
+                            && ls.IndexOf("<br") < 0
+                            && ls.IndexOf("<img") < 0
+                            && ls.IndexOf("<hr") < 0
+                            && ls.IndexOf("<input") < 0)
                         {
                             idx = Parse(sTag, idx);
                         }
