@@ -24,8 +24,8 @@ namespace QuareNex.Html
 		private List<Attribute> _attributes = new List<Attribute>();
 
 		/// <summary>
-		/// When tagName is null, the name is parsed from tagText. It ends at the first space or CR
-		/// if one is present, otherwise at '&gt;'.
+		/// When tagName is null, the name is parsed from tagText. It ends at the first space, tab,
+		/// CR or LF if one is present, otherwise at '&gt;' or the '/' of an empty tag.
 		/// </summary>
 		public Tag(String tagText, String tagName)
 		{
@@ -42,7 +42,7 @@ namespace QuareNex.Html
 					ParseAttributeString(idx);
 				}
 				else {
-					_name = tagText.Substring(1, tagText.IndexOf('>') - 1);
+					_name = tagText.Substring(1, tagText.IndexOf('>') - 1).TrimEnd('/');
 				}		
 			}
 		}
@@ -94,10 +94,10 @@ namespace QuareNex.Html
 	
 
 		/// <summary>
-		/// The name ends at a space or CR. Attribute tokens also end at '&gt;'.
+		/// The name ends at a space, tab, CR or LF. Attribute tokens also end at '&gt;'.
 		/// </summary>
-		private static char[] TAG_DELIM = new char[]{' ', '\r'};
-		private static char[] ATTR_DELIM = new char[]{' ', '>', '\r'};
+		private static char[] TAG_DELIM = new char[]{' ', '\r', '\n', '\t'};
+		private static char[] ATTR_DELIM = new char[]{' ', '>', '\r', '\n', '\t'};
 
 
 		/// <summary>
@@ -114,6 +114,7 @@ namespace QuareNex.Html
 					case ' ':
 					case '\r':
 					case '\n':
+					case '\t':
 						idx++;
 						break;
 					case '>':
@@ -169,8 +170,8 @@ namespace QuareNex.Html
 											idx++;
 											equalIndex = _tagText.IndexOf('\'', idx);
 
-											// A single quote that is not followed by space, '>' or
-											// CR is treated as part of the value. The scan looks
+											// A single quote that is not followed by space, tab, '>',
+											// CR or LF is treated as part of the value. The scan looks
 											// for a later quote that is followed by one of these.
 											// If none is found, the first quote is used.
 											if( _tagText[equalIndex+1].ToString().IndexOfAny(ATTR_DELIM) < 0 ) {
@@ -195,7 +196,7 @@ namespace QuareNex.Html
 											idx = equalIndex + 1;
 											break;
 										default:
-											// An unquoted value ends at the next space, '>' or CR.
+											// An unquoted value ends at the next space, tab, '>', CR or LF.
 											// A '>' is not consumed, so the loop can stop on it.
 											equalIndex = _tagText.IndexOfAny(ATTR_DELIM, idx);
 											
