@@ -266,10 +266,14 @@ namespace CaldaRa.B2 {
 			try {
 				// An empty file name saves in place, and any other name saves as a new file. A
 				// null name throws, and that exception is wrapped.
+				bool ret;
 				if (fileName.Length > 0) {
-					OperateB2.SaveAs(ref MCB2Doc, fileName);
+					ret = OperateB2.SaveAs(ref MCB2Doc, fileName);
 				} else {
-					OperateB2.Save(ref MCB2Doc);
+					ret = OperateB2.Save(ref MCB2Doc);
+				}
+				if(!ret) {
+					throw new B2Exception("MC-B2文書の保存に失敗しました。");
 				}
 			} catch(Exception ex) {
 				throw new B2Exception(ex.Message);
