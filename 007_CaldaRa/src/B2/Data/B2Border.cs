@@ -248,7 +248,7 @@ namespace CaldaRa.B2.Data
         {
             return _style.GetHashCode()
                 ^ _color.GetHashCode() 
-                ^ _width.GetHashCode();
+                ^ (object.ReferenceEquals(_width, null) ? 0 : _width.GetHashCode());
         }
 
         public override string ToString()
