@@ -102,8 +102,8 @@ namespace CaldaRa.B2.Data
 		}
 		
 		/// <summary>
-		/// Only NextParagraphName is compared, so two styles with different names or flags count as
-		/// equal when they share the same next paragraph.
+		/// Name and NextParagraphName are compared, so two styles with different flags count as
+		/// equal when they share the same name and next paragraph.
 		/// </summary>
 		public override bool Equals (object obj)
 		{
@@ -111,11 +111,11 @@ namespace CaldaRa.B2.Data
 				return false;
 			}
 			B2CommentStyle o = (B2CommentStyle)obj;
-			return (_nextParagraphName == o.NextParagraphName);
+			return (_name == o.Name && _nextParagraphName == o.NextParagraphName);
 		}
 		
 		/// <summary>
-		/// Hashes the same single field Equals compares, keeping the two consistent; it throws if
+		/// Hashes NextParagraphName, one of the fields Equals compares, keeping the two consistent; it throws if
 		/// NextParagraphName was set to null.
 		/// </summary>
 		public override int GetHashCode ()
