@@ -81,11 +81,14 @@ namespace CaldaRa.B2.Data
             }
 
             //文字列要素
-            _columList.ForEach(delegate(B2ListColum col)
+            if (_columList != null)
             {
-                ret += col.ToB2String();
+                _columList.ForEach(delegate(B2ListColum col)
+                {
+                    ret += col.ToB2String();
+                }
+                );
             }
-            );
 
             return ret;
         }
@@ -156,14 +159,14 @@ namespace CaldaRa.B2.Data
 
         public override int GetHashCode()
         {
-            // Throws NullReferenceException when Hbunkin, Height, CharAttr or LineAttr is null,
-            // although Equals accepts nulls there.
+            // Throws NullReferenceException when Hbunkin is null, although Equals accepts a null
+            // there; Height, CharAttr and LineAttr are skipped when null.
             return
                 _isHead.GetHashCode() ^
                 _hbunkin.GetHashCode() ^
-                _height.GetHashCode() ^
-                _charAttr.GetHashCode() ^
-                _lineAttr.GetHashCode();
+                (_height != null ? _height.GetHashCode() : 0) ^
+                (_charAttr != null ? _charAttr.GetHashCode() : 0) ^
+                (_lineAttr != null ? _lineAttr.GetHashCode() : 0);
         }
 
         public override string ToString()
@@ -204,7 +207,10 @@ namespace CaldaRa.B2.Data
             }
 
             // List.ToString gives the type name, not the column contents.
-            ret += _columList.ToString();
+            if (_columList != null)
+            {
+                ret += _columList.ToString();
+            }
 
             return ret;
         }
