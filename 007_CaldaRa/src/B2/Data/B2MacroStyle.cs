@@ -132,10 +132,13 @@ namespace CaldaRa.B2.Data
         //ハッシュコード
         public override int GetHashCode()
         {
-            // This hashes the dictionary by reference, so two equal styles holding different
-            // dictionary instances usually get different hashes. Treat this as unreliable as a
-            // hash key.
-            return this._paramList.GetHashCode() ^ (this._code == null ? 0 : this._code.GetHashCode());
+            // This hashes the parameter entries and the code by value, matching Equals.
+            int hash = this._code == null ? 0 : this._code.GetHashCode();
+            foreach (KeyValuePair<string, string> set in this._paramList)
+            {
+                hash ^= set.Key.GetHashCode() ^ (set.Value == null ? 0 : set.Value.GetHashCode());
+            }
+            return hash;
         }
         //文字列で返す
         public override string ToString()
