@@ -14,8 +14,8 @@ namespace CaldaRa.B2.Data
 		internal string _name = "";								// パラグラフ名が代入される
 		internal string _paragraphType = "";					// パラグラフタイプが代入される
 		/// <summary>
-		/// May be null; ToB2String and ConvertLenUnit skip it, but GetHashCode and ToString call it
-		/// directly and throw when it is null.
+		/// May be null; ToB2String, ConvertLenUnit and GetHashCode skip it, but ToString calls it
+		/// directly and throws when it is null.
 		/// </summary>
 		internal B2CharAttr _charAttr;							// パラグラフの標準文字属性
 		internal B2LineAttr _lineAttr;							// パラグラフの標準個別行属性
@@ -295,8 +295,8 @@ namespace CaldaRa.B2.Data
 					_paragraphType.GetHashCode()^
 					_refParagraphName.GetHashCode()^
 					_nextParagraphName.GetHashCode()^
-					_charAttr.GetHashCode()^
-					_lineAttr.GetHashCode()
+					(_charAttr != null ? _charAttr.GetHashCode() : 0)^
+					(_lineAttr != null ? _lineAttr.GetHashCode() : 0)
 					);
 			}
 
