@@ -52,8 +52,11 @@ namespace CaldaRa.B2.Utils {
 			int unit = -1;
 
 			// The search starts at index 1, so a unit at the very first character is not found.
-			// Strings shorter than one character make IndexOf throw. Q is tested first, so any 'q'
+			// An empty string has no unit. Q is tested first, so any 'q'
 			// wins over a later unit.
+			if (sizeTxt.Length == 0) {
+				return unit;
+			}
 			if (sizeTxt.ToLower().IndexOf("q", 1) != -1) { 
 				unit = 0; 
 			} else if (sizeTxt.ToLower().IndexOf("pt", 1) != -1) { 
