@@ -46,7 +46,7 @@ namespace CaldaRa {
                 string line = null;
                 while ((line = sr.ReadLine()) != null) {
                     // Empty lines and lines starting with // are skipped.
-                    if (line.Length == 0 || line.StartsWith("//")) {
+                    if (line.Replace(" ", "").Length == 0 || line.StartsWith("//")) {
                         continue;
                     }
                     // Each line becomes a bracketed character class and the classes are joined
