@@ -44,6 +44,13 @@ namespace CaldaRa.Filter.Data
             // stay valid for the whole pass.
             for (int ii = 0; ii < this._children.Count; ii++)
             {
+                // 数式終了
+                if (this._children[ii].Type == ItemType.CommandEnd && this._children[ii].Name == "MATH")
+                {
+                    isMath = false;
+                    continue;
+                }
+
                 // Ruby, G and the K-group commands are never merged, so their start and end pairs
                 // stay untouched.
                 if (this._children[ii].Type == ItemType.CommandStart &&
@@ -58,8 +65,8 @@ namespace CaldaRa.Filter.Data
                     // 数式判定
                     if (this._children[ii].Name == "MATH")
                     {
-                        // This branch is always true under the outer CommandStart test, so isMath
-                        // is only ever set, never cleared, in this loop.
+                        // This branch is always true under the outer CommandStart test; isMath
+                        // is cleared by the MATH end check at the top of the loop.
                         if (this._children[ii].Type == ItemType.CommandStart)
                         {
                             // An end MATH followed at once by a start MATH is hidden on both
