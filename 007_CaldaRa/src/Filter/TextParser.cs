@@ -29,6 +29,10 @@ namespace CaldaRa.Filter
                 char str = _paraText[idx];
                 if (str == '<')
                 {
+                    if (idx + 1 >= _paraText.Length)
+                    {
+                        return false;
+                    }
                     // ¶∆§¿¶§§Î
                     switch (_paraText[idx + 1])
                     {
