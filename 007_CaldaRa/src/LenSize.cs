@@ -171,8 +171,9 @@ namespace CaldaRa
 					throw (new Exception("相対指定のサイズ変換に失敗しました。"));
 					}
 				}
-			else if(_unit == SizeUnit.None && _defaultUnit != SizeUnit.inch)
+			else if(_defaultUnit != SizeUnit.inch)
 				{
+				_star = starValue;
 				this.ConvertUnit(_defaultUnit);
 				return;
 				}
@@ -435,7 +436,7 @@ namespace CaldaRa
 				// Sizes with the same unit are added as numbers and parsed again; for example 3mm
 				// + 2mm parses "5mm".
 				LenSize starsize = new LenSize(
-					(x._size + y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit),
+					(x._size + y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
@@ -474,7 +475,7 @@ namespace CaldaRa
 			if(x._unit == y._unit)
 				{
 				LenSize Bsize = new LenSize(
-					(x._size - y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit),
+					(x._size - y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
@@ -513,7 +514,7 @@ namespace CaldaRa
 			if(x._unit == y._unit)
 				{
 				LenSize starsize = new LenSize(
-					(x._size * y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit),
+					(x._size * y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
@@ -544,7 +545,7 @@ namespace CaldaRa
 				}
 
 			LenSize starsize = new LenSize(
-				(x._size * y).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit),
+				(x._size * y).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 				x._basedSize,
 				x._decimalNum);
 

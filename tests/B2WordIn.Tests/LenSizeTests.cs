@@ -45,6 +45,8 @@ namespace B2WordIn.Tests
             Assert.Equal("10Q", new LenSize(25000, SizeUnit.Q).ToString());
             Assert.Equal("10pt", new LenSize(35140, SizeUnit.None).ToString());
             Assert.Equal("15pt", (new LenSize("10pt") + new LenSize("5pt")).ToString());
+            Assert.Equal("3in", (new LenSize("1in") + new LenSize("2in")).ToString());
+            Assert.Equal("25pt", (new LenSize("2gyo", new RefSize(new LenSize("10pt"))) + new LenSize("5pt")).ToString());
         }
     }
 }
