@@ -322,7 +322,7 @@ namespace CaldaRa.Setting.Option
                 this._crackNote.GetHashCode() ^
                 this._footNoteCommand.GetHashCode() ^
                 this._impFootNoteAnother.GetHashCode() ^
-                this._footNoteB2Doc.GetHashCode() ^
+                (this._footNoteB2Doc ?? "").GetHashCode() ^
                 this._figure.GetHashCode() ^
                 this._comment.GetHashCode() ^
                 this._math.GetHashCode() ^
