@@ -374,9 +374,9 @@ namespace CaldaRa.Word.Data
                                 }
                                 else
                                 {
-                                    // With none of the combined parts set, this yields only two
-                                    // spaces, which the later split turns into empty tokens.
-                                    retVal = _msoborder_style + " " + _msoborder_color + " " + _msoborder_width;
+                                    // With none of the combined parts set, the two tokens are
+                                    // returned as they are.
+                                    retVal = val;
                                 }
                             }
                         }
