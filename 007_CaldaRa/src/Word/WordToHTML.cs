@@ -512,7 +512,8 @@ namespace CaldaRa.Word
 				{
 					// The document is closed without saving and released, and MathType is
 					// disconnected, whether the conversion succeeded or threw.
-					doc.Close(ref No, ref No, ref No);
+					object saveOption = Word.WdSaveOptions.wdDoNotSaveChanges;
+					doc.Close(ref saveOption, ref No, ref No);
 					if(System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
 					doc = null;
 				}
