@@ -1479,6 +1479,7 @@ namespace CaldaRa
 						}
 						catch
 						{
+							throw;
 						}
 					}
 					else
@@ -1504,6 +1505,7 @@ namespace CaldaRa
 					}
 					catch
 					{
+						throw;
 					}
 				}
 
@@ -1539,6 +1541,7 @@ namespace CaldaRa
 							}
 							catch
 							{
+								throw;
 							}
 						}
 						else
@@ -1563,6 +1566,7 @@ namespace CaldaRa
 						}
 						catch
 						{
+							throw;
 						}
 					}
 					//リストオプションＥｎｄ
@@ -1596,6 +1600,7 @@ namespace CaldaRa
 								}
 								catch
 								{
+									throw;
 								}
 							}
 							else
@@ -1621,6 +1626,7 @@ namespace CaldaRa
 							}
 							catch
 							{
+								throw;
 							}
 						}
 					}
@@ -1649,6 +1655,7 @@ namespace CaldaRa
 				}
 				catch
 				{
+					throw;
 				}
 			}
 
@@ -1672,6 +1679,7 @@ namespace CaldaRa
 				}
 				catch
 				{
+					throw;
 				}
 			}
 		}
