@@ -220,12 +220,11 @@ namespace CaldaRa.WordRep
                 str += "Extension=\"*.txt\"" + lf;
 
                 str += "InFile=\"";
-                str += inputFilePath + "\"" + lf;
+                // The first file reads the original input; later files read the output of the
+                // previous pass, so each table's replacements build on the last.
+                str += (tableNo == 1 ? inputFilePath : outFilePath) + "\"" + lf;
 
                 str += "OutFile=\"";
-                // Every file names the same input and output, so each pass starts again from the
-                // original input and the output holds only the last table's result; with two
-                // tables the second run overwrites the first.
                 str += outFilePath + "\"" + lf;
 
                 str += "MultiLine=\"";
@@ -283,8 +282,9 @@ namespace CaldaRa.WordRep
                 File.Delete(configFilePath);
                 if (p.ExitCode != 0)
                 {
-                    // On a nonzero exit the rest of the queue is skipped and the list is not
-                    // cleared, so those paths stay queued for the next Execute.
+                    // On a nonzero exit the rest of the queue is skipped and the list is
+                    // cleared, so no paths stay queued for the next Execute.
+                    _configFileList.Clear();
                     return false;
                 }
             }
