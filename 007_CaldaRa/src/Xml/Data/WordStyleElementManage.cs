@@ -21,8 +21,8 @@ namespace CaldaRa.Xml.Data
 		}
 		
 		/// <summary>
-		/// Any empty or dotted-empty part ends parsing with return rather than continue, so the
-		/// parts after it are dropped while the elements already added stay.
+		/// Any empty or dotted-empty part is skipped, and parsing goes on with the parts after
+		/// it.
 		/// </summary>
 		void CreateElementsFromSelector()
 		{
@@ -38,7 +38,7 @@ namespace CaldaRa.Xml.Data
 			foreach (string itemselector in sArray) {
 				//スタイル設定するルール(*.class)か要素指定(p)
 				if (itemselector.Length == 0) {
-					return ;
+					continue;
 				}
 				// With "tag.class" only the first two dot-separated pieces are used; "a.b.c"
 				// yields the XPath a[@class='b'].
@@ -50,7 +50,7 @@ namespace CaldaRa.Xml.Data
 					array[i] = Utils.StringUtil.CleanText(array[i]);
 				}
 				if (array[0].Length == 0) {
-					return ;
+					continue;
 				}
 				
 				WordStyleElement newElement = null;
