@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Text;
@@ -20,6 +21,8 @@ namespace CaldaRa.Xml {
         /// </summary>
         private BuiltInStyle _bstyle = new BuiltInStyle();
         private StyleItemDescription _styleDesc = new StyleItemDescription();
+        /// <summary>Style names already visited while walking one parent chain.</summary>
+        private HashSet<string> _visitedStyles = new HashSet<string>();
 
         /// <summary>
         /// デフォルトのコンストラクタ
@@ -136,6 +139,7 @@ namespace CaldaRa.Xml {
                             continue;
                         }
 
+                        _visitedStyles.Clear();
                         RecursiveReplaceType(styleDoc, parentName.Value, node);
                     }
                 }
@@ -144,12 +148,13 @@ namespace CaldaRa.Xml {
 
         private void RecursiveReplaceType(XmlDocument styleDoc, string refStyleName, XmlNode refStyleNode) {
             var validStyleName = B2ConvertUtil.FixIllegalName(refStyleName, "＿");
+            if (!_visitedStyles.Add(validStyleName)) return;
 
             // The parent is looked up by its cleaned name, because stored mso-style-name values
             // were cleaned the same way when they were parsed.
             var nodes = styleDoc.SelectNodes("//mso-style-name[@val='" + validStyleName + "']/ancestor::style");
             // When the name matches more than one style the chain is ambiguous, so the walk stops.
-            // A parent that points back to an earlier style recurses without end.
+            // A parent that points back to an earlier style ends the walk.
             if (nodes.Count > 1) return;
 
             foreach (XmlNode node in nodes) {
