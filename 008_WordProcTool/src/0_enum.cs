@@ -44,9 +44,9 @@ namespace WordProcTool.Win32 {
 	// FONTSIGNATURE
 	[StructLayout(LayoutKind.Sequential)]
 	public struct FONTSIGNATURE {
-		[MarshalAs(UnmanagedType.LPArray, SizeConst = 4)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
 		private int[]	fsUsb;
-		[MarshalAs(UnmanagedType.LPArray, SizeConst = 2)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
 		private int[]	fsCsb;
 	}
 	// NEWTEXTMETRICEX
