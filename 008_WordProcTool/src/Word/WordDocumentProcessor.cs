@@ -125,6 +125,17 @@ namespace WordProcTool.Word
 					// ファイルをCopyする
 					System.IO.File.Copy(wordDocInfo.FileNameManager.WordFileName, wordDocInfo.FileNameManager.CopyWordFileName);
 					object callbackfilename = wordDocInfo.FileNameManager.CopyWordFileName;
+					if (doc != null)
+					{
+						doc.Close(ref missing, ref missing, ref missing);
+						if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
+						doc = null;
+					}
+					if (documents != null)
+					{
+						if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
+						documents = null;
+					}
 					documents = this._wordApp.Documents;
 					doc = documents.Open(ref callbackfilename, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref format, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 					current += 2;
@@ -264,8 +275,8 @@ namespace WordProcTool.Word
 			}
 			finally
 			{
-				// Only the last opened document is closed and released here; earlier documents in
-				// the loop get no Close call in this method.
+				// Only the last opened document is closed and released here; earlier documents are
+				// closed in the loop before the next one is opened.
 				if (doc != null)
 				{
 					doc.Close(ref missing, ref missing, ref missing);
