@@ -279,7 +279,8 @@ namespace WordProcTool.Word
 				// closed in the loop before the next one is opened.
 				if (doc != null)
 				{
-					doc.Close(ref missing, ref missing, ref missing);
+					object saveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+					doc.Close(ref saveChanges, ref missing, ref missing);
 					if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
 					doc = null;
 				}
