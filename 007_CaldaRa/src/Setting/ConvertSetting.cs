@@ -173,14 +173,14 @@ namespace CaldaRa.Setting
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // Hashes the same fields that Equals compares. Null strings such as _rootB2Doc throw
-            // here, so call Init before hashing.
+            // Hashes the same fields that Equals compares. Strings that are null before Init,
+            // such as _rootB2Doc, hash as an empty string.
             return _convertMode.GetHashCode() ^
                 _openB2After.GetHashCode() ^
-                _rootB2Doc.GetHashCode() ^
+                (_rootB2Doc ?? "").GetHashCode() ^
                 _specifySection.GetHashCode() ^
-                _sectionName.GetHashCode() ^
-                _outDirectory.GetHashCode() ^
+                (_sectionName ?? "").GetHashCode() ^
+                (_outDirectory ?? "").GetHashCode() ^
                 _saveIdenticalWord.GetHashCode() ^
                 _optionSetting.GetHashCode();
         }

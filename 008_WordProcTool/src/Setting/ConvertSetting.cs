@@ -128,10 +128,10 @@ namespace WordProcTool.Setting
 
 		public override int GetHashCode()
 		{
-			// Throws NullReferenceException when OutDirectory is null, e.g. on an instance that
-			// Init was never called on. XOR of the bool hashes cancels in pairs, so settings with
+			// OutDirectory is null on an instance that Init was never called on, and hashes as an
+			// empty string then. XOR of the bool hashes cancels in pairs, so settings with
 			// the flags arranged differently can share a hash.
-			return this._outDirectory.GetHashCode() ^ _saveIdenticalWord.GetHashCode() ^ _isMoveTextBox.GetHashCode()
+			return (this._outDirectory ?? "").GetHashCode() ^ _saveIdenticalWord.GetHashCode() ^ _isMoveTextBox.GetHashCode()
 				   ^ _isConvertToInlineShape.GetHashCode() ^ _isDeleteEmptyParagraph.GetHashCode() ^ _isReleaseGroup.GetHashCode()
 				   ^ _isDeleteDrawCanvas.GetHashCode() ^ _isOpenWordDoc.GetHashCode() ^ _isCorrectRubyFieldCode.GetHashCode();
 		}

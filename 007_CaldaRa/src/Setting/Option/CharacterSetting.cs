@@ -95,19 +95,19 @@ namespace CaldaRa.Setting.Option
 		}
 		
 		/// <summary>
-		/// Calls GetHashCode on each string field, so it throws if Init was not called and a name
-		/// is still null; the enum fields are boxed to call it.
+		/// A name that is still null because Init was not called hashes as an empty string; the
+		/// enum fields are boxed to call GetHashCode.
 		/// </summary>
 		public override int GetHashCode()
 		{
 			return ((object)_importFontMode).GetHashCode()
 				^((object)_importCharSizeMode).GetHashCode()
 				^_replaceBoldFont.GetHashCode()
-				^_boldFontName.GetHashCode()
+				^(_boldFontName ?? "").GetHashCode()
 				^_replaceSlantFont.GetHashCode()
-				^_slantFontName.GetHashCode()
+				^(_slantFontName ?? "").GetHashCode()
 				^_slantFontAngle.GetHashCode()
-				^_italicFontName.GetHashCode()
+				^(_italicFontName ?? "").GetHashCode()
 				^_italicFontAngle.GetHashCode()
 				^_italicAttr.GetHashCode()
 				^_replaceBoldItalicFont.GetHashCode()

@@ -85,10 +85,9 @@ namespace CaldaRa.Setting.Option
         }
         public override int GetHashCode()
         {
-            // This hash combines the same fields Equals compares, so equal objects hash alike. It
-            // throws if _listB2Doc, _refCharSize or _emptySize is null, which is the case before
-            // Init.
-            return _styleUnit.GetHashCode() ^ _impListAnother.GetHashCode() ^ _listB2Doc.GetHashCode() ^ _cellSizeToNum.GetHashCode() ^ _refCharSize.GetHashCode() ^ _empty.GetHashCode() ^ _emptySize.GetHashCode() ^ _reduceList.GetHashCode() ^_specifyListStyleName.GetHashCode();
+            // This hash combines the same fields Equals compares, so equal objects hash alike.
+            // _listB2Doc, _refCharSize and _emptySize are null before Init and hash as "" then.
+            return _styleUnit.GetHashCode() ^ _impListAnother.GetHashCode() ^ (_listB2Doc ?? "").GetHashCode() ^ _cellSizeToNum.GetHashCode() ^ (_refCharSize ?? "").GetHashCode() ^ _empty.GetHashCode() ^ (_emptySize ?? "").GetHashCode() ^ _reduceList.GetHashCode() ^_specifyListStyleName.GetHashCode();
         }
         public override string ToString()
         {
