@@ -164,7 +164,8 @@ namespace CaldaRa.B2
 
 		private string GetPrefix(B2MathCodeType codeType)
 		{
-			// Any type not listed, including BoldRoman, falls back to the light roman prefix.
+			// BoldRoman has Bold's value and takes its prefix; any type not listed falls back to the
+			// light roman prefix.
 			string sRet = "\\_mls";
 
 			switch (codeType)
