@@ -115,8 +115,8 @@ namespace CaldaRa.B2.Data
 		}
 		
 		/// <summary>
-		/// Hashes NextParagraphName, one of the fields Equals compares, keeping the two consistent; it throws if
-		/// NextParagraphName was set to null.
+		/// Hashes NextParagraphName, one of the fields Equals compares, keeping the two consistent;
+		/// it throws if NextParagraphName was set to null.
 		/// </summary>
 		public override int GetHashCode ()
 		{
