@@ -163,7 +163,7 @@ namespace TaldaFen
                 {
                     // With isOverride true, every entry is sent, including names already in the
                     // document.
-                    if (isOverride | !IsExitColor(_NewColorList[i].ColorName))
+                    if (isOverride | !IsExistingColor(_NewColorList[i].ColorName))
                     {
                         var status = OleAutoB2.OperateB2.AddColor(ref objMCB2Doc, _NewColorList[i].ColorName,
                                                 0, _NewColorList[i].RGB_r, _NewColorList[i].RGB_g, _NewColorList[i].RGB_b, 0);
@@ -195,7 +195,7 @@ namespace TaldaFen
         /// <summary>
         /// Compares names exactly and case-sensitively, and throws if ExistingColorList is null.
         /// </summary>
-        private bool IsExitColor(string colorName)
+        private bool IsExistingColor(string colorName)
         {
             foreach (OleAutoB2.B2Color color in _ExistingColorList)
             {
@@ -226,7 +226,7 @@ namespace TaldaFen
                 short R;                    // 処理中のRGB値（R）
                 short G;                    // 処理中のRGB値（G）
                 short B;                    // 処理中のRGB値（B）
-                string sameWorColor = "";
+                string sameWordColor = "";
 
                 if (htmColorName == "" | htmColorName == null)
                 {
@@ -241,10 +241,10 @@ namespace TaldaFen
 
                 // Matching on the raw text means only the HTML name form finds a stock Word name.
                 // Hex input falls through to the RGB form.
-                sameWorColor = SameWordColor(htmColorName);
-                if (sameWorColor != "")
+                sameWordColor = SameWordColor(htmColorName);
+                if (sameWordColor != "")
                 {
-                    outputColorName = sameWorColor;
+                    outputColorName = sameWordColor;
                     return outputColorName;
                 }
 
@@ -372,27 +372,27 @@ namespace TaldaFen
             try
             {
                 var wordColorList = My.Resources.Resources.WordColorNameList;
-                var vbCrLfArray = wordColorList.Split(new char[] { '\r' });
+                var rows = wordColorList.Split(new char[] { '\r' });
 
-                for (int i = 0; i < vbCrLfArray.Length; i++)
+                for (int i = 0; i < rows.Length; i++)
                 {
-                    if (vbCrLfArray[i] != "")
+                    if (rows[i] != "")
                     {
-                        var vbTabArray = vbCrLfArray[i].Split(new char[] { '\t' });
+                        var columns = rows[i].Split(new char[] { '\t' });
 
                         // This strips the same leading '\n' as in NametoCode. A row without a tab
-                        // throws IndexOutOfRange at vbTabArray[1], and SameWordColor rethrows it.
+                        // throws IndexOutOfRange at columns[1], and SameWordColor rethrows it.
                         if (i > 0)
                         {
-                            vbTabArray[0] = Strings.Mid(vbTabArray[0], 2);
+                            columns[0] = Strings.Mid(columns[0], 2);
                         }
 
                         // Matching is case-insensitive against the second column, and the first
                         // column is returned. Blank rows are skipped, such as the tail after a
                         // trailing line break.
-                        if (ColorName.ToLower() == vbTabArray[1].ToLower())
+                        if (ColorName.ToLower() == columns[1].ToLower())
                         {
-                            return vbTabArray[0];
+                            return columns[0];
                         }
                     }
                 }
@@ -445,9 +445,9 @@ namespace TaldaFen
         private bool IsZenkaku(String Value)
         {
             //バイト数を取得する
-            int st = Encoding.GetEncoding("Shift_JIS").GetByteCount(Value);
+            int byteCount = Encoding.GetEncoding("Shift_JIS").GetByteCount(Value);
             //文字数とバイト数が違えば全角
-            return !(Strings.Len(Value) == st);
+            return !(Strings.Len(Value) == byteCount);
         }
 
         /// <summary>
