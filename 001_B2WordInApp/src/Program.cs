@@ -119,7 +119,7 @@ namespace B2WordInApp
             foreach (System.Management.ManagementObject mo in moc)
             {
                 string pid = mo["ProcessId"].ToString();
-                string pnm = mo["Name"].ToString();
+                string processName = mo["Name"].ToString();
                 // Process IDs are compared as strings because WMI returns ProcessId as a property
                 // value.
                 if (id.ToString() == pid)

@@ -51,17 +51,17 @@ namespace B2MathTextConverter
 
         private static bool ShowPrevProcess(string[] args)
         {
-            Process crtProce = Process.GetCurrentProcess();
+            Process currentProcess = Process.GetCurrentProcess();
             // Copies are matched by process name only, so another program with the same executable
             // name also counts as a running copy.
-            Process[] sameProcess = Process.GetProcessesByName(crtProce.ProcessName);
-            int crtPid = crtProce.Id;
+            Process[] sameProcess = Process.GetProcessesByName(currentProcess.ProcessName);
+            int crtPid = currentProcess.Id;
 
             if (sameProcess.Length > 1)
             {
-                foreach (Process proce in sameProcess)
+                foreach (Process process in sameProcess)
                 {
-                    if (proce.Id != crtPid)
+                    if (process.Id != crtPid)
                     {
                         //パラメータ設定
                         COPYDATASTRUCT cds = new COPYDATASTRUCT();
@@ -82,14 +82,14 @@ namespace B2MathTextConverter
                         // A process with no main window, for example one still starting up, is
                         // skipped. If no other copy has a window, this returns false and this copy
                         // starts normally.
-                        if (proce.MainWindowHandle != IntPtr.Zero)
+                        if (process.MainWindowHandle != IntPtr.Zero)
                         {
-                            USER32.ShowWindow(proce.MainWindowHandle, (int)WindowShowStatus.SW_SHOWNORMAL);
-                            USER32.SetForegroundWindow(proce.MainWindowHandle);
+                            USER32.ShowWindow(process.MainWindowHandle, (int)WindowShowStatus.SW_SHOWNORMAL);
+                            USER32.SetForegroundWindow(process.MainWindowHandle);
                             // WM_COPYDATA is sent, not posted, so the call waits until the other
                             // window has handled the message; only after that can the buffer be
                             // freed.
-                            USER32.SendMessage(proce.MainWindowHandle, (uint)WindowMessage.WM_COPYDATA, new IntPtr(0), ref cds);
+                            USER32.SendMessage(process.MainWindowHandle, (uint)WindowMessage.WM_COPYDATA, new IntPtr(0), ref cds);
                             Marshal.FreeHGlobal(cds.lpData);
                             return true;
                         }

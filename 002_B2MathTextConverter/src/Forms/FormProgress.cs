@@ -19,7 +19,7 @@ namespace B2MathTextConverter.Forms
 		/// </summary>
 		private const uint SC_CLOSE = 0xF060;
 
-		private EventHandler _response;
+		private EventHandler _processingEnd;
 
 		/// <summary>
 		/// 必要なデザイナ変数です。
@@ -190,7 +190,7 @@ namespace B2MathTextConverter.Forms
 			this.beFinished = true;
 
 			// RaiseProcessingEndEvent
-			_response(this, null);
+			_processingEnd(this, null);
 
 		}
 
@@ -276,9 +276,9 @@ namespace B2MathTextConverter.Forms
 		public event EventHandler ProcessingEnd
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			add { _response = (EventHandler)System.Delegate.Combine(_response, value); }
+			add { _processingEnd = (EventHandler)System.Delegate.Combine(_processingEnd, value); }
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove { _response = (EventHandler)System.Delegate.Remove(_response, value); }
+			remove { _processingEnd = (EventHandler)System.Delegate.Remove(_processingEnd, value); }
 		}
 
 		/// <summary>
