@@ -277,7 +277,7 @@ namespace B2WordInApp.Forms
             // This also fires when a preset fills in the size boxes. That is why
             // comboBox_PaperLst_SelectedIndexChanged assigns its own index again after writing the
             // text.
-            this.comboBox_PaperLst.SelectedIndex = 7; // 文書用紙選択コンボボックスを"ユーザ定義サイズ"に変更
+            this.comboBox_PaperLst.SelectedIndex = (int)B2PageType.USER; // 文書用紙選択コンボボックスを"ユーザ定義サイズ"に変更
         }
     }
 }

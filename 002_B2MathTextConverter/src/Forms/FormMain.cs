@@ -73,7 +73,7 @@ namespace B2MathTextConverter.Forms
         protected override void WndProc(ref Message m){
              // WM_COPYDATA is consumed here. Returning before base.WndProc means the form only
              // repaints and does no further handling of the message.
-             if ( 0x4a == m.Msg ) {
+             if ( (int)WindowMessage.WM_COPYDATA == m.Msg ) {
 				 //WM_COPYDATA受信時
                  this.Invalidate();
 
