@@ -105,16 +105,16 @@ namespace B2WordInApp.Forms.Controls
 				return null;    // 文字列未入力
 			}
 			string newText;
-			string[] unit = StringUtil.DivideNumberString(numString);
-			if (unit == null || unit.Length < 1)
+			string[] parts = StringUtil.DivideNumberString(numString);
+			if (parts == null || parts.Length < 1)
 			{
 				return null;    // 文字列数値混合入力
 			}
 
 			// 数値文字列を解析
 			double inputNum;
-			bool num = double.TryParse(unit[0], out inputNum);
-			if (!num)
+			bool isNumber = double.TryParse(parts[0], out inputNum);
+			if (!isNumber)
 			{
 				return null;    // 数字列でない
 			}
@@ -161,9 +161,9 @@ namespace B2WordInApp.Forms.Controls
 			string unitString = null;
 			// A typed unit is kept only if it appears in PermitUnit. Otherwise AddUnit is used, so
 			// "12 px" with "px" not permitted and AddUnit "mm" becomes "12 mm".
-			if (unit.Length > 1 && unit[1] != null)
+			if (parts.Length > 1 && parts[1] != null)
 			{
-				unitString = FindSameUnit(unit[1]);
+				unitString = FindSameUnit(parts[1]);
 			}
 			if (unitString != null)
 			{
