@@ -595,7 +595,7 @@ namespace QuareNex
 			_entities["&frasl;"]	= new string('\u2044', 1);
 			_entities["&euro;"]	= new string('\u20AC', 1);
 			_entities["&image;"]	= new string('\u2111', 1);
-			_entities["&ewierp;"]	= new string('\u2118', 1);
+			_entities["&weierp;"]	= new string('\u2118', 1);
 			_entities["&real;"]	= new string('\u211C', 1);
 			_entities["&trade;"]	= new string('\u2122', 1);
 			_entities["&alefsym;"]	= new string('\u2135', 1);

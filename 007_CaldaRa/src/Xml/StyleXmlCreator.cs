@@ -213,9 +213,9 @@ namespace CaldaRa.Xml {
                                "tag", "HTML変数", "italic", null);
             }
 
-            if (!Exists(styleDoc, "arcony")) {
-                CreateStyleNode(styleDoc, "arcony", WordStyleKind.CharacterStyle,
-                               "arcony", "arcony",
+            if (!Exists(styleDoc, "acronym")) {
+                CreateStyleNode(styleDoc, "acronym", WordStyleKind.CharacterStyle,
+                               "acronym", "acronym",
                                "tag", "HTML略語", "italic", null);
             }
 

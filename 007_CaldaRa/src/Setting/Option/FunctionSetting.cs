@@ -798,7 +798,7 @@ namespace CaldaRa.Setting.Option
         }
         #endregion
 
-        #region IClonable メンバ
+        #region ICloneable メンバ
 
         /// <summary>
         /// 現在のインスタンスの複製を行います
