@@ -107,9 +107,9 @@ namespace WordProcTool
 
             ObjectQuery query = new ObjectQuery("SELECT * FROM Win32_Process");
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            ManagementObjectCollection coleção = searcher.Get();
+            ManagementObjectCollection processes = searcher.Get();
 
-            foreach (ManagementObject obj in coleção)
+            foreach (ManagementObject obj in processes)
             {
                 string pid = obj["ProcessId"].ToString();
                 string pname = obj["Name"].ToString();

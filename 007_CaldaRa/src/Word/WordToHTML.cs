@@ -57,9 +57,9 @@ namespace CaldaRa.Word
 					if(_version < 11)
 					{
 						object saveOption = Word.WdSaveOptions.wdDoNotSaveChanges;
-						object slientOption = System.Type.Missing;
 						object originalFormat = System.Type.Missing;
-						this._wordApp.Quit(ref saveOption, ref slientOption, ref originalFormat);
+						object routeDocument = System.Type.Missing;
+						this._wordApp.Quit(ref saveOption, ref originalFormat, ref routeDocument);
 					}
 				}
 
@@ -87,7 +87,7 @@ namespace CaldaRa.Word
 			{
 				ProcessLog.Out("Word文書のフォーマット変換 開始");
 			}
-			Word.Documents words = null;
+			Word.Documents documents = null;
 			
 			try
 			{
@@ -122,10 +122,10 @@ namespace CaldaRa.Word
 				int maxLength = procValue * wordDocInfoList.Count;
 				int currentValue = 0;
 
-				words = this._wordApp.Documents;
+				documents = this._wordApp.Documents;
 				foreach(WordDocInfo wordDocInfo in wordDocInfoList)
 				{
-					this.ProcSave(wordDocInfo, words, maxLength, ref currentValue);
+					this.ProcSave(wordDocInfo, documents, maxLength, ref currentValue);
 				}
 				this.OnProceeding(new ProceedingEventArgs(1, 1, "Word文書のフォーマット変換終了"));
 				if(EnvironmentSetting.Instance.IsOutputLog)
@@ -139,10 +139,10 @@ namespace CaldaRa.Word
 			}
 			finally
 			{
-				if(words != null)
+				if(documents != null)
 				{
-					if(System.Runtime.InteropServices.Marshal.IsComObject(words)) System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
-					words = null;
+					if(System.Runtime.InteropServices.Marshal.IsComObject(documents)) System.Runtime.InteropServices.Marshal.ReleaseComObject(documents);
+					documents = null;
 				}
 			}
 		}
@@ -157,7 +157,7 @@ namespace CaldaRa.Word
 			{
 				ProcessLog.Out("Word文書のフォーマット変換 開始");
 			}
-			Word.Documents words = null;
+			Word.Documents documents = null;
 			
 			try
 			{
@@ -190,7 +190,7 @@ namespace CaldaRa.Word
 				int currentValue = 0;
 
 				List<WordDocInfo> wordDocInfoList = new List<WordDocInfo>();
-				words = this._wordApp.Documents;
+				documents = this._wordApp.Documents;
 				foreach(string filename in filenames)
 				{
 					WordDocInfo wordDocInfo = null;
@@ -204,7 +204,7 @@ namespace CaldaRa.Word
 					{
 						wordDocInfo = new WordDocInfo(filename, Path.GetDirectoryName(filename));
 					}
-					this.ProcSave(wordDocInfo, words, maxLength, ref currentValue);
+					this.ProcSave(wordDocInfo, documents, maxLength, ref currentValue);
 					wordDocInfoList.Add(wordDocInfo);
 				}
 				this.OnProceeding(new ProceedingEventArgs(1, 1, "Word文書のフォーマット変換終了"));
@@ -220,10 +220,10 @@ namespace CaldaRa.Word
 			}
 			finally
 			{
-				if(words != null)
+				if(documents != null)
 				{
-					if(System.Runtime.InteropServices.Marshal.IsComObject(words)) System.Runtime.InteropServices.Marshal.ReleaseComObject(words);
-					words = null;
+					if(System.Runtime.InteropServices.Marshal.IsComObject(documents)) System.Runtime.InteropServices.Marshal.ReleaseComObject(documents);
+					documents = null;
 				}
 			}
 		}
@@ -653,9 +653,9 @@ namespace CaldaRa.Word
 			try
 			{
 				object saveOption = Word.WdSaveOptions.wdDoNotSaveChanges;
-				object slientOption = System.Type.Missing;
 				object originalFormat = System.Type.Missing;
-				this._wordApp.Quit(ref saveOption, ref slientOption, ref originalFormat);
+				object routeDocument = System.Type.Missing;
+				this._wordApp.Quit(ref saveOption, ref originalFormat, ref routeDocument);
 			}
 			catch(System.Runtime.InteropServices.COMException)
 			{}
@@ -1115,9 +1115,8 @@ namespace CaldaRa.Word
 					return;
 				}
 
-				bool missing = true;
-				object saveChanges = missing;
-				shape.Select(ref saveChanges); // 選択
+				object replace = true;
+				shape.Select(ref replace); // 選択
 				this._wordApp.Selection.Copy(); //選択、クリップボードにコピー
 
 				//数式変換ツールがぶっ壊れてしまった場合

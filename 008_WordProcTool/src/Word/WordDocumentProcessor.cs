@@ -124,7 +124,7 @@ namespace WordProcTool.Word
 
 					// ファイルをCopyする
 					System.IO.File.Copy(wordDocInfo.FileNameManager.WordFileName, wordDocInfo.FileNameManager.CopyWordFileName);
-					object callbackfilename = wordDocInfo.FileNameManager.CopyWordFileName;
+					object copyFileName = wordDocInfo.FileNameManager.CopyWordFileName;
 					if (doc != null)
 					{
 						doc.Close(ref missing, ref missing, ref missing);
@@ -137,7 +137,7 @@ namespace WordProcTool.Word
 						documents = null;
 					}
 					documents = this._wordApp.Documents;
-					doc = documents.Open(ref callbackfilename, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref format, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+					doc = documents.Open(ref copyFileName, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref format, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 					current += 2;
 					doc.WebOptions.Encoding = Microsoft.Office.Core.MsoEncoding.msoEncodingJapaneseShiftJIS;
 					doc.WebOptions.RelyOnCSS = true;
