@@ -435,12 +435,12 @@ namespace CaldaRa
 				{
 				// Sizes with the same unit are added as numbers and parsed again; for example 3mm
 				// + 2mm parses "5mm".
-				LenSize starsize = new LenSize(
+				LenSize result = new LenSize(
 					(x._size + y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
-				return starsize;
+				return result;
 				}
 			else
 				{
@@ -474,12 +474,12 @@ namespace CaldaRa
 			//同じ単位での減算
 			if(x._unit == y._unit)
 				{
-				LenSize Bsize = new LenSize(
+				LenSize result = new LenSize(
 					(x._size - y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
-				return Bsize;
+				return result;
 				}
 			else
 				{
@@ -513,12 +513,12 @@ namespace CaldaRa
 			//同じ単位での乗算
 			if(x._unit == y._unit)
 				{
-				LenSize starsize = new LenSize(
+				LenSize result = new LenSize(
 					(x._size * y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 					x._basedSize,
 					x._decimalNum);
 
-				return starsize;
+				return result;
 				}
 			else
 				{
@@ -544,12 +544,12 @@ namespace CaldaRa
 				return x;
 				}
 
-			LenSize starsize = new LenSize(
+			LenSize result = new LenSize(
 				(x._size * y).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
 				x._basedSize,
 				x._decimalNum);
 
-			return starsize;
+			return result;
 			}
 
 		/// <summary>
@@ -614,10 +614,10 @@ namespace CaldaRa
 				return false;
 				}
 			
-			LenSize comparedLineAttr = (LenSize)obj;
+			LenSize other = (LenSize)obj;
 			// Equality is decided by the star count alone, so sizes given in different units that
 			// reach the same star value are equal.
-			return (_star == comparedLineAttr._star);
+			return (_star == other._star);
 			}
 
 		/// <summary>

@@ -78,10 +78,10 @@ namespace CaldaRa
 				return false;
 				}
 			
-			SizeBase comparedLineAttr = (SizeBase)obj;
+			SizeBase other = (SizeBase)obj;
 			// Only _star is compared, so two sizes with different Size and Unit values but the
 			// same star count are equal.
-			return (_star == comparedLineAttr._star);
+			return (_star == other._star);
 			}
 
 		/// <summary>

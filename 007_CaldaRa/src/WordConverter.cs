@@ -538,10 +538,10 @@ namespace CaldaRa
 
 				try
 				{
-					XmlElement topElme = doc.DocumentElement;
+					XmlElement rootElement = doc.DocumentElement;
 					// An equation that yields an empty MathML root is skipped and adds nothing to
 					// _oMathList.
-					if (topElme.SelectNodes("./*").Count == 0)
+					if (rootElement.SelectNodes("./*").Count == 0)
 						continue; //数式がない場合はスキップ
 					
 					// Replaces mathStr only when the tree was actually changed, so untouched
@@ -956,7 +956,7 @@ namespace CaldaRa
 					return;
 
 				string outText = "";
-				string outStily = "";
+				string outStyleFileName = "";
 				string resultText = "";
 				string resultStyle = "";
 
@@ -1010,16 +1010,16 @@ namespace CaldaRa
 						if (!this._isCombineFiles)
 						{
 							File.Copy(wordDoc.FileNameManager.WorkB2StyleFileName, wordDoc.FileNameManager.OutB2StyleFileName);
-							outStily = wordDoc.FileNameManager.OutB2StyleFileName;
+							outStyleFileName = wordDoc.FileNameManager.OutB2StyleFileName;
 						}
 						else
 						{
 							using (StreamReader sr = new StreamReader(wordDoc.FileNameManager.WorkB2StyleFileName, Encoding.Unicode))
 							{
-								if (String.IsNullOrEmpty(outStily))
+								if (String.IsNullOrEmpty(outStyleFileName))
 								{
 									resultStyle = sr.ReadToEnd();
-									outStily = wordDoc.FileNameManager.OutB2StyleFileName;
+									outStyleFileName = wordDoc.FileNameManager.OutB2StyleFileName;
 								}
 								else
 								{
@@ -1045,15 +1045,15 @@ namespace CaldaRa
 					}
 
 					// スタイル
-					if (string.IsNullOrEmpty(outStily))
-						outStily = this._wordDocs[0].FileNameManager.OutB2StyleFileName;
+					if (string.IsNullOrEmpty(outStyleFileName))
+						outStyleFileName = this._wordDocs[0].FileNameManager.OutB2StyleFileName;
 					// Definitions are regrouped only when more than one document was joined. A
 					// single style file is written as it is.
 					if (this._wordDocs.Count > 1)
 					{
 						resultStyle = SortStyleDefinition(resultStyle);
 					}
-					using (StreamWriter sw = new StreamWriter(outStily, false, Encoding.Unicode))
+					using (StreamWriter sw = new StreamWriter(outStyleFileName, false, Encoding.Unicode))
 					{
 						sw.Write(resultStyle);
 					}
@@ -1062,7 +1062,7 @@ namespace CaldaRa
 					foreach (WordDocInfo wordDoc in this._wordDocs)
 					{
 						wordDoc.FileNameManager.OutB2TextFileName = outText;
-						wordDoc.FileNameManager.OutB2StyleFileName = outStily;
+						wordDoc.FileNameManager.OutB2StyleFileName = outStyleFileName;
 					}
 				}
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using Files = System.IO.Path;
 using File = System.IO.File;
 
 using TaldaFen;
@@ -58,23 +57,23 @@ namespace CaldaRa.B2 {
 			_length = interval * _wordDocs.Count;
 			_value = 0;
 
-			string mytSectionName;   
+			string sectionName;   
 
 			foreach (WordDocInfo wordInfo in _wordDocs) { 
 				
-				mytSectionName = "";
+				sectionName = "";
 
 				// The chosen section only applies to the body text; list and footnote files are
 				// imported without a section name.
 				if (_setting.SpecifySection) {
-					mytSectionName = _setting.SectionName;
+					sectionName = _setting.SectionName;
 				}
 				
 				//本文
 				Import(wordInfo.FileNameManager.WorkB2TextFileName, 
 					  wordInfo.FileNameManager.WorkB2StyleFileName, 
 					  wordInfo.FileNameManager.OutB2DocFileName, 
-					  wordInfo.ColorConverter, mytSectionName); 
+					  wordInfo.ColorConverter, sectionName); 
 				
 				//リスト内容
 				if (lsetting.ImpListAnother) {
@@ -457,7 +456,7 @@ namespace CaldaRa.B2 {
 
 				_value += 3;
 				ProceedingEventArgs e
-					= new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Files.GetFileName(B2DocFileName) + "]");
+					= new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Path.GetFileName(B2DocFileName) + "]");
 				OnProceeding( e );
  
 				OperateB2.Activate(ref MCB2Doc);
@@ -476,7 +475,7 @@ namespace CaldaRa.B2 {
 				}
 
 				_value += 3;
-				e = new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Files.GetFileName(B2DocFileName) + "]");
+				e = new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Path.GetFileName(B2DocFileName) + "]");
 				OnProceeding( e );
  
 				// テキストのインポート
@@ -511,7 +510,7 @@ namespace CaldaRa.B2 {
 				OperateB2.GetCompErrNum(ref _appMCB2);
 
 				_value += 4;
-				e = new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Files.GetFileName(B2DocFileName) + "]");
+				e = new ProceedingEventArgs(_length, _value, "MC-B2 インポート中... [" + Path.GetFileName(B2DocFileName) + "]");
 				OnProceeding( e );
  
 			} catch(Exception ex) {

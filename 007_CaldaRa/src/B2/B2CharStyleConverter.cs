@@ -1505,16 +1505,16 @@ namespace CaldaRa.B2
             {
 
                 case "color":
-                    string pBoxColor = aValue.Trim();
+                    string fontColor = aValue.Trim();
                     // Colour is converted only in mode 0, with a converter present and the option
                     // on; a conversion exception leaves the colour unset and isSet false.
                     if ((_mode == 0) && (!object.Equals(_colorConverter, null)) && (_optionSetting.FunctionSetting.FontColor))
                     {
                         try
                         {
-                            if (!string.IsNullOrEmpty(pBoxColor))
+                            if (!string.IsNullOrEmpty(fontColor))
                             {
-                                charAttr.FontColor = _colorConverter.GetB2ColorName(pBoxColor);
+                                charAttr.FontColor = _colorConverter.GetB2ColorName(fontColor);
                             }
 
                             isSet = true;

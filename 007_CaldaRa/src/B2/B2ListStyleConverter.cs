@@ -1198,23 +1198,23 @@ namespace CaldaRa.B2
 			}
 			if (styleStore.ContainsKey("mso-diagonal-up") && styleStore["mso-diagonal-up"] != null)
 			{
-				string msoDiaMondUp = (string)styleStore["mso-diagonal-up"];
-				int spaceIndex = msoDiaMondUp.IndexOf(" ");
+				string msoDiagonalUp = (string)styleStore["mso-diagonal-up"];
+				int spaceIndex = msoDiagonalUp.IndexOf(" ");
 				// The diagonal value is rearranged by moving its first space-separated token to
 				// the end before GetB2BorderInfo reads it. A value with no space gives IndexOf -1
 				// and Substring(0, -1) throws.
-				string colorStyle = msoDiaMondUp.Substring(spaceIndex + 1);
+				string colorStyle = msoDiagonalUp.Substring(spaceIndex + 1);
 				colorStyle += " ";
-				colorStyle += msoDiaMondUp.Substring(0, spaceIndex);
+				colorStyle += msoDiagonalUp.Substring(0, spaceIndex);
 				colInfo.Diagonal_up = ListBorder.GetB2BorderInfo(colorStyle, _colorConverter);
 			}
 			if (styleStore.ContainsKey("mso-diagonal-down") && styleStore["mso-diagonal-down"] != null)
 			{
-				string msoDiaMondDown = (string)styleStore["mso-diagonal-down"];
-				int spaceIndex = msoDiaMondDown.IndexOf(" ");
-				string colorStyle = msoDiaMondDown.Substring(spaceIndex + 1);
+				string msoDiagonalDown = (string)styleStore["mso-diagonal-down"];
+				int spaceIndex = msoDiagonalDown.IndexOf(" ");
+				string colorStyle = msoDiagonalDown.Substring(spaceIndex + 1);
 				colorStyle += " ";
-				colorStyle += msoDiaMondDown.Substring(0, spaceIndex);
+				colorStyle += msoDiagonalDown.Substring(0, spaceIndex);
 				colInfo.Diagonal_down = ListBorder.GetB2BorderInfo(colorStyle, _colorConverter);
 			}
 

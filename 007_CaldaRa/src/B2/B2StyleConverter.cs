@@ -962,17 +962,17 @@ namespace CaldaRa.B2
         private bool IsBoxSpanStyle(string styleAttrText)
         {
             //z-indexプロパティかmso-ignoreプロパティが定義されていたらテキストボックスと判断
-            string[] fileds = styleAttrText.Split(';');
+            string[] fields = styleAttrText.Split(';');
             // Split always returns at least one element, so this branch never runs.
-            if (fileds.Length < 1)
+            if (fields.Length < 1)
             {
                 return false;
             }
             bool z_index = false;
             bool mso_ignore = false;
-            foreach (string filed in fileds)
+            foreach (string field in fields)
             {
-                string[] prop = filed.Split(':');
+                string[] prop = field.Split(':');
                 if (prop.Length >= 2)
                 {
                     if (prop[0] == "z-index")
@@ -2193,11 +2193,11 @@ namespace CaldaRa.B2
                     {
                         // A percent line height becomes lines. Example: 150% gives "1.5gyo",
                         // relative to the font size. An unparsable number gives "0gyo".
-                        string[] fileds = StringUtil.DivideNumberString(lineHeight);
-                        if (fileds.Length > 1 && fileds[1] == "%")
+                        string[] fields = StringUtil.DivideNumberString(lineHeight);
+                        if (fields.Length > 1 && fields[1] == "%")
                         {
                             double val = 0;
-                            if (double.TryParse(fileds[0], out val))
+                            if (double.TryParse(fields[0], out val))
                             {
                                 val /= 100;
                             }

@@ -26,8 +26,8 @@ namespace CaldaRa.Filter
             // ParaText throws.
             while (isRemain && (idx != -1 && idx <= _paraText.Length - 1))
             {
-                char str = _paraText[idx];
-                if (str == '<')
+                char ch = _paraText[idx];
+                if (ch == '<')
                 {
                     if (idx + 1 >= _paraText.Length)
                     {

@@ -157,13 +157,13 @@ namespace CaldaRa.B2.Data
 				return false;
 				}
 			
-			B2HeadingStyle comparedLineAttr = (B2HeadingStyle)obj;
+			B2HeadingStyle other = (B2HeadingStyle)obj;
 			// base.Equals passes its type check here because this and obj share the same runtime
 			// type, so the inherited field comparison runs.
 			return (
-					(base.Equals(comparedLineAttr))&&
-					(_lineNum == comparedLineAttr._lineNum)&&
-					(_startPosition == comparedLineAttr._startPosition)
+					(base.Equals(other))&&
+					(_lineNum == other._lineNum)&&
+					(_startPosition == other._startPosition)
 					);
 			}
 

@@ -271,15 +271,15 @@ namespace CaldaRa.B2.Data
 				return false;
 				}
 			
-			B2ParaStyle comparedLineAttr = (B2ParaStyle)obj;
+			B2ParaStyle other = (B2ParaStyle)obj;
 			// _name, the underline and strike-through styles, IsUsed and NonOutput are left out,
 			// so two styles that differ only in those compare equal.
 			return (
-					(_paragraphType == comparedLineAttr._paragraphType)&&
-					(_refParagraphName == comparedLineAttr._refParagraphName)&&
-					(_nextParagraphName == comparedLineAttr._nextParagraphName)&&
-					(_charAttr == comparedLineAttr._charAttr)&&
-					(_lineAttr == comparedLineAttr._lineAttr)
+					(_paragraphType == other._paragraphType)&&
+					(_refParagraphName == other._refParagraphName)&&
+					(_nextParagraphName == other._nextParagraphName)&&
+					(_charAttr == other._charAttr)&&
+					(_lineAttr == other._lineAttr)
 					);
 			}
 

@@ -184,10 +184,10 @@ namespace CaldaRa.B2.Utils {
 				fwStr = fwStr.Substring(0, i);
 			}
 
-			double tmpstr = 0.0;
+			double value = 0.0;
 
 			try {
-				tmpstr = double.Parse(fwStr, NumberStyles.Any);
+				value = double.Parse(fwStr, NumberStyles.Any);
 			} catch(Exception) {//例外が発生したら
 				return false;//変換失敗
 			}
@@ -195,10 +195,10 @@ namespace CaldaRa.B2.Utils {
 			int unit = defUnit;		//初期単位設定
 
 			//単位に合わせた値に変換する
-			tmpstr = CalcDecimal(tmpstr) * UnitsMM[unit] * 10000.0;
+			value = CalcDecimal(value) * UnitsMM[unit] * MM_STAR;
 
 			//丸め処理
-			star = RoundToStar(tmpstr, nRound);
+			star = RoundToStar(value, nRound);
 
 			return true;
 		}
@@ -212,7 +212,7 @@ namespace CaldaRa.B2.Utils {
 			format += decimalNum.ToString();
 			// This is the inverse of StrToSTAR. For example, 35140 STAR in pt gives 35140 / 0.3514
 			// / 10000, which is 10.000 and is then cut to "10 pt".
-			numstr = string.Format("{0:" + format + "}", ((double)star / UnitsMM[unit] / 10000.0));
+			numstr = string.Format("{0:" + format + "}", ((double)star / UnitsMM[unit] / MM_STAR));
 			//小数点列の後のゼロを切る
 			numstr = CutEndZero(numstr);
 			//単位を入れる	
