@@ -1235,7 +1235,7 @@ namespace CaldaRa
 						// マスター文書に登録された色名を新規につくられる色名と重複しないように収集する
 						HtmlColorConverter htmlColorConverter;
 						htmlColorConverter = new HtmlColorConverter();
-						htmlColorConverter.ExistingColorList = (List<B2Color>)this._masterB2Doc.ColorNames;
+						htmlColorConverter.ExistingColorList = this._masterB2Doc.ColorNames;
 						foreach (WordDocInfo wordDoc in this._wordDocs)
 							wordDoc.ColorConverter = htmlColorConverter;
 					}
@@ -1245,7 +1245,7 @@ namespace CaldaRa
 						foreach (WordDocInfo wordDoc in this._wordDocs)
 						{
 							htmlColorConverter = new HtmlColorConverter();
-							htmlColorConverter.ExistingColorList = (List<B2Color>)this._masterB2Doc.ColorNames;
+							htmlColorConverter.ExistingColorList = this._masterB2Doc.ColorNames;
 							wordDoc.ColorConverter = htmlColorConverter;
 						}
 					}

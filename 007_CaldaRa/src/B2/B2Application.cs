@@ -163,7 +163,7 @@ namespace CaldaRa.B2 {
 					OperateB2.StartB2(ref _appMCB2, visible, displayAlerts);
 				} catch (Exception ex) {
 					i++;
-					if(i > (short)10) {				 
+					if(i > 10) {				 
 						throw new B2Exception(ex.Message); 	  
 					}
 					continue;
@@ -408,7 +408,7 @@ namespace CaldaRa.B2 {
 				bool ret =  OperateB2.AddColor(ref MCB2Doc, color.ColorName, 
 												0,			//カラーモデル：ＲＧＢ
 												color.RGB_r, color.RGB_g, color.RGB_b, 
-												(short)0	//オプション値
+												0	//オプション値
 												);
 				if(ret != true) {
 					throw new B2Exception("MC-B2 カラーの登録に失敗しました");
@@ -536,7 +536,7 @@ namespace CaldaRa.B2 {
 		public void ExportStyle(object MCB2Doc, string outFileName) {
 			try {
  
-				OperateB2.ExportStyle(ref MCB2Doc, (short)1, outFileName);
+				OperateB2.ExportStyle(ref MCB2Doc, 1, outFileName);
 
 			} catch(Exception ex) {
 				throw new B2Exception(ex.Message);

@@ -110,14 +110,14 @@ namespace CaldaRa.B2
 					tableAttrStyles = StringUtil.CreateStyleDictionary(attr.Value);
 					if (tableAttrStyles.ContainsKey("width") && tableAttrStyles["width"] != null)
 					{
-						if (((string)tableAttrStyles["width"]).EndsWith("%"))
+						if (tableAttrStyles["width"].EndsWith("%"))
 						{
 							RefSize refSize = new RefSize(_psSize);
-							listStyle.Width = new LenSize((string)tableAttrStyles["width"], refSize);
+							listStyle.Width = new LenSize(tableAttrStyles["width"], refSize);
 						}
 						else
 						{
-							listStyle.Width = new LenSize((string)tableAttrStyles["width"]);
+							listStyle.Width = new LenSize(tableAttrStyles["width"]);
 							if (listStyle.Width.Unit != SizeUnit.pt)
 							{
 								listStyle.Width.ConvertUnit(SizeUnit.pt, RoundMode.Floor);
@@ -131,11 +131,11 @@ namespace CaldaRa.B2
 					}
 					if (tableAttrStyles.ContainsKey("background") && tableAttrStyles["background"] != null &&
 						_mode == (int)SettingConvertMode.Record && _colorConverter != null &&
-                        !String.IsNullOrEmpty((string)tableAttrStyles["background"]))
+                        !String.IsNullOrEmpty(tableAttrStyles["background"]))
 					{
 						try
 						{
-							backColor = _colorConverter.GetB2ColorName((string)tableAttrStyles["background"]);
+							backColor = _colorConverter.GetB2ColorName(tableAttrStyles["background"]);
 						}
 						catch
 						{
@@ -147,7 +147,7 @@ namespace CaldaRa.B2
 					{
 						if (tableAttrStyles.ContainsKey("mso-padding-alt") && tableAttrStyles["mso-padding-alt"] != null)
 						{
-							string[] paddings = ((string)tableAttrStyles["mso-padding-alt"]).Split(' ');
+							string[] paddings = tableAttrStyles["mso-padding-alt"].Split(' ');
 							if (paddings.Length > 3)
 							{
 								cellPadding.Top = paddings[0];
@@ -741,7 +741,7 @@ namespace CaldaRa.B2
 				XmlAttribute style = tdNode.Attributes.GetNamedItem("style") as XmlAttribute;
 				Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style != null ? style.Value : "");
 				if (styleStore.ContainsKey("mso-cell-special") && styleStore["mso-cell-special"] != null &&
-					(string)styleStore["mso-cell-special"] == "placeholder")
+					styleStore["mso-cell-special"] == "placeholder")
 				{
 					// Placeholder cells are removed from the document and are not given positions
 					// or styles.
@@ -1102,20 +1102,20 @@ namespace CaldaRa.B2
 			Dictionary<string, string> styleStore = StringUtil.CreateStyleDictionary(style != null ? style.Value : "");
 
 			if (styleStore.ContainsKey("layout-flow") && styleStore["layout-flow"] != null &&
-				(string)styleStore["layout-flow"] == "vertical-ideographic")
+				styleStore["layout-flow"] == "vertical-ideographic")
 			{
 				colInfo.CompDir = "V";
 			}
 			if (styleStore.ContainsKey("width") && styleStore["width"] != null)
 			{
-				if (((string)styleStore["width"]).EndsWith("%"))
+				if (styleStore["width"].EndsWith("%"))
 				{
 					RefSize refSize = new RefSize(curListSize);
-					colInfo.Width = new LenSize((string)styleStore["width"], refSize);
+					colInfo.Width = new LenSize(styleStore["width"], refSize);
 				}
 				else
 				{
-					colInfo.Width = new LenSize((string)styleStore["width"]);
+					colInfo.Width = new LenSize(styleStore["width"]);
 					if (colInfo.Width.Unit != SizeUnit.pt)
 					{
 						colInfo.Width.ConvertUnit(SizeUnit.pt, RoundMode.Floor);
@@ -1141,7 +1141,7 @@ namespace CaldaRa.B2
 			{
 				if (styleStore.ContainsKey("padding") && styleStore["padding"] != null)
 				{
-					string[] paddings = ((string)styleStore["padding"]).Split(' ');
+					string[] paddings = styleStore["padding"].Split(' ');
 					if (paddings.Length > 3)
 					{
 						cellPadding.Top = paddings[0];
@@ -1152,19 +1152,19 @@ namespace CaldaRa.B2
 				}
 				if (styleStore.ContainsKey("padding-top") && styleStore["padding-top"] != null)
 				{
-					cellPadding.Top = (string)styleStore["padding-top"];
+					cellPadding.Top = styleStore["padding-top"];
 				}
 				if (styleStore.ContainsKey("padding-right") && styleStore["padding-right"] != null)
 				{
-					cellPadding.Right = (string)styleStore["padding-right"];
+					cellPadding.Right = styleStore["padding-right"];
 				}
 				if (styleStore.ContainsKey("padding-bottom") && styleStore["padding-bottom"] != null)
 				{
-					cellPadding.Bottom = (string)styleStore["padding-bottom"];
+					cellPadding.Bottom = styleStore["padding-bottom"];
 				}
 				if (styleStore.ContainsKey("padding-left") && styleStore["padding-left"] != null)
 				{
-					cellPadding.Left = (string)styleStore["padding-left"];
+					cellPadding.Left = styleStore["padding-left"];
 				}
 			}
 
@@ -1181,11 +1181,11 @@ namespace CaldaRa.B2
 			if (styleStore.ContainsKey("background") && styleStore["background"] != null)
 			{
 				if (this._mode == (int)SettingConvertMode.Record && this._colorConverter != null &&
-					!String.IsNullOrEmpty((string)styleStore["background"]))
+					!String.IsNullOrEmpty(styleStore["background"]))
 				{
 					try
 					{
-						colInfo.Background = _colorConverter.GetB2ColorName((string)styleStore["background"]);
+						colInfo.Background = _colorConverter.GetB2ColorName(styleStore["background"]);
 					}
 					catch
 					{
@@ -1198,7 +1198,7 @@ namespace CaldaRa.B2
 			}
 			if (styleStore.ContainsKey("mso-diagonal-up") && styleStore["mso-diagonal-up"] != null)
 			{
-				string msoDiagonalUp = (string)styleStore["mso-diagonal-up"];
+				string msoDiagonalUp = styleStore["mso-diagonal-up"];
 				int spaceIndex = msoDiagonalUp.IndexOf(" ");
 				// The diagonal value is rearranged by moving its first space-separated token to
 				// the end before GetB2BorderInfo reads it. A value with no space gives IndexOf -1
@@ -1210,7 +1210,7 @@ namespace CaldaRa.B2
 			}
 			if (styleStore.ContainsKey("mso-diagonal-down") && styleStore["mso-diagonal-down"] != null)
 			{
-				string msoDiagonalDown = (string)styleStore["mso-diagonal-down"];
+				string msoDiagonalDown = styleStore["mso-diagonal-down"];
 				int spaceIndex = msoDiagonalDown.IndexOf(" ");
 				string colorStyle = msoDiagonalDown.Substring(spaceIndex + 1);
 				colorStyle += " ";
@@ -1228,27 +1228,27 @@ namespace CaldaRa.B2
 
 			if (tblStyleDic.ContainsKey("mso-border-alt") && tblStyleDic["mso-border-alt"] != null)
 			{
-				border.Msoborder_alt = (string)tblStyleDic["mso-border-alt"];
+				border.Msoborder_alt = tblStyleDic["mso-border-alt"];
 			}
-			if (tblStyleDic.ContainsKey("border") && tblStyleDic["border"] != null && (string)tblStyleDic["border"] != "none")
+			if (tblStyleDic.ContainsKey("border") && tblStyleDic["border"] != null && tblStyleDic["border"] != "none")
 			{
-				border.Border = (string)tblStyleDic["border"];
+				border.Border = tblStyleDic["border"];
 			}
 			if (tblStyleDic.ContainsKey("mso-border-style-alt") && tblStyleDic["mso-border-style-alt"] != null)
 			{
-				border.Msoborder_style = (string)tblStyleDic["mso-border-style-alt"];
+				border.Msoborder_style = tblStyleDic["mso-border-style-alt"];
 			}
 			if (tblStyleDic.ContainsKey("mso-border-color-alt") && tblStyleDic["mso-border-color-alt"] != null)
 			{
-				border.Msoborder_color = (string)tblStyleDic["mso-border-color-alt"];
+				border.Msoborder_color = tblStyleDic["mso-border-color-alt"];
 			}
 			if (tblStyleDic.ContainsKey("mso-border-width-alt") && tblStyleDic["mso-border-width-alt"] != null)
 			{
-				border.Msoborder_width = (string)tblStyleDic["mso-border-width-alt"];
+				border.Msoborder_width = tblStyleDic["mso-border-width-alt"];
 			}
 			if (tblStyleDic.ContainsKey("border-top") && tblStyleDic["border-top"] != null)
 			{
-				border.Border_top = (string)tblStyleDic["border-top"];
+				border.Border_top = tblStyleDic["border-top"];
 			}
 			// A side explicitly set to "none" gets no line; unset sides still go through
 			// GetLineContent so the shorthand and mso values apply.
@@ -1256,43 +1256,43 @@ namespace CaldaRa.B2
 			{
 				if (tblStyleDic.ContainsKey("mso-border-top-alt") && tblStyleDic["mso-border-top-alt"] != null)
 				{
-					border.Msoborder_top = (string)tblStyleDic["mso-border-top-alt"];
+					border.Msoborder_top = tblStyleDic["mso-border-top-alt"];
 				}
 				colInfo.Border_top = border.GetLineContent(BorderDirection.Top);
 			}
 			if (tblStyleDic.ContainsKey("border-bottom") && tblStyleDic["border-bottom"] != null)
 			{
-				border.Border_bottom = (string)tblStyleDic["border-bottom"];
+				border.Border_bottom = tblStyleDic["border-bottom"];
 			}
 			if (border.Border_bottom != "none")
 			{
 				if (tblStyleDic.ContainsKey("mso-border-bottom-alt") && tblStyleDic["mso-border-bottom-alt"] != null)
 				{
-					border.Msoborder_bottom = (string)tblStyleDic["mso-border-bottom-alt"];
+					border.Msoborder_bottom = tblStyleDic["mso-border-bottom-alt"];
 				}
 				colInfo.Border_bottom = border.GetLineContent(BorderDirection.Bottom);
 			}
 			if (tblStyleDic.ContainsKey("border-left") && tblStyleDic["border-left"] != null)
 			{
-				border.Border_left = (string)tblStyleDic["border-left"];
+				border.Border_left = tblStyleDic["border-left"];
 			}
 			if (border.Border_left != "none")
 			{
 				if (tblStyleDic.ContainsKey("mso-border-left-alt") && tblStyleDic["mso-border-left-alt"] != null)
 				{
-					border.Msoborder_left = (string)tblStyleDic["mso-border-left-alt"];
+					border.Msoborder_left = tblStyleDic["mso-border-left-alt"];
 				}
 				colInfo.Border_left = border.GetLineContent(BorderDirection.Left);
 			}
 			if (tblStyleDic.ContainsKey("border-right") && tblStyleDic["border-right"] != null)
 			{
-				border.Border_right = (string)tblStyleDic["border-right"];
+				border.Border_right = tblStyleDic["border-right"];
 			}
 			if (border.Border_right != "none")
 			{
 				if (tblStyleDic.ContainsKey("mso-border-right-alt") && tblStyleDic["mso-border-right-alt"] != null)
 				{
-					border.Msoborder_right = (string)tblStyleDic["mso-border-right-alt"];
+					border.Msoborder_right = tblStyleDic["mso-border-right-alt"];
 				}
 				colInfo.Border_right = border.GetLineContent(BorderDirection.Right);
 			}

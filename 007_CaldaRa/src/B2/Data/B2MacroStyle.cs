@@ -117,8 +117,8 @@ namespace CaldaRa.B2.Data
             //パラメータリスト数が違う
             if (this._paramList.Count != p._paramList.Count) { return false; }
             //全要素の列挙子
-            IEnumerator<KeyValuePair<string, string>> thisNum = (IEnumerator<KeyValuePair<string,string>>)this._paramList.GetEnumerator();
-            IEnumerator<KeyValuePair<string, string>> objNum = (IEnumerator<KeyValuePair<string,string>>)p._paramList.GetEnumerator();
+            IEnumerator<KeyValuePair<string, string>> thisNum = this._paramList.GetEnumerator();
+            IEnumerator<KeyValuePair<string, string>> objNum = p._paramList.GetEnumerator();
             ////全件捜査ループ
             while (thisNum.MoveNext())
             {

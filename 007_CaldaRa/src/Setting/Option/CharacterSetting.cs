@@ -95,13 +95,12 @@ namespace CaldaRa.Setting.Option
 		}
 		
 		/// <summary>
-		/// A name that is still null because Init was not called hashes as an empty string; the
-		/// enum fields are boxed to call GetHashCode.
+		/// A name that is still null because Init was not called hashes as an empty string.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return ((object)_importFontMode).GetHashCode()
-				^((object)_importCharSizeMode).GetHashCode()
+			return _importFontMode.GetHashCode()
+				^_importCharSizeMode.GetHashCode()
 				^_replaceBoldFont.GetHashCode()
 				^(_boldFontName ?? "").GetHashCode()
 				^_replaceSlantFont.GetHashCode()
