@@ -53,7 +53,7 @@ namespace B2WordInApp.Forms
 			// Reading Handle here creates the window early so the Close command can be removed
 			// from its system menu before the form is shown. FormProgress_FormClosing still
 			// refuses Alt+F4 and Close() until beFinished is set.
-			USER32.RemoveMenu(hMenu, SC_CLOSE, 0x00000000);
+			USER32.RemoveMenu(hMenu, SC_CLOSE, USER32.MF_BYCOMMAND);
 		}
 
 		/// <summary>

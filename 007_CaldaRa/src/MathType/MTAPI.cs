@@ -315,10 +315,10 @@ namespace CaldaRa.MathType
             switch(_version)
             {
                 case 6:
-                    // Options 0 is mtinitLAUNCH_AS_NEEDED, and the timeout is 1000. Version 5
-                    // skips this call and returns 0 without connecting.
-                    ret = MTAPI6.MTAPIConnect(0, 1000);
-                    if(ret != 0)
+                    // The timeout is 1000. Version 5 skips this call and returns 0 without
+                    // connecting.
+                    ret = MTAPI6.MTAPIConnect(mtinitLAUNCH_AS_NEEDED, 1000);
+                    if(ret != mtOK)
                     {
                         return ret;
                     }

@@ -386,19 +386,19 @@ namespace CaldaRa.Word
 					// Connection is opened per document and closed in the finally block, so every
 					// ProcSave pairs one connect with one disconnect.
 					int sts = this._mathTypeCls.MTAPIConnect();
-					if(sts!=0)
+					if(sts != MTAPI.mtOK)
 					{
 						ProcessLog.Out("MathType API の初期化処理に失敗しました。");
 						this._isConvertMath = false;
 					}
 					else
 					{
-						// Translator index 8 and the name padded with a NUL and spaces are passed
+						// The translator option and the name padded with a NUL and spaces are passed
 						// as is to MTXFormSetTranslator; a non-zero status turns math conversion
 						// off for this and all later documents.
-						sts = this._mathTypeCls.MTXFormSetTranslator(8,
+						sts = this._mathTypeCls.MTXFormSetTranslator(MTAPI.mtxfmTRANSL_INC_CLIPBOARD_EXTRA,
 							"MathML2 (no namespace).tdl" + Convert.ToChar(0) + "            ");
-						if(sts!=0)
+						if(sts != MTAPI.mtOK)
 						{
 							ProcessLog.Out("MathType のトランスレータのセットに失敗しました。");
 							this._isConvertMath = false;
@@ -962,14 +962,14 @@ namespace CaldaRa.Word
 					try
 					{
 						int sts = this._mathTypeCls.MTAPIConnect();
-						if (sts != 0)
+						if (sts != MTAPI.mtOK)
 						{
 							ProcessLog.Out("MathType API の初期化処理に失敗しました。");
 							return;
 						}
-						sts = this._mathTypeCls.MTXFormSetTranslator(8,
+						sts = this._mathTypeCls.MTXFormSetTranslator(MTAPI.mtxfmTRANSL_INC_CLIPBOARD_EXTRA,
 							"MathML2 (no namespace).tdl" + Convert.ToChar(0) + "            ");
-						if (sts != 0)
+						if (sts != MTAPI.mtOK)
 						{
 							ProcessLog.Out("MathType のトランスレータのセットに失敗しました。");
 							return;
@@ -990,15 +990,15 @@ namespace CaldaRa.Word
 					// Translates the equation on the clipboard using the translator set at connect
 					// time; the result is read back from the clipboard as text below.
 					status = this._mathTypeCls.MTXFormEqn(
-					-2, 7,
+					MTAPI.mtxfmCLIPBOARD, MTAPI.mtxfmTEXT,
 					startStyle, 1,
-					-2, 7,
+					MTAPI.mtxfmCLIPBOARD, MTAPI.mtxfmTEXT,
 					endStyle, 1,
 					"", ref dims);
 
 					// -7 means no equation was on the clipboard, so nothing is recorded and the
 					// shape keeps its existing alternative text.
-					if (status == -7)
+					if (status == MTAPI.mtNOT_EQUATION)
 					{
 						return;
 					}
@@ -1126,14 +1126,14 @@ namespace CaldaRa.Word
 					try
 					{
 						int sts = this._mathTypeCls.MTAPIConnect();
-						if (sts != 0)
+						if (sts != MTAPI.mtOK)
 						{
 							ProcessLog.Out("MathType API の初期化処理に失敗しました。");
 							return;
 						}
-						sts = this._mathTypeCls.MTXFormSetTranslator(8,
+						sts = this._mathTypeCls.MTXFormSetTranslator(MTAPI.mtxfmTRANSL_INC_CLIPBOARD_EXTRA,
 							"MathML2 (no namespace).tdl" + Convert.ToChar(0) + "            ");
-						if (sts != 0)
+						if (sts != MTAPI.mtOK)
 						{
 							ProcessLog.Out("MathType のトランスレータのセットに失敗しました。");
 							return;
@@ -1152,13 +1152,13 @@ namespace CaldaRa.Word
 				try
 				{
 					status = this._mathTypeCls.MTXFormEqn(
-					-2, 7,
+					MTAPI.mtxfmCLIPBOARD, MTAPI.mtxfmTEXT,
 					startStyle, 1,
-					-2, 7,
+					MTAPI.mtxfmCLIPBOARD, MTAPI.mtxfmTEXT,
 					endStyle, 1,
 					"", ref dims);
 
-					if (status == -7)
+					if (status == MTAPI.mtNOT_EQUATION)
 					{
 						return;
 					}
@@ -1239,32 +1239,32 @@ namespace CaldaRa.Word
 			string ret_msg = "";
 			switch(sts)
 			{
-				case -7:
+				case MTAPI.mtNOT_EQUATION:
 				{
 					ret_msg="not equation on clipboard.";
 					break;
 				}
-				case -13:
+				case MTAPI.mtSUBSTITUTION_ERROR:
 				{
 					ret_msg="could not perform one or more subs.";
 					break;
 				}
-				case -14:
+				case MTAPI.mtTRANSLATOR_ERROR:
 				{
 					ret_msg="could not perform translation.";
 					break;
 				}
-				case -15:
+				case MTAPI.mtPREFERENCE_ERROR:
 				{
 					ret_msg="could not set preferences, or invalid preference string.";
 					break;
 				}
-				case -9:
+				case MTAPI.mtMEMORY:
 				{
 					ret_msg="insufficient memory.";
 					break;
 				}
-				case -9999:
+				case MTAPI.mtERROR:
 				{
 					ret_msg="other error.";
 					break;

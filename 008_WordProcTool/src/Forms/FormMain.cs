@@ -85,7 +85,7 @@ namespace WordProcTool.Forms {
         /// </summary>
         protected override void WndProc(ref Message m) {
             // WM_COPYDATA　メッセージを受け取ったときの処理
-            if (m.Msg == 0x4a) {
+            if (m.Msg == (int)USER32.WM.WM_COPYDATA) {
                 // ドラッグ&ドロップしている画像が残らないように再描画する
                 Invalidate();
             } else {

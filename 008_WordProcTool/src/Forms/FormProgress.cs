@@ -56,7 +56,7 @@ namespace WordProcTool.Forms
 			// Reading Handle here creates the window early so the Close command can be removed
 			// from its system menu before the form is shown. FormProgress_FormClosing still
 			// refuses Alt+F4 and Close() until beFinished is set.
-			USER32.RemoveMenu(hMenu, SC_CLOSE, 0x00000000);
+			USER32.RemoveMenu(hMenu, SC_CLOSE, USER32.MF_BYCOMMAND);
 		}
 
 		/// <summary>

@@ -17,10 +17,10 @@ namespace CaldaRa.B2.Utils {
 		/// This is millimetres per unit, indexed by the unit codes from GetUnit: 0 is Q, 1 is pt, 2
 		/// is mm and 3 is inch. Point uses the JIS value, not the DTP point value.
 		/// </summary>
-		private static double[] UnitsMM = { 0.25,		//Q
-											0.3514,		//Pt
+		private static double[] UnitsMM = { Q_MM,		//Q
+											JIS_POINT_MM,		//Pt
 											1,			//Mm
-											25.4		//Inch
+											INCH_MM		//Inch
 										  };
 
 		/// <summary>
