@@ -121,7 +121,7 @@ namespace CaldaRa.B2
                 //Spanタグが見出し段落スタイルに含まれているか
                 if (cList.Count > 0)
                 {
-                    //スタイルからジャスト、ゴシック文字のスタイルを取り出す  B.2.1#014
+                    //スタイルからジャスト、ゴシック文字のスタイルを取り出す
                     string fontWeight = "";
                     string fontStyle = "";
 
@@ -332,7 +332,7 @@ namespace CaldaRa.B2
                     sNode.SelectNodes("ancestor::*[self::rp or self::rt]").Count <= 0)
                 {
 
-                    //日本語の場合     B.2.1#006
+                    //日本語の場合
                     if (IsOnlyJapanString(sNode.Value))
                     {
                         //slant or 置換しない場合はスルー
@@ -360,7 +360,7 @@ namespace CaldaRa.B2
                                 newCharStyles, ref style_Cnt);
                         }
 
-                        //斜体設定の場合 B.2.1#009
+                        //斜体設定の場合
                         if (newParent != null)
                         {
                             if (italicAttr)
@@ -392,7 +392,7 @@ namespace CaldaRa.B2
 
                                 if (IsOnlyJapanString(divText[i]))
                                 {
-                                    //日本語の場合     B.2.1#006
+                                    //日本語の場合
                                     if (replaceSlant)
                                     {
                                         //ジャスト文字属性を設定する
@@ -416,7 +416,7 @@ namespace CaldaRa.B2
                                              newCharStyles, ref style_Cnt);
                                     }
 
-                                    //斜体設定の場合 B.2.1#009
+                                    //斜体設定の場合
                                     if (italicAttr)
                                     {
                                         ChangeItalicAttr(targetDoc, setNode);
@@ -453,7 +453,7 @@ namespace CaldaRa.B2
                     sNode.SelectNodes("ancestor::*[self::rp or self::rt]").Count <= 0)
                 {
 
-                    //日本語の場合     B.2.1#008-2
+                    //日本語の場合
                     if (IsOnlyJapanString(sNode.Value))
                     {
                         if (replaceBoldItalic)
@@ -469,7 +469,7 @@ namespace CaldaRa.B2
                     {
                         XmlNode newParent = sNode;
 
-                        //ゴシック＆斜体の場合     B.2.1#008-2
+                        //ゴシック＆斜体の場合
                         if (replaceBoldItalic)
                         {
                             newParent = SetBoldItalicSpan(targetDoc, sNode,
@@ -478,7 +478,7 @@ namespace CaldaRa.B2
                              newCharStyles, ref style_Cnt);
                         }
 
-                        //斜体設定の場合 B.2.1#009
+                        //斜体設定の場合
                         if (newParent != null)
                         {
                             if (boldItalicAttr)
@@ -504,7 +504,7 @@ namespace CaldaRa.B2
 
                                 if (IsOnlyJapanString(divText[i]))
                                 {
-                                    //日本語の場合     B.2.1#006-2
+                                    //日本語の場合
                                     if (replaceBoldItalic)
                                     {
                                         //ジャスト文字属性を設定する
@@ -518,7 +518,7 @@ namespace CaldaRa.B2
                                 {
                                     XmlNode newParent = tNode;
 
-                                    //ゴシック＆斜体の場合     B.2.1#008-2
+                                    //ゴシック＆斜体の場合
                                     if (replaceBoldItalic)
                                     {
                                         newParent = SetBoldItalicSpan(targetDoc, tNode,
@@ -527,7 +527,7 @@ namespace CaldaRa.B2
                                           newCharStyles, ref style_Cnt);
                                     }
 
-                                    //斜体設定の場合 B.2.1#009
+                                    //斜体設定の場合
                                     if (newParent != null)
                                     {
                                         if (boldItalicAttr)
@@ -608,7 +608,7 @@ namespace CaldaRa.B2
         }
 
         /// <summary>
-        /// ゴシック＆斜体用のタグを設定  B.2.1#007
+        /// ゴシック＆斜体用のタグを設定
         /// </summary>
         /// <param name="targetDoc">対象となるXmlドキュメント</param>
         /// <param name="textNode">設定するTextノード</param>
@@ -915,8 +915,8 @@ namespace CaldaRa.B2
         }
 
         /// <summary>
-        /// Spanタグからフォント名を取得する  B.2.1#015
-        /// #030 親がspanタグの場合はその属性情報も取得する
+        /// Spanタグからフォント名を取得する
+        /// 親がspanタグの場合はその属性情報も取得する
         /// </summary>
         /// <param name="node">取得したいテキストノード</param>
         private string GetModifiedFontName(XmlNode node, List<B2CharStyle> newCharStyles)
