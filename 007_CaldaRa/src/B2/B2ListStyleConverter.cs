@@ -640,7 +640,7 @@ namespace CaldaRa.B2
         private List<B2ListLine> AnalyzeListLine(XmlDocument targetDoc, XmlNode tbNode,
 														  List<B2ListColumInfo> columnList, int tbl_cnt, LenSize curListSize, ListPadding listPadding, string backColor)
 		{
-			int curLineIdx = 0;
+			int colIndex = 0;
             bool isNextHeadoff = false;
 		   XmlNodeList rowList = tbNode.SelectNodes("./tr");
 			if (rowList.Count <= 0) return null;
@@ -653,7 +653,7 @@ namespace CaldaRa.B2
 				XmlAttribute attr = trNode.Attributes.GetNamedItem("height") as XmlAttribute;
 				// Zero-height rows get no line, no tr_class and no row number.
 				if (attr != null && attr.Value == "0") continue; // heightの値が０ならばスルー
-				List<B2ListColum> colList = AnalyzeListColum(targetDoc, trNode, columnList, listPadding, curListSize, tbl_cnt, ref tr_Cnt, ref curLineIdx, backColor);
+				List<B2ListColum> colList = AnalyzeListColum(targetDoc, trNode, columnList, listPadding, curListSize, tbl_cnt, ref tr_Cnt, ref colIndex, backColor);
 				if (colList != null)
 				{
 					line.ColumList = colList;
