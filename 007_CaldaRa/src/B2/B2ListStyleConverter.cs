@@ -1397,7 +1397,7 @@ namespace CaldaRa.B2
 			double nowPos = 0;
 			columnList.Sort(B2ListColumInfo.sortColumIndexAscending());
 			int curLino = 1;
-			int sUnt = 0;
+			int gridColCount = 0;
 
 			List<B2ListRowSpanInfo> spanList = new List<B2ListRowSpanInfo>();
 			foreach (B2ListColumInfo ci in columnList)
@@ -1406,14 +1406,14 @@ namespace CaldaRa.B2
 				{
 					curLino = ci.LineIndex;
 					nowPos = 0;
-					sUnt = 0;
+					gridColCount = 0;
 				}
 				// Positions are recomputed on the reduced grid: each cell starts where the
 				// previous cell of its line ended, then jumps past any rowspan block from an
 				// earlier line covering that spot.
 				ci.StartPosition = nowPos;
 
-				double funtPos = 0;
+				double spanEndPos = 0;
 				spanList.Sort(B2ListRowSpanInfo.sortStartPositionAscending());
 				foreach (B2ListRowSpanInfo spanInfo in spanList)
 				{
@@ -1421,29 +1421,29 @@ namespace CaldaRa.B2
 						ci.LineIndex <= spanInfo.EndLineIndex &&
 						ci.StartPosition >= spanInfo.StartPosition &&
 						ci.StartPosition <= spanInfo.EndPosition &&
-						spanInfo.EndPosition > funtPos)
+						spanInfo.EndPosition > spanEndPos)
 					{
-						funtPos = spanInfo.EndPosition;
-						ci.StartPosition = funtPos;
-						// Grid columns held by a rowspan from above are counted into sUnt so
+						spanEndPos = spanInfo.EndPosition;
+						ci.StartPosition = spanEndPos;
+						// Grid columns held by a rowspan from above are counted into gridColCount so
 						// OutRowIndex gives the cell's grid position rather than its order in the
 						// row.
-						sUnt += spanInfo.ColSpan;
+						gridColCount += spanInfo.ColSpan;
 					}
 				}
-				if (funtPos != 0)
+				if (spanEndPos != 0)
 				{
-					ci.StartPosition = funtPos;
+					ci.StartPosition = spanEndPos;
 				}
 				ci.EndPosition = ci.StartPosition;
-				ci.OutRowIndex = sUnt + 1;
+				ci.OutRowIndex = gridColCount + 1;
 				for (int colSpanCnt = 0; colSpanCnt < ci.Colspan; colSpanCnt++)
 				{
-					// Index colSpanCnt + sUnt must stay below the grid count; a colspan that does
+					// Index colSpanCnt + gridColCount must stay below the grid count; a colspan that does
 					// not fit the grid would throw here.
-					ci.EndPosition += colSizeList[colSpanCnt + sUnt].Size;
+					ci.EndPosition += colSizeList[colSpanCnt + gridColCount].Size;
 				}
-				sUnt += ci.Colspan;
+				gridColCount += ci.Colspan;
 				if (ci.Rowspan > 1)
 				{
 					B2ListRowSpanInfo spanInfo = new B2ListRowSpanInfo();

@@ -2265,19 +2265,19 @@ namespace CaldaRa.B2
 
                 if (textIndent.Length != 0 || charIndentCount.Length != 0)
                 {
-                    LenSize textInden = null;
-                    LenSize margeLeft = null;
+                    LenSize textIndentSize = null;
+                    LenSize marginLeftSize = null;
 
                     if (textIndent.Length != 0)
                     {
                         if (textIndent.EndsWith("%") || textIndent.EndsWith("gd"))
                         {
                             RefSize refSize = new RefSize(lineAttr.FontSize);
-                            textInden = new LenSize(textIndent, refSize);
+                            textIndentSize = new LenSize(textIndent, refSize);
                         }
                         else
                         {
-                            textInden = new LenSize(textIndent);
+                            textIndentSize = new LenSize(textIndent);
                         }
                     }
 
@@ -2295,7 +2295,7 @@ namespace CaldaRa.B2
                         }
                         else
                         {
-                            lineAttr.CharIndent = textInden;
+                            lineAttr.CharIndent = textIndentSize;
                         }
                     }
 
@@ -2306,34 +2306,34 @@ namespace CaldaRa.B2
                             if (marginLeft.EndsWith("%") || marginLeft.EndsWith("gd"))
                             {
                                 RefSize refSize = new RefSize(lineAttr.FontSize);
-                                margeLeft = new LenSize(marginLeft, refSize);
+                                marginLeftSize = new LenSize(marginLeft, refSize);
                             }
                             else
                             {
-                                margeLeft = new LenSize(marginLeft);
+                                marginLeftSize = new LenSize(marginLeft);
                             }
                         }
 
                         // When the first line is outdented, the text indent is added to a non-moji
                         // left margin. Example: 10pt with -10pt gives 0, which leaves MarginLeft
                         // unset.
-                        if (margeLeft != null && margeLeft.Star != 0)
+                        if (marginLeftSize != null && marginLeftSize.Star != 0)
                         {
                             //左インデント＋一文字目インデント(計)
                             if (lineAttr.CharIndent != null && lineAttr.CharIndent.Star < 0)
                             {
-                                if (margeLeft.Unit != SizeUnit.moji && textInden != null)
+                                if (marginLeftSize.Unit != SizeUnit.moji && textIndentSize != null)
                                 {
-                                    margeLeft += textInden;
+                                    marginLeftSize += textIndentSize;
                                 }
-                                if (margeLeft.Star != 0)
+                                if (marginLeftSize.Star != 0)
                                 {
-                                    lineAttr.MarginLeft = margeLeft;
+                                    lineAttr.MarginLeft = marginLeftSize;
                                 }
                             }
                             else
                             {
-                                lineAttr.MarginLeft = margeLeft;
+                                lineAttr.MarginLeft = marginLeftSize;
                             }
                         }
                     }

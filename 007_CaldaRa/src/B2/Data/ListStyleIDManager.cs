@@ -114,15 +114,15 @@ namespace CaldaRa.B2.Data
 			// prefix is copied back. Example: "AZ" becomes "BA".
 			for (int i = this._listID.Length - 1; -1 < i; i--)
 			{
-				int isZLetter = (int)this._listID[i];
+				int charCode = (int)this._listID[i];
 
-				if (isZLetter >= 90)
+				if (charCode >= 90)
 				{
 					newListID.Insert(0, 'A');
 					continue;
 				}
 
-				newListID.Insert(0, (char)(isZLetter + 1));
+				newListID.Insert(0, (char)(charCode + 1));
 
 				if (i != 0)
 				{
@@ -151,17 +151,17 @@ namespace CaldaRa.B2.Data
 
 			for (int i = this._listID.Length - 1; -1 < i; i--)
 			{
-				int isZLetter = (int)this._listID[i];
+				int charCode = (int)this._listID[i];
 
 				// Same odometer as NextAlphabet, but 0xFF3A is full-width 'Ｚ', so "ＡＺ" becomes
 				// "ＢＡ" and "ＺＺ" becomes "ＡＡＡ".
-				if (isZLetter >= 0xFF3A)
+				if (charCode >= 0xFF3A)
 				{
 					newListID.Insert(0, 'Ａ');
 					continue;
 				}
 
-				newListID.Insert(0, (char)(isZLetter + 1));
+				newListID.Insert(0, (char)(charCode + 1));
 
 				if (i != 0)
 				{
