@@ -54,8 +54,7 @@ namespace B2WordInApp {
 
                 int cnt;
                 ReportDelegate dlg1 = new ReportDelegate(((Forms.FormProgress)this.control).SetProgress);
-                string wkmsg1 = "";
-                object[] param1 = new object[] { 0, 0, wkmsg1 };
+                object[] param1 = new object[] { 0, 0, "" };
                 // BeginInvoke throws if the form's handle is not created yet, so the first
                 // progress reset is retried every 100 ms, up to about 100 retries (roughly 10
                 // seconds), before giving up.
@@ -83,9 +82,8 @@ namespace B2WordInApp {
                 _converter.Convert();
 
                 ReportDelegate dlg2 = new ReportDelegate(((Forms.FormProgress)this.control).SetProgress);
-                string wkmsg2 = "処理終了";
                 // Count 1 and value 1 show the bar as full when the run ends.
-                object[] param2 = new object[] { 1, 1, wkmsg2 };
+                object[] param2 = new object[] { 1, 1, "処理終了" };
                 this.control.BeginInvoke(dlg2, param2);
 
                 EndDelegate dlg3 = new EndDelegate(((Forms.FormProgress)this.control).RecieveEndNotification);
@@ -99,8 +97,7 @@ namespace B2WordInApp {
             }
             catch (Exception exp) {
                 ErrorReportDelegate dlg = new ErrorReportDelegate(((Forms.FormProgress)this.control).ProcThreadError);
-                string errorMessage = exp.Message;
-                object[] param = new object[] { errorMessage };
+                object[] param = new object[] { exp.Message };
                 // Posting the error can itself fail if the form is already closed; that failure is
                 // ignored so cleanup still runs.
                 try {

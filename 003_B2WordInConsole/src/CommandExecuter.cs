@@ -471,7 +471,7 @@ namespace B2WordInConsole
                                     // For numeric IDs the value is re-padded to the configured
                                     // digit count. A value that fails to parse keeps the previous
                                     // start ID.
-                                    this._listStyleManager.ListStartID = CaldaRa.Utils.StringUtil.ChangeDigitNum(conv_originalId, (int)this._listStyleManager.ListStyleIDDigitNum);
+                                    this._listStyleManager.ListStartID = CaldaRa.Utils.StringUtil.ChangeDigitNum(conv_originalId, this._listStyleManager.ListStyleIDDigitNum);
                                 }
                             }
                             else if (this._listStyleManager.ListStyleIDType == ListStyleIDType.FullSizeNumber)
@@ -480,7 +480,7 @@ namespace B2WordInConsole
                                 string halfSizeId = CaldaRa.Utils.StringUtil.ToNumberString(parameter);
                                 if (int.TryParse(halfSizeId, out conv_originalId))
                                 {
-                                    this._listStyleManager.ListStartID = CaldaRa.Utils.StringUtil.ToFullSizeNumberString(CaldaRa.Utils.StringUtil.ChangeDigitNum(conv_originalId, (int)this._listStyleManager.ListStyleIDDigitNum));
+                                    this._listStyleManager.ListStartID = CaldaRa.Utils.StringUtil.ToFullSizeNumberString(CaldaRa.Utils.StringUtil.ChangeDigitNum(conv_originalId, this._listStyleManager.ListStyleIDDigitNum));
                                 }
                             }
                             else

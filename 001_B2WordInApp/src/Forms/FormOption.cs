@@ -781,10 +781,10 @@ namespace B2WordInApp.Forms
             // by StoreGeneralSetting.
             comboBox_LenUnit.SelectedIndex = (int)setting.LenUnit;
             comboBox_CharUnit.SelectedIndex = (int)setting.CharUnit;
-            numericUpDown_LenDecimal.Value = (decimal)setting.LenDecimalNum;
+            numericUpDown_LenDecimal.Value = setting.LenDecimalNum;
             // 上限を 3 に
             numericUpDown_LenDecimal.Maximum = 3;
-            numericUpDown_CharDecimal.Value = (decimal)setting.CharDecimalNum;
+            numericUpDown_CharDecimal.Value = setting.CharDecimalNum;
             numericUpDown_CharDecimal.Maximum = 3;
             checkBox_OutComment.Checked = setting.IsOutComment;
             checkBox_CleanUpTag.Checked = setting.IsCleanUpTag;
