@@ -135,10 +135,9 @@ namespace CaldaRa.Setting.Option.Comment {
         /// </summary>
         /// <returns>自身のハッシュ値</returns>
         public override int GetHashCode() {
-            // If any tag string is still null, meaning Init has not run, this throws a
-            // NullReferenceException, whereas Equals treats null tags as equal. Objects used as
-            // hash keys should have Init called first.
-            return _slant.GetHashCode() ^ _bold.GetHashCode() ^ _fontColor.GetHashCode() ^ _slant_S.GetHashCode() ^ _slant_E.GetHashCode() ^ _bold_S.GetHashCode() ^ _bold_E.GetHashCode() ^ _fontColor_S.GetHashCode() ^ _fontColor_E.GetHashCode();
+            // A tag string that is still null, meaning Init has not run, hashes as an empty
+            // string.
+            return _slant.GetHashCode() ^ _bold.GetHashCode() ^ _fontColor.GetHashCode() ^ (_slant_S ?? "").GetHashCode() ^ (_slant_E ?? "").GetHashCode() ^ (_bold_S ?? "").GetHashCode() ^ (_bold_E ?? "").GetHashCode() ^ (_fontColor_S ?? "").GetHashCode() ^ (_fontColor_E ?? "").GetHashCode();
         }
 
         /// <summary>

@@ -118,10 +118,10 @@ namespace CaldaRa.Setting.Option.Comment
         {
 			return   _underLine.GetHashCode()
 					^_denialLine.GetHashCode()
-					^_underLine_S.GetHashCode()
-					^_underLine_E.GetHashCode()
-					^_denialLine_S.GetHashCode()
-					^_denialLine_E.GetHashCode();
+					^(_underLine_S ?? "").GetHashCode()
+					^(_underLine_E ?? "").GetHashCode()
+					^(_denialLine_S ?? "").GetHashCode()
+					^(_denialLine_E ?? "").GetHashCode();
         }
 
         public override string ToString()
