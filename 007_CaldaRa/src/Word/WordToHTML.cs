@@ -376,7 +376,7 @@ namespace CaldaRa.Word
 		private bool ProcSave(WordDocInfo wordDocInfo, Word.Documents docs, int length, ref int value)
 		{
 			Word._Document doc = null;
-			object No = System.Reflection.Missing.Value;
+			object missing = System.Reflection.Missing.Value;
 
 			// 数式変換の初期化
 			if(this._isConvertMath && this._mathTypeCls != null)
@@ -413,7 +413,6 @@ namespace CaldaRa.Word
 			}
 
 
-			object missing = System.Reflection.Missing.Value;
 			object isNotReadOnly = false;
 			
 			try
@@ -422,8 +421,8 @@ namespace CaldaRa.Word
 				System.IO.File.Copy(wordDocInfo.FileNameManager.WordFileName, wordDocInfo.FileNameManager.CopyWordFileName);
 				object openFileName = wordDocInfo.FileNameManager.CopyWordFileName;
 				docs = this._wordApp.Documents;
-				doc = docs.Open(ref openFileName, ref No, ref isNotReadOnly, ref No, ref No,
-					ref No, ref No, ref No, ref No, ref missing, ref No, ref No, ref No, ref No, ref No, ref No);
+				doc = docs.Open(ref openFileName, ref missing, ref isNotReadOnly, ref missing, ref missing,
+					ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 				// Progress steps per document add up to 10 (2+1+2+1... as 2,1,2,4 plus 2 for
 				// equations), matching procValue so value reaches length at the end.
 				value += 2;
@@ -475,9 +474,9 @@ namespace CaldaRa.Word
 				doc.SaveAs(
 					ref saveFileName,
 					ref fileFormat,
-					ref No, ref No, ref No, ref No, ref No,
-					ref No, ref No, ref No, ref No, ref No,
-					ref No, ref No, ref No, ref No);
+					ref missing, ref missing, ref missing, ref missing, ref missing,
+					ref missing, ref missing, ref missing, ref missing, ref missing,
+					ref missing, ref missing, ref missing, ref missing);
 
 				// Word の数式を変換する場合は XML 形式でも保存
 				if(this._isConvertWordMath && this._version >= 12)
@@ -487,9 +486,9 @@ namespace CaldaRa.Word
 					doc.SaveAs(
 						ref saveFileName,
 						ref fileFormat,
-						ref No, ref No, ref No, ref No, ref No,
-						ref No, ref No, ref No, ref No, ref No,
-						ref No, ref No, ref No, ref No);
+						ref missing, ref missing, ref missing, ref missing, ref missing,
+						ref missing, ref missing, ref missing, ref missing, ref missing,
+						ref missing, ref missing, ref missing, ref missing);
 				}
 
 				value += 4;
@@ -513,7 +512,7 @@ namespace CaldaRa.Word
 					// The document is closed without saving and released, and MathType is
 					// disconnected, whether the conversion succeeded or threw.
 					object saveOption = Word.WdSaveOptions.wdDoNotSaveChanges;
-					doc.Close(ref saveOption, ref No, ref No);
+					doc.Close(ref saveOption, ref missing, ref missing);
 					if(System.Runtime.InteropServices.Marshal.IsComObject(doc)) System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
 					doc = null;
 				}
