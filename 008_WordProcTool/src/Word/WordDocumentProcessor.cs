@@ -125,17 +125,7 @@ namespace WordProcTool.Word
 					// ファイルをCopyする
 					System.IO.File.Copy(wordDocInfo.FileNameManager.WordFileName, wordDocInfo.FileNameManager.CopyWordFileName);
 					object copyFileName = wordDocInfo.FileNameManager.CopyWordFileName;
-					if (doc != null)
-					{
-						doc.Close(ref missing, ref missing, ref missing);
-						if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
-						doc = null;
-					}
-					if (documents != null)
-					{
-						if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
-						documents = null;
-					}
+					CloseDocument(ref doc, ref documents);
 					documents = this._wordApp.Documents;
 					doc = documents.Open(ref copyFileName, ref missing, ref readOnly, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref format, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
 					current += 2;
@@ -277,20 +267,29 @@ namespace WordProcTool.Word
 			{
 				// Only the last opened document is closed and released here; earlier documents are
 				// closed in the loop before the next one is opened.
-				if (doc != null)
-				{
-					object saveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
-					doc.Close(ref saveChanges, ref missing, ref missing);
-					if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
-					doc = null;
-				}
-				if (documents != null)
-				{
-					if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
-					documents = null;
-				}
+				CloseDocument(ref doc, ref documents);
 			}
 			return returnValue;
+		}
+
+		/// <summary>
+		/// Closes the document without saving and releases it and its Documents collection.
+		/// </summary>
+		private void CloseDocument(ref Office.Interop.Word._Document doc, ref Office.Interop.Word.Documents documents)
+		{
+			object missing = System.Reflection.Missing.Value;
+			if (doc != null)
+			{
+				object saveChanges = Microsoft.Office.Interop.Word.WdSaveOptions.wdDoNotSaveChanges;
+				doc.Close(ref saveChanges, ref missing, ref missing);
+				if (Marshal.IsComObject(doc)) Marshal.ReleaseComObject(doc);
+				doc = null;
+			}
+			if (documents != null)
+			{
+				if (Marshal.IsComObject(documents)) Marshal.ReleaseComObject(documents);
+				documents = null;
+			}
 		}
 
 		// if:\eq\o(\up0(\s\do2(．),\s\up10(,)),←)
