@@ -1464,22 +1464,15 @@ namespace CaldaRa
 				{
 					if (string.IsNullOrEmpty(newRecentMaster))
 					{
-						try
-						{
-							//コピーする文書
-							if (File.Exists(wordDoc.FileNameManager.OutB2DocFileName))
-								File.Delete(wordDoc.FileNameManager.OutB2DocFileName);
+						//コピーする文書
+						if (File.Exists(wordDoc.FileNameManager.OutB2DocFileName))
+							File.Delete(wordDoc.FileNameManager.OutB2DocFileName);
 
-							if (File.Exists(this._setting.RootB2Doc))
-							{
-								//出力文書
-								File.Copy(this._setting.RootB2Doc, wordDoc.FileNameManager.OutB2DocFileName);
-								newRecentMaster = wordDoc.FileNameManager.OutB2DocFileName;
-							}
-						}
-						catch
+						if (File.Exists(this._setting.RootB2Doc))
 						{
-							throw;
+							//出力文書
+							File.Copy(this._setting.RootB2Doc, wordDoc.FileNameManager.OutB2DocFileName);
+							newRecentMaster = wordDoc.FileNameManager.OutB2DocFileName;
 						}
 					}
 					else
@@ -1492,20 +1485,13 @@ namespace CaldaRa
 				else
 				{
 					//個別出力 
-					try
-					{
-						if (File.Exists(wordDoc.FileNameManager.OutB2DocFileName))
-							File.Delete(wordDoc.FileNameManager.OutB2DocFileName);
+					if (File.Exists(wordDoc.FileNameManager.OutB2DocFileName))
+						File.Delete(wordDoc.FileNameManager.OutB2DocFileName);
 
-						if (File.Exists(this._setting.RootB2Doc))
-						{
-							File.Copy(this._setting.RootB2Doc, wordDoc.FileNameManager.OutB2DocFileName);
-							newRecentMaster = wordDoc.FileNameManager.OutB2DocFileName;
-						}
-					}
-					catch
+					if (File.Exists(this._setting.RootB2Doc))
 					{
-						throw;
+						File.Copy(this._setting.RootB2Doc, wordDoc.FileNameManager.OutB2DocFileName);
+						newRecentMaster = wordDoc.FileNameManager.OutB2DocFileName;
 					}
 				}
 
@@ -1521,27 +1507,20 @@ namespace CaldaRa
 
 						if (string.IsNullOrEmpty(newRecentList))
 						{
-							try
+							if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
+								File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
+
+							// A list document is copied only for a Word document that has list
+							// content. In combined mode, a later document with lists makes the
+							// copy if an earlier one had none.
+							if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
 							{
-								if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
-									File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
+								File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
 
-								// A list document is copied only for a Word document that has list
-								// content. In combined mode, a later document with lists makes the
-								// copy if an earlier one had none.
-								if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
-								{
-									File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
+								if (string.IsNullOrEmpty(newRecentList))
+									listExist = true;
 
-									if (string.IsNullOrEmpty(newRecentList))
-										listExist = true;
-
-									newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
-								}
-							}
-							catch
-							{
-								throw;
+								newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
 							}
 						}
 						else
@@ -1551,22 +1530,15 @@ namespace CaldaRa
 					}
 					else
 					{
-						try
-						{
-							if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
-								File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
+						if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
+							File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
 
-							if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
-							{
-								File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
-								if (string.IsNullOrEmpty(newRecentList))
-									listExist = true;
-								newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
-							}
-						}
-						catch
+						if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
 						{
-							throw;
+							File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
+							if (string.IsNullOrEmpty(newRecentList))
+								listExist = true;
+							newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
 						}
 					}
 					//リストオプションＥｎｄ
@@ -1585,34 +1557,6 @@ namespace CaldaRa
 
 							if (string.IsNullOrEmpty(newRecentFoot))
 							{
-								try
-								{
-									if (File.Exists(wordDoc.FileNameManager.OutB2FootNoteDocFileName))
-										File.Delete(wordDoc.FileNameManager.OutB2FootNoteDocFileName);
-
-									if (wordDoc.ExistsFootNote && File.Exists(this._functionSetting.FootNoteB2Doc))
-									{
-										File.Copy(this._functionSetting.FootNoteB2Doc, wordDoc.FileNameManager.OutB2FootNoteDocFileName);
-										if (string.IsNullOrEmpty(newRecentFoot))
-											footExist = true;
-										newRecentFoot = wordDoc.FileNameManager.OutB2FootNoteDocFileName;
-									}
-								}
-								catch
-								{
-									throw;
-								}
-							}
-							else
-							{
-								wordDoc.FileNameManager.OutB2FootNoteDocFileName = newRecentFoot;
-							}
-
-						}
-						else
-						{
-							try
-							{
 								if (File.Exists(wordDoc.FileNameManager.OutB2FootNoteDocFileName))
 									File.Delete(wordDoc.FileNameManager.OutB2FootNoteDocFileName);
 
@@ -1624,9 +1568,23 @@ namespace CaldaRa
 									newRecentFoot = wordDoc.FileNameManager.OutB2FootNoteDocFileName;
 								}
 							}
-							catch
+							else
 							{
-								throw;
+								wordDoc.FileNameManager.OutB2FootNoteDocFileName = newRecentFoot;
+							}
+
+						}
+						else
+						{
+							if (File.Exists(wordDoc.FileNameManager.OutB2FootNoteDocFileName))
+								File.Delete(wordDoc.FileNameManager.OutB2FootNoteDocFileName);
+
+							if (wordDoc.ExistsFootNote && File.Exists(this._functionSetting.FootNoteB2Doc))
+							{
+								File.Copy(this._functionSetting.FootNoteB2Doc, wordDoc.FileNameManager.OutB2FootNoteDocFileName);
+								if (string.IsNullOrEmpty(newRecentFoot))
+									footExist = true;
+								newRecentFoot = wordDoc.FileNameManager.OutB2FootNoteDocFileName;
 							}
 						}
 					}
@@ -1638,24 +1596,17 @@ namespace CaldaRa
 			if (resultBoolList && !listExist)
 			{
 				WordDocInfo wordDoc = this._wordDocs[0];
-				try
+				if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
 				{
-					if (File.Exists(wordDoc.FileNameManager.OutB2ListDocFileName))
-					{
-						File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
-					}
-					if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
-					{
-						File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
-
-						if (String.IsNullOrEmpty(newRecentList))
-							listExist = true;
-						newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
-					}
+					File.Delete(wordDoc.FileNameManager.OutB2ListDocFileName);
 				}
-				catch
+				if (wordDoc.ExistsList && File.Exists(this._listSetting.ListB2Doc))
 				{
-					throw;
+					File.Copy(this._listSetting.ListB2Doc, wordDoc.FileNameManager.OutB2ListDocFileName);
+
+					if (String.IsNullOrEmpty(newRecentList))
+						listExist = true;
+					newRecentList = wordDoc.FileNameManager.OutB2ListDocFileName;
 				}
 			}
 
@@ -1663,23 +1614,16 @@ namespace CaldaRa
 			if (resultBoolFoot && !footExist)
 			{
 				WordDocInfo wordDoc = this._wordDocs[0];
-				try
+				if (File.Exists(wordDoc.FileNameManager.OutB2FootNoteDocFileName))
 				{
-					if (File.Exists(wordDoc.FileNameManager.OutB2FootNoteDocFileName))
-					{
-						File.Delete(wordDoc.FileNameManager.OutB2FootNoteDocFileName);
-					}
-					if (wordDoc.ExistsFootNote && File.Exists(this._functionSetting.FootNoteB2Doc))
-					{
-						File.Copy(this._functionSetting.FootNoteB2Doc, wordDoc.FileNameManager.OutB2FootNoteDocFileName);
-						if (string.IsNullOrEmpty(newRecentFoot))
-							footExist = true;
-						newRecentFoot = wordDoc.FileNameManager.OutB2FootNoteDocFileName;
-					}
+					File.Delete(wordDoc.FileNameManager.OutB2FootNoteDocFileName);
 				}
-				catch
+				if (wordDoc.ExistsFootNote && File.Exists(this._functionSetting.FootNoteB2Doc))
 				{
-					throw;
+					File.Copy(this._functionSetting.FootNoteB2Doc, wordDoc.FileNameManager.OutB2FootNoteDocFileName);
+					if (string.IsNullOrEmpty(newRecentFoot))
+						footExist = true;
+					newRecentFoot = wordDoc.FileNameManager.OutB2FootNoteDocFileName;
 				}
 			}
 		}
