@@ -436,7 +436,7 @@ namespace CaldaRa
 				// Sizes with the same unit are added as numbers and parsed again; for example 3mm
 				// + 2mm parses "5mm".
 				LenSize result = new LenSize(
-					(x._size + y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
+					(x._size + y._size).ToString() + UnitText(x._unit),
 					x._basedSize,
 					x._decimalNum);
 
@@ -475,7 +475,7 @@ namespace CaldaRa
 			if(x._unit == y._unit)
 				{
 				LenSize result = new LenSize(
-					(x._size - y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
+					(x._size - y._size).ToString() + UnitText(x._unit),
 					x._basedSize,
 					x._decimalNum);
 
@@ -514,7 +514,7 @@ namespace CaldaRa
 			if(x._unit == y._unit)
 				{
 				LenSize result = new LenSize(
-					(x._size * y._size).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
+					(x._size * y._size).ToString() + UnitText(x._unit),
 					x._basedSize,
 					x._decimalNum);
 
@@ -545,7 +545,7 @@ namespace CaldaRa
 				}
 
 			LenSize result = new LenSize(
-				(x._size * y).ToString() + TypeDescriptor.GetConverter(x._unit).ConvertToString(x._unit).Replace("inch", "in"),
+				(x._size * y).ToString() + UnitText(x._unit),
 				x._basedSize,
 				x._decimalNum);
 
@@ -635,14 +635,16 @@ namespace CaldaRa
 		/// <returns>文字列</returns>
 		public override string ToString()
 			{
-			string tmpString = _size.ToString() + TypeDescriptor.GetConverter(this._unit).ConvertToString(this._unit);
-			if(tmpString.EndsWith("inch"))
-				{
-				// The unit converter spells inches as "inch", but SetSizeValue only reads "in", so
-				// the name is shortened to keep the string parseable again.
-				tmpString = tmpString.Replace("inch", "in");
-				}
-			return tmpString;
+			return _size.ToString() + UnitText(this._unit);
+			}
+
+		/// <summary>
+		/// The unit converter spells inches as "inch", but SetSizeValue only reads "in", so the
+		/// name is shortened to keep the string parseable again.
+		/// </summary>
+		private static string UnitText(SizeUnit unit)
+			{
+			return TypeDescriptor.GetConverter(unit).ConvertToString(unit).Replace("inch", "in");
 			}
 
 
