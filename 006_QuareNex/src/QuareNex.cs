@@ -115,6 +115,8 @@ namespace QuareNex
 				_xmlDocument.LoadXml(_xmlString);
 			}
 			catch(XmlException e) {
+				// A later call reports the same error instead of returning the unloaded document.
+				_xmlDocument = null;
 				// パース失敗時にエラーファイル出力
 				try {
 					WriteFile();
@@ -338,14 +340,17 @@ namespace QuareNex
 			while( i < str.Length ) {
 				char c = str[i];
 				// Only '&' starts a reference. A reference runs up to the next ';', and a '&'
-				// followed by anything other than '#' or a letter is copied as is.
-				if( c == '&' ) {
+				// with no later ';', or followed by anything other than '#' or a letter, is copied
+				// as is.
+				if( c == '&' && str.IndexOf(';', i+1) >= 0 ) {
 					if( str[i+1] == '#' ) {
 						int end = (str.IndexOf(';', i+1) + 1);
 						String charReference = str.Substring(i, end - i);
                         
-						// Numeric references are expanded to the real character.
-						strB.Append(DecodeCharReference(charReference));
+						// Numeric references are expanded to the real character, except '<', '&'
+						// and '"', which stay references, as their named entities do.
+						string decoded = DecodeCharReference(charReference);
+						strB.Append(decoded == "<" || decoded == "&" || decoded == "\"" ? charReference : decoded);
 						i = end;
 					}
 					else if( Char.IsLetter(str[i+1]) ) {

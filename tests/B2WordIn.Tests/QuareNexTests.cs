@@ -14,6 +14,7 @@ namespace B2WordIn.Tests
             "<style>\r\n<!--\r\n /* Style Definitions */\r\n p.MsoNormal\r\n\t{margin:0mm;\r\n\tfont-size:10.5pt;}\r\n-->\r\n</style>\r\n</head>\r\n" +
             "<body lang=JA>\r\n<div class=WordSection1>\r\n<p class=MsoNormal>本文&amp;<b>太字</b></p>\r\n<hr size=2 width=\"100%\" align=center>\r\n" +
             "<table class=MsoTableGrid border=1><tr><td width=100><p class=MsoNormal>セル</p></td></tr></table>\r\n" +
+            "<p class=MsoNormal title=\"&#34;\">&#60;&#38;</p>\r\n<!-- R&D -->\r\n" +
             "</div>\r\n</body>\r\n</html>\r\n";
 
         static int RunCommand(params string[] args)
@@ -35,6 +36,20 @@ namespace B2WordIn.Tests
             Assert.Equal("セル", doc.SelectSingleNode("//table//td/p").InnerText);
             Assert.Equal("div", doc.SelectSingleNode("//table").ParentNode.Name);
             Assert.Contains("Style Definitions", doc.SelectSingleNode("//style").InnerXml);
+            // numeric references to XML's special characters stay escaped; a '&' with no ';' after it is kept
+            Assert.Equal("<&", doc.SelectNodes("//body//p")[2].InnerText);
+            Assert.Equal("\"", doc.SelectNodes("//body//p")[2].Attributes["title"].Value);
+            Assert.Equal(" R&D ", doc.SelectSingleNode("//body/div/comment()").Value);
+        }
+
+        [Fact]
+        public void ParseErrorIsReportedOnEveryCall()
+        {
+            string htm = Path.Combine(TestUtil.NewDir(), "page.htm");
+            File.WriteAllText(htm, WordHtml.Replace("本文&amp;", "本文& "), Encoding.GetEncoding("Shift_JIS"));
+            var converter = new QuareNex.WordToXMLConverter(htm);
+            Assert.Throws<QuareNex.Exception.ConversionException>(() => converter.GetXmlDocument());
+            Assert.Throws<QuareNex.Exception.ConversionException>(() => converter.GetXmlDocument());
         }
 
         [Fact]
