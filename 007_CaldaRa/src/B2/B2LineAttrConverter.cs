@@ -155,10 +155,14 @@ namespace CaldaRa.B2 {
                 if (style.LineAttr != null) {
                     lineAttrClone = (B2LineAttr)style.LineAttr.Clone();
                 }
-                // For this style type the paddings are the style's own objects, not clones, so the
-                // in-place ConvertUnit calls in Create change them.
-                paddingLeft = style.PaddingLeft;
-                paddingRight = style.PaddingRight;
+                // The paddings are cloned like the line attribute, so the in-place ConvertUnit
+                // calls in Create leave the style's own objects alone.
+                if (style.PaddingLeft != null) {
+                    paddingLeft = (LenSize)style.PaddingLeft.Clone();
+                }
+                if (style.PaddingRight != null) {
+                    paddingRight = (LenSize)style.PaddingRight.Clone();
+                }
             }
             else if (objStyle is B2ParaStyle) {
                 B2ParaStyle style = (B2ParaStyle)objStyle;
@@ -405,11 +409,10 @@ namespace CaldaRa.B2 {
                                 }
                             }
                             else if(strCharIndent == "0gd" || curLineAttr.CharIndent == null || curLineAttr.CharIndent.Unit != SizeUnit.moji) {
-                                // textIndent can be null here when only a zero char count was
-                                // given, in which case the Star access below throws and the outer
-                                // catch ends the method.
+                                // textIndent is null when only a zero char count was given; like
+                                // a zero indent it resets the style's indent.
                                 if (textIndent != curLineAttr.CharIndent) {
-                                    if (textIndent.Star != 0) {
+                                    if (textIndent != null && textIndent.Star != 0) {
                                         lattr.CharIndent = textIndent;
                                         ret = true;
                                         if (curLineAttr.CharIndent != null) {

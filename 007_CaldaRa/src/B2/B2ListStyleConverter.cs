@@ -734,7 +734,7 @@ namespace CaldaRa.B2
 			List<B2ListColum> b2ColList = new List<B2ListColum>();
 			foreach (XmlNode tdNode in colList)
 			{
-				ListPadding cellLocalPadding = listPadding;
+				ListPadding cellLocalPadding = new ListPadding { Top = listPadding.Top, Right = listPadding.Right, Bottom = listPadding.Bottom, Left = listPadding.Left };
 				XmlAttribute attr = tdNode.Attributes.GetNamedItem("width") as XmlAttribute;
 				if (attr != null && attr.Value == "0") continue; // widthの値が０ならばスルー
 
@@ -1135,8 +1135,8 @@ namespace CaldaRa.B2
 			colInfo.LineAttr = new B2LineAttr();
 
 			// Cell padding from the cell's own style only under BaseOnWord; otherwise the
-			// table-level padding passed in is kept. cellLocalPadding shares the table's
-			// ListPadding object, so changes here can carry to later cells.
+			// table-level padding passed in is kept. cellLocalPadding is a copy of the table's
+			// ListPadding, so changes here stay with this cell.
 			if (ListSetting.Empty == ListEmpty.BaseOnWord)
 			{
 				if (styleStore.ContainsKey("padding") && styleStore["padding"] != null)
@@ -1201,11 +1201,10 @@ namespace CaldaRa.B2
 				string msoDiagonalUp = styleStore["mso-diagonal-up"];
 				int spaceIndex = msoDiagonalUp.IndexOf(" ");
 				// The diagonal value is rearranged by moving its first space-separated token to
-				// the end before GetB2BorderInfo reads it. A value with no space gives IndexOf -1
-				// and Substring(0, -1) throws.
+				// the end before GetB2BorderInfo reads it. A value with no space is read as it is.
 				string colorStyle = msoDiagonalUp.Substring(spaceIndex + 1);
 				colorStyle += " ";
-				colorStyle += msoDiagonalUp.Substring(0, spaceIndex);
+				colorStyle += msoDiagonalUp.Substring(0, Math.Max(spaceIndex, 0));
 				colInfo.Diagonal_up = ListBorder.GetB2BorderInfo(colorStyle, _colorConverter);
 			}
 			if (styleStore.ContainsKey("mso-diagonal-down") && styleStore["mso-diagonal-down"] != null)
@@ -1214,7 +1213,7 @@ namespace CaldaRa.B2
 				int spaceIndex = msoDiagonalDown.IndexOf(" ");
 				string colorStyle = msoDiagonalDown.Substring(spaceIndex + 1);
 				colorStyle += " ";
-				colorStyle += msoDiagonalDown.Substring(0, spaceIndex);
+				colorStyle += msoDiagonalDown.Substring(0, Math.Max(spaceIndex, 0));
 				colInfo.Diagonal_down = ListBorder.GetB2BorderInfo(colorStyle, _colorConverter);
 			}
 
@@ -1503,6 +1502,7 @@ namespace CaldaRa.B2
 						line.ColumList[colCnt].Rowspan == 1)
 					{
 						line.ColumList[colCnt].Colspan += excess;
+						excess = 0;
 					}
 				}
 				else
