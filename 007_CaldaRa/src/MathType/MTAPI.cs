@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Diagnostics;
+using System.Text;
 
 namespace CaldaRa.MathType
 {
@@ -209,8 +210,8 @@ namespace CaldaRa.MathType
         public MTAPI(string mathTypeDir)
         {
             // Tries the configured version first, then MT5, then MT6, and keeps the first DLL that
-            // loads. Any failure, including the exception thrown below, is caught and logged. The
-            // object is then still built, with _version 0, so every wrapper returns 0.
+            // loads. Any failure, including the exception thrown below, is logged and passed on to
+            // the caller, which turns math conversion off.
             try
             {
                 if(EnvironmentSetting.Instance.MathTypeVersion != 0)
@@ -256,13 +257,12 @@ namespace CaldaRa.MathType
                     return;
                 }
                 
-                // This exception never leaves the constructor. Its only effect is the log line in
-                // the catch block.
                 throw new ApplicationException("MathType ライブラリのロードに失敗しました。");
             }
             catch
             {
                 ProcessLog.Out("MathType の初期化処理に失敗しました。");
+                throw;
             }
         }
 
@@ -425,10 +425,10 @@ namespace CaldaRa.MathType
                 case 5:
                     // A prefs length of 0 leaves the call no room for text, so only its return
                     // code is used.
-                    ret = MTAPI5.MTGetPrefsFromClipboard("", 0);
+                    ret = MTAPI5.MTGetPrefsFromClipboard(new StringBuilder(), 0);
                     break;
                 case 6:
-                    ret = MTAPI6.MTGetPrefsFromClipboard("", 0);
+                    ret = MTAPI6.MTGetPrefsFromClipboard(new StringBuilder(), 0);
                     break;
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace CaldaRa.MathType
 {
@@ -47,7 +48,7 @@ namespace CaldaRa.MathType
 
         [DllImport("MT5.DLL")]
         public static extern int
-          MTGetPrefsFromClipboard(string prefs,
+          MTGetPrefsFromClipboard(StringBuilder prefs,
                                   Int16 prefsLen);
 
         [DllImport("MT5.DLL")]

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace CaldaRa.MathType
 {
@@ -55,7 +56,7 @@ namespace CaldaRa.MathType
 
         [DllImport("MT6.DLL")]
         public static extern int
-          MTGetPrefsFromClipboard(string prefs,
+          MTGetPrefsFromClipboard(StringBuilder prefs,
                                   Int16 prefsLen);
 
         [DllImport("MT6.DLL")]
