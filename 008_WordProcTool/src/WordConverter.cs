@@ -138,7 +138,7 @@ namespace WordProcTool
                 processor.IsDeleteDrawCanvas = _setting.IsDeleteDrawCanvas;
                 processor.IsCorrectRubyFieldCode = _setting.IsCorrectRubyFieldCode;
                 
-                // Null here is a processing failure, unlike the null from declining above.
+                // Process reports a failure by throwing, so null is not expected here.
                 List<WordDocInfo> wordDocs = processor.Process(_fileNames);
                 if (wordDocs == null)
                 {

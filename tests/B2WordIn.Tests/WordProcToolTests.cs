@@ -224,6 +224,10 @@ namespace B2WordIn.Tests
             {
                 Lock(output, false);
             }
+
+            // a file Word cannot open fails with Word's own message
+            File.WriteAllText(Path.Combine(dir, "b.docx"), "");
+            Assert.StartsWith("Word cannot open this file: b.docx", Run(new List<string> { Path.Combine(dir, "b.docx") }, new ConvertSetting { SaveIdenticalWord = true }));
         }
     }
 }

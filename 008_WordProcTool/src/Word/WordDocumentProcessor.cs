@@ -255,9 +255,8 @@ namespace WordProcTool.Word
 			}
 			catch (COMException ex)
 			{
-				// Any COM error turns the whole result into null, so callers must handle null as
-				// well as a partial list.
-				return null;
+				// A COM error is passed on with its own message, like any other error.
+				throw;
 			}
 			catch (Exception ex)
 			{
