@@ -259,6 +259,21 @@ namespace B2WordIn.Tests
             Assert.Equal(ListStyleIDType.FullSizeNumber, env.ListStyleIDType);
             Assert.Equal(3, env.ListStyleIDDigitNum);
 
+            // the dialog opens with its settings while the version helper is missing (a stored version skips ReStore's query)
+            env.B2Version = 1;
+            string helper = Path.Combine(B2WordInApp.AppUtil.GetAppPath(), "B2autoExecVersion.exe");
+            File.Move(helper, helper + ".off");
+            try
+            {
+                form = new FormEnvironment();
+                Assert.Equal("/logs", Find<TextBox>(form, "textBox_LogOutDir").Text);
+                form.Dispose();
+            }
+            finally
+            {
+                File.Move(helper + ".off", helper);
+            }
+
             // the tests after this one convert with the default settings
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", TestUtil.NewDir());
             EnvironmentSetting.LoadFromXmlFile();

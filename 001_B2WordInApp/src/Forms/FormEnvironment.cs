@@ -32,17 +32,23 @@ namespace B2WordInApp.Forms {
             this.comboBox_ListIDChar.SelectedIndex = 0;
 
             // The helper reports the MC-B2 version through its exit code when run with "-V"; any
-            // exit code below 1 means no version could be read. The saved settings are shown
-            // either way, so that Store does not overwrite them with the designer values.
-            Process proc = Process.Start(Path.Combine(AppUtil.GetAppPath(), "B2autoExecVersion.exe"), "-V");
-            proc.WaitForExit();
-            if (proc.ExitCode < 1) {
-                _B2Version = 0;
+            // exit code below 1, or a helper that cannot start, means no version could be read.
+            // The saved settings are shown either way, so that Store does not overwrite them with
+            // the designer values.
+            try {
+                Process proc = Process.Start(Path.Combine(AppUtil.GetAppPath(), "B2autoExecVersion.exe"), "-V");
+                proc.WaitForExit();
+                if (proc.ExitCode < 1) {
+                    _B2Version = 0;
+                }
+                else {
+                    // This is the version in effect when the dialog opened. UndoB2Version passes it
+                    // back to the helper, and 0 tells UndoB2Version there is nothing to restore.
+                    _B2Version = proc.ExitCode;
+                }
             }
-            else {
-                // This is the version in effect when the dialog opened. UndoB2Version passes it back
-                // to the helper, and 0 tells UndoB2Version there is nothing to restore.
-                _B2Version = proc.ExitCode;
+            catch (Exception) {
+                _B2Version = 0;
             }
             ReStore();
         }
