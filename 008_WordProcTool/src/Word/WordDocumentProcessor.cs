@@ -253,13 +253,9 @@ namespace WordProcTool.Word
 				}
 				this.OnProceeding(new Events.ProceedingEventArgs(1, 1, "Word ファイルの加工終了"));
 			}
-			catch (COMException ex)
-			{
-				// A COM error is passed on with its own message, like any other error.
-				throw;
-			}
 			catch (Exception ex)
 			{
+				// Every error, a COM error included, is passed on with its own message.
 				throw;
 			}
 			finally
